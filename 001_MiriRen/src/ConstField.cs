@@ -69,7 +69,23 @@ namespace MiriRen
         /// <summary>
         /// 形状闭合
         /// </summary>
-        Close = 16
+        Close = 16,
+        /// <summary>
+        /// 线宽
+        /// </summary>
+        Weight = 32,
+        /// <summary>
+        /// 区域
+        /// </summary>
+        Area = 64,
+        /// <summary>
+        /// 椭圆
+        /// </summary>
+        Ellipse = 128,
+        /// <summary>
+        /// 弧线
+        /// </summary>
+        Arc = 256
     }
 
     /// <summary>

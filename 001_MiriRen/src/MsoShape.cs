@@ -7,8 +7,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
-using NetOffice.WordApi.Enums;
-using NetOffice.WordApi;
 
 using NetOffice.OfficeApi.Enums;
 

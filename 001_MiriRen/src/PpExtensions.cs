@@ -10,7 +10,6 @@ using NetOffice.PowerPointApi.Enums;
 using WelteRo;
 using MiriRen.BLL;
 using System.Xml.Linq;
-using MiriRen.Core.Helper;
 using Ionic;
 
 namespace MiriRen

@@ -115,7 +115,7 @@ namespace MiriRen
 									s.Nodes[i].PointF(ref x, ref y);
 									freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, x, y);
 								}
-							} else if(i == s.Nodes.Count) {
+							} else if(i == s.Nodes.Count && segs[i] != PpSegmentType.Close) {
 								s.Nodes[s.Nodes.Count].PointF(ref x, ref y);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x, y);
 								shapeList.Add(freeformBuilder.ConvertToShape());

@@ -15,12 +15,11 @@ using WelteRo.LowPoly;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using MiriRen.UI.ImageEffctPages;
 using Point = WelteRo.LowPoly.Point;
 
 namespace MiriRen
 {
-    public class RibbonCallback
+    public partial class RibbonCallback
     {
         private static NetOffice.PowerPointApi.Application App;
 

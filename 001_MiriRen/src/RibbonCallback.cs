@@ -19,6 +19,7 @@ namespace MiriRen
     public partial class RibbonCallback
     {
         public List<Shape> markList = new List<Shape>();
+        private static readonly RibbonCallback instance = new RibbonCallback();
 
         RibbonCallback()
         {

@@ -14,6 +14,7 @@ namespace NetOffice.OfficeApi.Enums
 
     public enum MsoAutoShapeType
     {
+        msoAutoShapeTypeMixed = -2,
         msoShape10pointStar = 149,
         msoShape12pointStar = 150,
         msoShape16pointStar = 94,
@@ -658,6 +659,8 @@ namespace NetOffice.Tools
 {
     public enum ErrorMethodKind
     {
+        OnStartupComplete = 1,
+        OnDisconnection = 2,
     }
 
     public enum LoadBehavior
@@ -676,6 +679,8 @@ namespace NetOffice.Tools
 
     public enum ext_DisconnectMode
     {
+        ext_dm_HostShutdown = 0,
+        ext_dm_UserClosed = 1,
     }
 
 }

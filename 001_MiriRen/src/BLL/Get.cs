@@ -7,8 +7,6 @@ using MiriRen.BLL;
 using Ionic.Zip;
 using NetOffice.OfficeApi;
 using MiriRen.Core;
-using MiriRen.Core.Extensions;
-using WelteRo.MyClass;
 using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace MiriRen.BLL

@@ -9,7 +9,6 @@ using Ionic.Zip;
 using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
 using NetOffice.OfficeApi.Enums;
-using MiriRen.Core.Extensions;
 using Application = NetOffice.PowerPointApi.Application;
 using Clipboard = System.Windows.Forms.Clipboard;
 using MessageBox = System.Windows.Forms.MessageBox;

@@ -11,9 +11,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Ys.Core.Serialize;
-using paths = MiriRen.DAL.DataPath;
 using System.Drawing;
 using WelteRo.ScriptEngine;
+using Application = NetOffice.PowerPointApi.Application;
 
 namespace MiriRen.Callback
 {

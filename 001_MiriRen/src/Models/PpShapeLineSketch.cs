@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using MiriRen.BLL.PluginCollection.PluginCollection3;
 
 using NetOffice.PowerPointApi.Enums;
 using NetOffice.PowerPointApi;
 using NetOffice.OfficeApi.Enums;
-using SystemX;
 using WelteRo;
 
 namespace MiriRen.Models

@@ -9,6 +9,7 @@ using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
 using NetOffice.OfficeApi.Enums;
 using MiriRen.Core;
+using Font = System.Drawing.Font;
 
 namespace MiriRen.UI
 {
@@ -464,7 +465,7 @@ namespace MiriRen.UI
             this.Controls.Add(this.label1);
             this.Controls.Add(this.numericUpDown1);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Icon = (Icon)resources.GetObject("$this.Icon");
+            this.Icon = SystemIcons.Application;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmRoundCornerTool";

@@ -1,5 +1,0 @@
-using Xunit;
-namespace MiriRen.Tests
-{
-    public class Smoke { [Fact] public void Runs() { Assert.True(true); } }
-}
