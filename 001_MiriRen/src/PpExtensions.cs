@@ -487,9 +487,7 @@ namespace MiriRen
                     nowshape = fb.ConvertToShape();
                 }
             }
-            // A line is not an autoshape, so it also reaches this message box even after its
-            // freeform has been built above.
-            if (autoshape.Type != MsoShapeType.msoAutoShape)
+            else if (autoshape.Type != MsoShapeType.msoAutoShape)
             {
                 MessageBox.Show("ConvertToFreeform 过程中出错");
             }

@@ -559,6 +559,8 @@ namespace MiriRen
                     }
 
                 }
+                // The run still open at the last node is spread as well.
+                UniformSegmentLineNodes(s, s.Nodes.Count + 1 - l.Count, l);
 
 
             }

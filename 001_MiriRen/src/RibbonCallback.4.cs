@@ -169,6 +169,7 @@ namespace MiriRen
                     {
                         fb.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x2, y2);
                     }
+                    ni = i2;
                 }
 
                 //生成自由线

@@ -190,9 +190,8 @@ namespace MiriRen
                 float xBegin = 0, yBegin = 0, xEnd = 0, yEnd = 0;
                 shapes[0].Nodes[1].PointF(ref xBegin, ref yBegin);
                 shapes[0].Nodes[shapes[0].Nodes.Count].PointF(ref xEnd, ref yEnd);
-                // The outer test requires a squared gap greater than 1 and the inner test requires
-                // less than 1. Both cannot hold, so isClose stays false here.
-                if (Math.Abs((xBegin - xEnd) * (xBegin - xEnd) + (yBegin - yEnd) * (yBegin - yEnd)) > 1)
+                // A path whose end lies within 1 (squared distance) of its start is closed.
+                if (Math.Abs((xBegin - xEnd) * (xBegin - xEnd) + (yBegin - yEnd) * (yBegin - yEnd)) < 1)
                     if (Math.Abs((xBegin - xEnd) * (xBegin - xEnd) + (yBegin - yEnd) * (yBegin - yEnd)) < 1)
                         isClose = true;
             }

@@ -159,9 +159,9 @@ namespace MiriRen
                 {
                     countNoChange++;
                 }
-                if (countNoChange == 1)
-                    MessageBox.Show("此功能只支持文本框和图片，其他对象将忽略");
             }
+            if (countNoChange > 0)
+                MessageBox.Show("此功能只支持文本框和图片，其他对象将忽略");
             if (countNoChange == list0.Count)
             {
                 MessageBox.Show("没有对象进行转换");
@@ -610,11 +610,12 @@ namespace MiriRen
                         list0.Add(selRange[i]);
                     }
                 }
-                // This check only shows a message. The method carries on with the same shape
-                // afterwards.
                 if (shape0.Type != MsoShapeType.msoAutoShape
                     && shape0.Type != MsoShapeType.msoFreeform)
+                {
                     MessageBox.Show("错误：【边界形状不是矢量图形】\n请至少选择两个形状\n要求最后一个为矢量形状，\n将中心在最后一个形状外部的形状删除。");
+                    return;
+                }
                 // 求所有形状的中心点，用于判断它们与 shape 的包含关系
                 List<PointF> centerPoints = new List<PointF>();
                 float x = 0;

@@ -919,7 +919,7 @@ namespace MiriRen
 				ShapeRange range = slide.Shapes.Paste();
 				foreach (Shape shape in range)
 				{
-					if (shape.Type == MsoShapeType.msoGroup) continue;
+					if (shape.Type == MsoShapeType.msoGroup) { foreach (Shape item in shape.GroupItems) newShapes.Add(item); continue; }
 					newShapes.Add(shape);
 				}
 

@@ -71,6 +71,7 @@ namespace MiriRen
             newShape.Add(new XAttribute("fill", "#5993C9"));
             newShape.Add(new XAttribute("stroke", "none"));
             string path = GetFreeformPath(workShape);
+            if (workShape != shape) workShape.Delete();
             newShape.Add(new XAttribute("d", path));
             svgRoot.Add(newShape);
 

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using NetOffice.OfficeApi.Enums;
 
@@ -280,9 +281,9 @@ namespace NetOffice.PowerPointApi
         }
 
         /// <summary>
-        /// Deletes the node at the 1-based index: a control point turns its curve into a line; an end point goes
-        /// with the control points of its curve; a first node goes with the control points that follow it, and a
-        /// closed figure closes on the new first node.
+        /// Deletes the node at the 1-based index: a control point or an end point goes with the whole curve it
+        /// belongs to (the callers that split a curve delete the old one through its first control point); a
+        /// first node goes with the control points that follow it, and a closed figure closes on the new first node.
         /// </summary>
         internal static void Delete(List<PathNode> nodes, int index)
         {
@@ -290,9 +291,7 @@ namespace NetOffice.PowerPointApi
             PathNode node = nodes[i];
             if (node.IsControl)
             {
-                int end = CurveEnd(nodes, i);
-                nodes[end].Segment = MsoSegmentType.msoSegmentLine;
-                nodes.RemoveRange(end - 2, 2);
+                nodes.RemoveRange(CurveEnd(nodes, i) - 2, 3);
             }
             else if (node.StartsFigure)
             {
@@ -387,20 +386,45 @@ namespace NetOffice.PowerPointApi
         #region Bounds, transforms and flattening
 
         /// <summary>
-        /// The box of the nodes, control points included.
+        /// The box of the outline as PowerPoint frames a freeform: a curve counts through its end points and its
+        /// extreme points, not through its control points.
         /// </summary>
         internal static RectangleF Bounds(List<PathNode> nodes)
         {
             if (nodes.Count == 0) return RectangleF.Empty;
-            double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
-            foreach (PathNode n in nodes)
+            List<double[]> points = new List<double[]>();
+            for (int i = 0; i < nodes.Count; i++)
             {
-                minX = Math.Min(minX, n.X);
-                minY = Math.Min(minY, n.Y);
-                maxX = Math.Max(maxX, n.X);
-                maxY = Math.Max(maxY, n.Y);
+                PathNode n = nodes[i];
+                if (!n.IsControl) points.Add(new[] { n.X, n.Y });
+                else if (i > 0 && i + 2 < nodes.Count && nodes[i + 1].IsControl)
+                {
+                    PathNode p0 = nodes[i - 1], c2 = nodes[i + 1], p3 = nodes[i + 2];
+                    foreach (double u in CurveExtremes(p0.X, n.X, c2.X, p3.X).Concat(CurveExtremes(p0.Y, n.Y, c2.Y, p3.Y)))
+                    {
+                        double v = 1 - u;
+                        points.Add(new[] { v * v * v * p0.X + 3 * v * v * u * n.X + 3 * v * u * u * c2.X + u * u * u * p3.X,
+                            v * v * v * p0.Y + 3 * v * v * u * n.Y + 3 * v * u * u * c2.Y + u * u * u * p3.Y });
+                    }
+                }
             }
+            double minX = points.Min(p => p[0]), minY = points.Min(p => p[1]);
+            double maxX = points.Max(p => p[0]), maxY = points.Max(p => p[1]);
             return new RectangleF((float)minX, (float)minY, (float)(maxX - minX), (float)(maxY - minY));
+        }
+
+        // The parameters in (0, 1) where one coordinate of a cubic Bezier curve turns (its derivative is 0).
+        private static IEnumerable<double> CurveExtremes(double p0, double c1, double c2, double p3)
+        {
+            double a = -p0 + 3 * c1 - 3 * c2 + p3, b = 2 * (p0 - 2 * c1 + c2), c = c1 - p0;
+            List<double> roots = new List<double>();
+            if (Math.Abs(a) < 1e-12) { if (Math.Abs(b) > 1e-12) roots.Add(-c / b); }
+            else
+            {
+                double d = b * b - 4 * a * c;
+                if (d >= 0) { roots.Add((-b + Math.Sqrt(d)) / (2 * a)); roots.Add((-b - Math.Sqrt(d)) / (2 * a)); }
+            }
+            return roots.Where(t => t > 0 && t < 1);
         }
 
         /// <summary>

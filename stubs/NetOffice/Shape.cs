@@ -601,6 +601,7 @@ namespace NetOffice.PowerPointApi
 
         /// <summary>
         /// Removes the shape (and its effects) from its slide or group; a group left with one item is ungrouped.
+        /// A slide's placeholder that holds text comes back empty on top, as in PowerPoint.
         /// </summary>
         public void Delete()
         {
@@ -609,6 +610,8 @@ namespace NetOffice.PowerPointApi
             Shape group = ParentGroup;
             Container.Remove(this);
             MarkDeleted();
+            if (_type == MsoShapeType.msoPlaceholder && group == null && Slide.SlideIndex > 0 && TextFrame.HasText == MsoTriState.msoTrue)
+                Owner.AddPlaceholder(PlaceholderType, Left, Top, Width, Height);
             if (group != null && group.Children.Count == 1)
             {
                 Shape last = group.Children[0];
@@ -727,7 +730,7 @@ namespace NetOffice.PowerPointApi
         /// </summary>
         public void Select(object replace)
         {
-            bool add = (replace is MsoTriState && (MsoTriState)replace == MsoTriState.msoFalse) || (replace is bool && !(bool)replace);
+            bool add = (replace is MsoTriState && (MsoTriState)replace == MsoTriState.msoFalse) || (replace is bool && !(bool)replace) || (replace is int && (int)replace == 0);
             Slide.Presentation.App.ActiveWindow.Selection.SelectShapes(Slide, new[] { this }, !add);
         }
 

@@ -17,29 +17,16 @@ namespace MiriRen.Tests
     /// </summary>
     public class AnimationTests
     {
-        // AnimationCallback, AnimMethod and GroupAnimation keep the application they first see,
-        // so every test here runs on one host; each test starts from an empty slide.
-        private static readonly TestHost host = new TestHost();
+        private readonly TestHost host = new TestHost();
 
-        public AnimationTests()
-        {
-            Addin.app = host.App;
-            host.App.ActiveWindow.Selection.Unselect();
-            Sequence seq = Seq;
-            for (int i = seq.Count; i >= 1; i--)
-                seq[i].Delete();
-            for (int i = host.Shapes.Count; i >= 1; i--)
-                host.Shapes[i].Delete();
-        }
+        private Sequence Seq { get { return host.Slide.TimeLine.MainSequence; } }
 
-        private static Sequence Seq { get { return host.Slide.TimeLine.MainSequence; } }
-
-        private static Shape Rect(float left, float top, float width, float height)
+        private Shape Rect(float left, float top, float width, float height)
         {
             return host.Rect(left, top, width, height);
         }
 
-        private static Shape Polyline(params float[] xy)
+        private Shape Polyline(params float[] xy)
         {
             FreeformBuilder builder = host.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
             for (int i = 2; i < xy.Length; i += 2)
@@ -47,7 +34,7 @@ namespace MiriRen.Tests
             return builder.ConvertToShape();
         }
 
-        private static List<Effect> Effects()
+        private List<Effect> Effects()
         {
             return Seq.Cast<Effect>().ToList();
         }
@@ -55,30 +42,9 @@ namespace MiriRen.Tests
         /// <summary>
         /// Clicks the control and answers every message box it opens with Yes, returning their texts.
         /// </summary>
-        private static List<string> Click(string id)
+        private List<string> Click(string id)
         {
-            return Messages(() => host.Addin.BtnAnimation_Click(TestHost.Id(id)));
-        }
-
-        private static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!f.GetType().Name.Contains("MessageBox")) continue;
-                        var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                        texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
-                        f.DialogResult = DialogResult.Yes;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
+            return TestHost.Messages(() => host.Addin.BtnAnimation_Click(TestHost.Id(id)), true);
         }
 
         private static T Get<T>(Form form, string name) where T : Control
@@ -140,7 +106,7 @@ namespace MiriRen.Tests
                 row.Cells["colDuration"].Value = "2";
                 row.Cells["colDelay"].Value = "-1";
                 Assert.Equal(new[] { "第 1 行的时间不正确：持续时间须大于 0，延迟不能小于 0" },
-                    Messages(() => Get<Button>(form, "btnApply").PerformClick()));
+                    TestHost.Messages(() => Get<Button>(form, "btnApply").PerformClick(), true));
             }
             Assert.Equal(0.5f, eff.Timing.Duration);
             Assert.Equal(0f, eff.Timing.TriggerDelayTime);
@@ -335,7 +301,7 @@ namespace MiriRen.Tests
                 form.Show();
                 Get<NumericUpDown>(form, "numInterval").Value = 0;
                 Get<NumericUpDown>(form, "numTotal").Value = 0;
-                Assert.Equal(new[] { "两个参数不能同时为零" }, Messages(() => Get<Button>(form, "btnOK").PerformClick()));
+                Assert.Equal(new[] { "两个参数不能同时为零" }, TestHost.Messages(() => Get<Button>(form, "btnOK").PerformClick(), true));
             }
             Assert.Equal(0, Seq.Count);
         }
@@ -364,6 +330,22 @@ namespace MiriRen.Tests
             Assert.Equal(345, middle[1], 0);
             Assert.Equal(150, end[0], 1);
             Assert.Equal(125, end[1], 1);
+        }
+    
+
+        [Fact]
+        public void ShowFunctionAnimationPath_AxisThatDoesNotMove_StaysAtItsValue()
+        {
+            // A default fly-in keeps x at #ppt_x from start to end, so its step is 0.
+            Shape shape = Rect(100, 100, 100, 50);
+            Seq.AddEffect(shape, MsoAnimEffect.msoAnimEffectFly);
+            host.Select(shape);
+            Assert.Empty(Click("btnShowFunctionAnimationPath"));
+
+            Shape path = host.Shapes[2];
+            Assert.Equal(101, path.Nodes.Count);
+            Assert.Equal(150, path.Nodes[1].PointF().X, 1);
+            Assert.Equal(150, path.Nodes[101].PointF().X, 1);
         }
     }
 }

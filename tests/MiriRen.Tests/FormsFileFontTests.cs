@@ -23,9 +23,7 @@ namespace MiriRen.Tests
     {
         static Application NewApp()
         {
-            Application app = new Application();
-            Addin.app = app;
-            return app;
+            return new TestHost().App;
         }
 
         static Slide FirstSlide(Application app)

@@ -28,10 +28,9 @@ namespace MiriRen.Tests
 
         public FormsShapeTests()
         {
-            app = new Application();
-            Addin.app = app;
-            RibbonCallback.CreateInstance(app);
-            slide = app.ActivePresentation.Slides[1];
+            TestHost host = new TestHost();
+            app = host.App;
+            slide = host.Slide;
         }
 
         private Shape Rect(float left, float top, float width, float height)
@@ -61,30 +60,6 @@ namespace MiriRen.Tests
         private static void Click(Form form, string button)
         {
             Get<Button>(form, button).PerformClick();
-        }
-
-        /// <summary>
-        /// Runs the action and closes every message box it opens, returning their texts.
-        /// </summary>
-        private static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!f.GetType().Name.Contains("MessageBox")) continue;
-                        FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
-                        f.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
         }
 
         private static float CenterX(Shape s) { return s.Left + s.Width / 2; }
@@ -174,7 +149,7 @@ namespace MiriRen.Tests
                 form.Show();
                 Get<NumericUpDown>(form, "numRangeX").Value = 0;
                 Get<NumericUpDown>(form, "numRangeY").Value = 0;
-                Assert.Equal(new[] { "请设置偏移范围" }, Messages(() => Click(form, "btnApply")));
+                Assert.Equal(new[] { "请设置偏移范围" }, TestHost.Messages(() => Click(form, "btnApply")));
             }
             Assert.Equal(100, shape.Left);
         }
@@ -210,7 +185,7 @@ namespace MiriRen.Tests
             using (FrmCircularArray form = new FrmCircularArray())
             {
                 form.Show();
-                Assert.Equal(new[] { "请选择一个形状" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "请选择一个形状" }, TestHost.Messages(() => Click(form, "btnOK")));
             }
             Assert.Equal(1, slide.Shapes.Count);
         }
@@ -247,7 +222,7 @@ namespace MiriRen.Tests
             using (FrmShapeTween form = new FrmShapeTween())
             {
                 form.Show();
-                Assert.Equal(new[] { "请选择两个形状" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "请选择两个形状" }, TestHost.Messages(() => Click(form, "btnOK")));
             }
             Assert.Equal(1, slide.Shapes.Count);
         }
@@ -277,7 +252,7 @@ namespace MiriRen.Tests
             using (FrmDeleteNodes form = new FrmDeleteNodes())
             {
                 form.Show();
-                Assert.Equal(new[] { "请选择一系列矢量形状" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "请选择一系列矢量形状" }, TestHost.Messages(() => Click(form, "btnOK")));
             }
         }
 
@@ -293,7 +268,7 @@ namespace MiriRen.Tests
             {
                 form.Show();
                 Get<CheckBox>(form, "cbDistance").Checked = false;
-                Assert.Equal(new[] { "完成！ 共删除 1 个顶点" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "完成！ 共删除 1 个顶点" }, TestHost.Messages(() => Click(form, "btnOK")));
             }
             Assert.Equal(1, slide.Shapes.Count);
             Assert.Equal(3, slide.Shapes[1].Nodes.Count);
@@ -307,7 +282,7 @@ namespace MiriRen.Tests
             {
                 form.Show();
                 Get<NumericUpDown>(form, "numAccuracy").Value = 0;
-                Assert.Equal(new[] { "角度精度必须大于 0" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "角度精度必须大于 0" }, TestHost.Messages(() => Click(form, "btnOK")));
             }
             Assert.False(called);
         }
@@ -348,7 +323,7 @@ namespace MiriRen.Tests
             {
                 form.Show();
                 Get<NumericUpDown>(form, "numCount").Value = 1;
-                Assert.Equal(new[] { "等分数至少为 2" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "等分数至少为 2" }, TestHost.Messages(() => Click(form, "btnOK")));
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
             }
             Assert.Equal(saved, CustomSettings.Default.SplitLineEqualityCount);
@@ -383,7 +358,7 @@ namespace MiriRen.Tests
             {
                 form.Show();
                 Get<NumericUpDown>(form, "numRadius").Value = 0;
-                Assert.Equal(new[] { "半径必须大于 0" }, Messages(() => Click(form, "btnOK")));
+                Assert.Equal(new[] { "半径必须大于 0" }, TestHost.Messages(() => Click(form, "btnOK")));
             }
             Assert.Equal(0, slide.Shapes.Count);
         }
@@ -456,7 +431,7 @@ namespace MiriRen.Tests
             using (FrmSuperGradient form = new FrmSuperGradient())
             {
                 form.Show();
-                Assert.Equal(new[] { "请至少选择两个形状" }, Messages(() => Click(form, "btnApply")));
+                Assert.Equal(new[] { "请至少选择两个形状" }, TestHost.Messages(() => Click(form, "btnApply")));
             }
             Assert.Equal(0x00FF00, shape.Fill.ForeColor.RGB);
         }

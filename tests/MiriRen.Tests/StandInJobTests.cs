@@ -25,30 +25,6 @@ namespace MiriRen.Tests
     {
         private readonly TestHost h = new TestHost();
 
-        /// <summary>
-        /// Runs the action and closes every message box it opens, returning their texts.
-        /// </summary>
-        private static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!f.GetType().Name.Contains("MessageBox")) continue;
-                        FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
-                        f.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
-        }
-
         private Shape Text(float left, float top, float width, float height, string text)
         {
             Shape shape = h.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, left, top, width, height);
@@ -74,7 +50,7 @@ namespace MiriRen.Tests
             Shape b = h.Rect(150, 120, 100, 100);
             h.Select(a, b);
 
-            List<string> texts = Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnIntersect")));
+            List<string> texts = TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnIntersect")));
 
             Assert.Equal(new[] { "完成" }, texts);
             Assert.Equal(2, h.Shapes.Count);
@@ -92,7 +68,7 @@ namespace MiriRen.Tests
             Shape b = h.Rect(150, 50, 100, 200);
             h.Select(a, b);
 
-            Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnSubstract")));
+            TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnSubstract")));
 
             Shape result = h.Shapes[1];
             AssertBox(result, 100, 100, 50, 100);
@@ -131,7 +107,6 @@ namespace MiriRen.Tests
         public void WordsHollowOut_CutsTextGlyphsOutOfItsBox()
         {
             // PpExtensions keeps the application it first sees; this test runs on its own.
-            typeof(Addin).Assembly.GetType("MiriRen.PpExtensions").GetField("app", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, h.App);
             Shape text = Text(100, 100, 200, 60, "OO");
             float height = text.Height;
             h.Select(text);
@@ -175,7 +150,7 @@ namespace MiriRen.Tests
             a.Fill.ForeColor.RGB = 0x00FF00;
             h.Select(a, b);
 
-            List<string> texts = Messages(() => h.Addin.BtnLines_Click(TestHost.Id("btnCombineShapesLines")));
+            List<string> texts = TestHost.Messages(() => h.Addin.BtnLines_Click(TestHost.Id("btnCombineShapesLines")));
 
             Assert.Equal(new[] { "完成" }, texts);
             Shape result = h.Shapes.Single();
@@ -194,7 +169,7 @@ namespace MiriRen.Tests
             oval.Fill.ForeColor.RGB = 0x336699;
             h.Select(oval);
 
-            List<string> texts = Messages(() => h.Addin.BtnLines_Click(TestHost.Id("btnOpenLines")));
+            List<string> texts = TestHost.Messages(() => h.Addin.BtnLines_Click(TestHost.Id("btnOpenLines")));
 
             Assert.Equal(new[] { "完成" }, texts);
             Shape result = h.Shapes.Single();
@@ -289,7 +264,7 @@ namespace MiriRen.Tests
             h.Select(red, green);
             List<string> before = GifFiles();
 
-            List<string> texts = Messages(() =>
+            List<string> texts = TestHost.Messages(() =>
             {
                 // The job ends by opening the folder, and no file manager is installed here.
                 Assert.Throws<System.ComponentModel.Win32Exception>(() => h.Addin.BtnFile_Click(TestHost.Id("btnConvertToGif")));
@@ -333,7 +308,7 @@ namespace MiriRen.Tests
             Shape picture = h.Shapes.AddPicture(file, MsoTriState.msoFalse, MsoTriState.msoTrue, 10, 10, -1, -1);
             h.Select(picture);
 
-            List<string> texts = Messages(() => h.Addin.BtnFile_Click(TestHost.Id("btnCopyGif")));
+            List<string> texts = TestHost.Messages(() => h.Addin.BtnFile_Click(TestHost.Id("btnCopyGif")));
 
             Assert.Equal(new[] { "复制成功，可直接在 QQ 等聊天窗口进行粘贴" }, texts);
             string copied = Clipboard.GetFileDropList()[0];
@@ -347,7 +322,7 @@ namespace MiriRen.Tests
             h.Rect(100, 100, 50, 60);
             h.App.ActivePresentation.Slides.AddSlide(2, h.App.ActivePresentation.SlideMaster.CustomLayouts[7]);
 
-            List<string> texts = Messages(() => h.Addin.BtnFile_Click(TestHost.Id("btnConvertToPptImage")));
+            List<string> texts = TestHost.Messages(() => h.Addin.BtnFile_Click(TestHost.Id("btnConvertToPptImage")));
 
             Assert.Equal(new[] { "完成" }, texts);
             Assert.Equal(2, h.App.ActivePresentation.Slides.Count);

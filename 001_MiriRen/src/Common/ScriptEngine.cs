@@ -22,13 +22,14 @@ namespace WelteRo.ScriptEngine
         /// <param name="start">变量的起始值</param>
         /// <param name="step">变量的步长（可为负）</param>
         /// <param name="end">变量的结束值（含）</param>
-        /// <returns>各个变量值对应的公式值，共 (end - start) / step + 1 个</returns>
+        /// <returns>各个变量值对应的公式值，共 (end - start) / step + 1 个（步长为 0 时 1001 个）</returns>
         public static double[] Eval(string formula, string variable, double start, double step, double end)
         {
             ExpressionContext context = CreateContext();
             context.Variables[VariableName] = start;
             IGenericExpression<double> expression = context.CompileGeneric<double>(formula.Replace(variable, VariableName));
-            int count = (int)Math.Round((end - start) / step) + 1;
+            // 步长为 0（起止值相同）时变量不变，各点的值都相同；调用方最多读到第 1000 个点
+            int count = step == 0 ? 1001 : (int)Math.Round((end - start) / step) + 1;
             double[] values = new double[count];
             for (int i = 0; i < count; i++)
             {

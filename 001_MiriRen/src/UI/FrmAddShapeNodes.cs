@@ -665,10 +665,10 @@ namespace MiriRen.UI
                                         //取x,y坐标，通过坐标求解百分比
                                         float newNode_x = x1 + width * r;
                                         float newNode_y = y1 + high * r;
-                                        shp.Nodes.Insert(targetEditedNodeIndex, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, newNode_x, newNode_y);
+                                        shp.Nodes.Insert(j, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, newNode_x, newNode_y);
                                         // Each insert moves the index one on, so the points go in
                                         // order from x1 towards x4.
-                                        targetEditedNodeIndex++;
+                                        j++;
                                     }
                                     break;
                                 case AddType.Percent:
@@ -677,7 +677,7 @@ namespace MiriRen.UI
                                     // = 10.
                                     float newNodeByPercentage_x = x1 + (x4 - x1) * (float)addValue;
                                     float newNodeByPercentage_y = y1 + (y4 - y1) * (float)addValue;
-                                    shp.Nodes.Insert(targetEditedNodeIndex, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, newNodeByPercentage_x, newNodeByPercentage_y);
+                                    shp.Nodes.Insert(j, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, newNodeByPercentage_x, newNodeByPercentage_y);
                                     break;
                                 default:
                                     break;
@@ -978,6 +978,7 @@ namespace MiriRen.UI
             {
                 _nodeMarks[i].Delete();
             }
+            _nodeMarks.Clear();
         }
 
         /// <summary>

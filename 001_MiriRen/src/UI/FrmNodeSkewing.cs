@@ -256,15 +256,15 @@ namespace MiriRen.UI
                 {
                     if (previewShapes[s].Nodes.Count <= 100)
                     {
-                        previewShapes.ForEach(d =>
+                        Shape d = previewShapes[s];
                         {
                             for (int i = 1; i <= d.Nodes.Count; i++)
                             {
                                 int index = currentPointIndex;
-                                d.Nodes.SetPosition2(index + 1, previewPoints[index].X, previewPoints[index].Y);
+                                d.Nodes.SetPosition2(i, previewPoints[index].X, previewPoints[index].Y);
                                 currentPointIndex++;
                             }
-                        });
+                        }
                     }
                     else
                     {

@@ -129,12 +129,14 @@ namespace MiriRen.UI
             }
             ShapeNodes nodes = shape.Nodes;
             int vertexCount = 0;
+            List<int> vertexNodeIndexes = new List<int>();
             // This counts vertices, not raw nodes. A segment that is not a line brings two control
             // nodes, which are skipped. For example, nodes 1 to 4 with a curve at node 2 count as
             // 2 vertices, 1 and 4.
             for (int i = 1; i <= nodes.Count; i++)
             {
                 vertexCount++;
+                vertexNodeIndexes.Add(i);
                 if (i == nodes.Count) break;
                 if (nodes[i + 1].SegmentType != MsoSegmentType.msoSegmentLine)
                 {
@@ -142,12 +144,12 @@ namespace MiriRen.UI
                 }
             }
 
-            // The list holds vertex ordinals from 1 to vertexCount, so NodeIndex counts vertices,
-            // not raw node indices.
+            // The list shows vertex ordinals from 1 to vertexCount; NodeIndex is the vertex's raw
+            // node index, which RoundCorner compares with.
             for (int i = 1; i <= vertexCount; i++)   //显示给用户数从1开始
             {
                 //添加前清理！清理！切记切记！
-                ComboxItem item = new ComboxItem() { EditedIndex = i, NodeIndex = i };
+                ComboxItem item = new ComboxItem() { EditedIndex = i, NodeIndex = vertexNodeIndexes[i - 1] };
                 comboBox1.Items.Add(item);
             }
             if (vertexCount >= 1)
@@ -264,8 +266,7 @@ namespace MiriRen.UI
             }
             else
             {
-                // The selected item's NodeIndex is the vertex ordinal shown to the user, counted
-                // from 1.
+                // The selected item's NodeIndex is the raw node index of the vertex the user chose.
                 int nodeIndex = ((ComboxItem)comboBox1.SelectedItem).NodeIndex;
                 foreach (Shape item in backupShape)
                 {

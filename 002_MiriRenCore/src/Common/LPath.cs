@@ -24,7 +24,9 @@ namespace MiriRen
         /// <param name="name">相对插件文件夹的路径，如 @"cache\image"</param>
         public static string SubAppFolder(string name)
         {
-            string folder = Path.Combine(AppFolder, name);
+            // The callers write the name Windows-style; the separator of this system is used so that
+            // native code given the path (GDI+ saving or loading an image) finds the folder too.
+            string folder = Path.Combine(AppFolder, name.Replace('\\', Path.DirectorySeparatorChar));
             Directory.CreateDirectory(folder);
             return folder;
         }

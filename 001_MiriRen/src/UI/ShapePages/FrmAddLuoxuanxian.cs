@@ -186,7 +186,7 @@ namespace MiriRen.UI.ShapePages
 
         private void numEndDegree_ValueChanged(object sender, EventArgs e)
         {
-            CaculatePoints();
+            Preview();
         }
 
         private void rAnticlock_CheckedChanged(object sender, EventArgs e)
