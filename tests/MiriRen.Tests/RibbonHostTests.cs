@@ -210,12 +210,10 @@ namespace MiriRen.Tests
             }
         }
 
-        /// <summary>The browser, Explorer, QQ and the Ctrl-key state are Windows-only: each job gets as far as asking for them.</summary>
+        /// <summary>The browser, Explorer and the Ctrl-key state are Windows-only: each job gets as far as asking for them.</summary>
         [Theory]
         [InlineData("btnWebsite", typeof(System.ComponentModel.Win32Exception))]
         [InlineData("btnAddinFolder", typeof(System.ComponentModel.Win32Exception))]
-        [InlineData("btnSinaWeibo", typeof(System.ComponentModel.Win32Exception))]
-        [InlineData("btnQQMe", typeof(System.ComponentModel.Win32Exception))]
         [InlineData("btnUser", typeof(EntryPointNotFoundException))]
         public void WindowsOnlyButtons_ReachTheWindowsCall(string id, Type error)
         {
