@@ -54,10 +54,5 @@ namespace MiriRen
             }
             return -1;
         }
-
-        public override string ToString()
-        {
-            return string.Format("{0} ({1}, {2})", SegmentType, X, Y);
-        }
     }
 }

@@ -47,8 +47,7 @@ namespace MiriRen
                 MessageBox.Show("请选择要导出的形状");
                 return;
             }
-            ShapeRange range = sel.HasChildShapeRange ? sel.ChildShapeRange : sel.ShapeRange;
-            List<Shape> shapes = range.ToList();
+            List<Shape> shapes = sel.ToShapeListWithChild();
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
                 dialog.Filter = "SVG文件|*.svg";

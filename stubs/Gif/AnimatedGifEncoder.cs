@@ -18,10 +18,9 @@ namespace MelviniaGifRecoder.Encoding
         /// <summary>
         /// Starts a GIF file.
         /// </summary>
-        public bool Start(string file)
+        public void Start(string file)
         {
             output = new FileStream(file, FileMode.Create, FileAccess.Write);
-            return true;
         }
 
         /// <summary>
@@ -43,7 +42,7 @@ namespace MelviniaGifRecoder.Encoding
         /// <summary>
         /// Adds a frame at (x, y); the first frame gives the size of the picture.
         /// </summary>
-        public bool AddFrame(Bitmap im, int x, int y)
+        public void AddFrame(Bitmap im, int x, int y)
         {
             byte[] gif;
             using (var ms = new MemoryStream())
@@ -114,17 +113,15 @@ namespace MelviniaGifRecoder.Encoding
                 output.Write(gif, dataStart, pos - dataStart);
                 break;
             }
-            return true;
         }
 
         /// <summary>
         /// Ends the GIF file and closes it.
         /// </summary>
-        public bool Finish()
+        public void Finish()
         {
             output.WriteByte(0x3B);
             output.Close();
-            return true;
         }
 
         private static int SkipBlocks(byte[] gif, int pos)

@@ -14,13 +14,10 @@ namespace NetOffice.PowerPointApi
     /// </summary>
     public partial class TimeLine
     {
-        internal TimeLine(Slide slide)
+        internal TimeLine()
         {
-            Slide = slide;
-            MainSequence = new Sequence(this);
+            MainSequence = new Sequence();
         }
-
-        internal Slide Slide { get; private set; }
 
         public Sequence MainSequence { get; private set; }
     }
@@ -30,24 +27,16 @@ namespace NetOffice.PowerPointApi
     /// </summary>
     public partial class Sequence : Collection
     {
-        internal Sequence(TimeLine timeLine)
+        internal Sequence()
         {
-            TimeLine = timeLine;
             Items = new List<Effect>();
         }
 
-        internal TimeLine TimeLine { get; private set; }
-
         internal List<Effect> Items { get; private set; }
 
-        public override int Count { get { return Items.Count; } }
+        internal override IList List { get { return Items; } }
 
         public Effect this[int index] { get { return Items[index - 1]; } }
-
-        public override IEnumerator GetEnumerator()
-        {
-            return Items.ToArray().GetEnumerator();
-        }
 
         public Effect AddEffect(Shape shape, MsoAnimEffect effectId)
         {
@@ -269,14 +258,9 @@ namespace NetOffice.PowerPointApi
 
         internal List<AnimationBehavior> Items { get; private set; }
 
-        public override int Count { get { return Items.Count; } }
+        internal override IList List { get { return Items; } }
 
         public AnimationBehavior this[int index] { get { return Items[index - 1]; } }
-
-        public override IEnumerator GetEnumerator()
-        {
-            return Items.ToArray().GetEnumerator();
-        }
 
         /// <summary>
         /// Appends a behavior that starts with the effect and lasts as long as the effect does now.
@@ -517,14 +501,9 @@ namespace NetOffice.PowerPointApi
 
         internal List<AnimationPoint> Items { get; private set; }
 
-        public override int Count { get { return Items.Count; } }
+        internal override IList List { get { return Items; } }
 
         public AnimationPoint this[int index] { get { return Items[index - 1]; } }
-
-        public override IEnumerator GetEnumerator()
-        {
-            return Items.ToArray().GetEnumerator();
-        }
 
         /// <summary>
         /// Appends a key frame with an empty value and formula.

@@ -9,7 +9,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using NetOffice.OfficeApi.Enums;
-using NetOffice.PowerPointApi.Enums;
 
 namespace NetOffice.PowerPointApi
 {
@@ -19,14 +18,15 @@ namespace NetOffice.PowerPointApi
         private const float PixelsPerPoint = 96f / 72f;
 
         /// <summary>
-        /// Exports the shapes in the box their outlines take on the slide, at 96 dpi.
+        /// Exports the shapes in the box their outlines take on the slide, at 96 dpi, as PNG (the one shape format
+        /// the callers ask for).
         /// </summary>
-        internal static void ExportShapes(List<Shape> shapes, string file, PpShapeFormat filter)
+        internal static void ExportShapes(List<Shape> shapes, string file)
         {
             RectangleF area = shapes.Select(s => s.DrawnBounds()).Aggregate(RectangleF.Union);
             int width = Math.Max(1, (int)Math.Round(area.Width * PixelsPerPoint));
             int height = Math.Max(1, (int)Math.Round(area.Height * PixelsPerPoint));
-            Export(shapes, area, width, height, file, ShapeFormat(filter));
+            Export(shapes, area, width, height, file, ImageFormat.Png);
         }
 
         /// <summary>
@@ -67,28 +67,13 @@ namespace NetOffice.PowerPointApi
             }
         }
 
-        private static ImageFormat ShapeFormat(PpShapeFormat filter)
-        {
-            switch ((int)filter)
-            {
-                case 0: return ImageFormat.Gif;
-                case 1: return ImageFormat.Jpeg;
-                case 3: return ImageFormat.Bmp;
-                default: return ImageFormat.Png;
-            }
-        }
-
-        // A filter name as PowerPoint takes it ("PNG", "jpg", ".gif" ...).
+        // A filter name as PowerPoint takes it ("PNG", ".jpg" ...); the callers ask for PNG or JPEG.
         private static ImageFormat FilterFormat(string filterName)
         {
             switch (filterName.TrimStart('.').ToLowerInvariant())
             {
-                case "gif": return ImageFormat.Gif;
                 case "jpg":
                 case "jpeg": return ImageFormat.Jpeg;
-                case "bmp": return ImageFormat.Bmp;
-                case "tif":
-                case "tiff": return ImageFormat.Tiff;
                 default: return ImageFormat.Png;
             }
         }

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi.Enums;
 
@@ -226,12 +225,7 @@ namespace NetOffice.PowerPointApi
 
         public Shape this[object index]
         {
-            get
-            {
-                int i = Convert.ToInt32(index);
-                if (i < 1 || i > _group.Children.Count) throw new COMException("The index into the specified collection is out of bounds.");
-                return _group.Children[i - 1];
-            }
+            get { return _group.Children[Geometry.CheckIndex(_group.Children, Convert.ToInt32(index))]; }
         }
 
         public IEnumerator<Shape> GetEnumerator()

@@ -263,7 +263,8 @@ namespace NetOffice.PowerPointApi
             return new[] { new PathNode(x1, y1, MsoSegmentType.msoSegmentLine, editingType, false, false) };
         }
 
-        private static bool Given(object value)
+        /// <summary>Whether an optional argument was passed.</summary>
+        internal static bool Given(object value)
         {
             return value != null && !(value is System.Reflection.Missing);
         }
@@ -356,9 +357,12 @@ namespace NetOffice.PowerPointApi
             }
         }
 
-        internal static int CheckIndex(List<PathNode> nodes, int index)
+        /// <summary>
+        /// The 0-based position of a 1-based index into a collection (nodes or shapes); PowerPoint's error outside it.
+        /// </summary>
+        internal static int CheckIndex<T>(List<T> items, int index)
         {
-            if (index < 1 || index > nodes.Count) throw new COMException("The index into the specified collection is out of bounds.");
+            if (index < 1 || index > items.Count) throw new COMException("The index into the specified collection is out of bounds.");
             return index - 1;
         }
 

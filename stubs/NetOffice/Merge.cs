@@ -1,5 +1,5 @@
-// Stand-in for PowerPoint's Merge Shapes (NetOffice/PowerPoint): ShapeRange.MergeShapes (union, combine, fragment,
-// intersect, subtract) on the shapes' flattened outlines, a text box taking part through its glyph outlines; the
+// Stand-in for PowerPoint's Merge Shapes (NetOffice/PowerPoint): ShapeRange.MergeShapes (combine, intersect,
+// subtract) on the shapes' flattened outlines, a text box taking part through its glyph outlines; the
 // polygon work is handed to Clipper2.
 using System;
 using System.Collections.Generic;
@@ -15,15 +15,10 @@ namespace NetOffice.PowerPointApi
 {
     public partial class ShapeRange
     {
-        // The commands the enum of the stand-in does not name (no caller uses them by name).
-        private const MsoMergeCmd MergeUnion = (MsoMergeCmd)1;
-        private const MsoMergeCmd MergeFragment = (MsoMergeCmd)5;
-
         /// <summary>
-        /// Merges the shapes: union, combine (areas covered an odd number of times), fragment (every piece the
-        /// outlines cut the shapes into), intersect, subtract (the others taken from the primary shape). The result
-        /// replaces the shapes as one freeform (fragment: one per piece) with the primary shape's format, at its
-        /// z-position, selected; an empty result leaves none.
+        /// Merges the shapes: combine (areas covered an odd number of times), intersect, subtract (the others taken
+        /// from the primary shape). The result replaces the shapes as one freeform with the primary shape's format,
+        /// at its z-position, selected; an empty result leaves none.
         /// </summary>
         private void Merge(MsoMergeCmd mergeCmd, Shape primary)
         {
@@ -33,9 +28,6 @@ namespace NetOffice.PowerPointApi
             List<PathsD> pieces = new List<PathsD>();
             switch (mergeCmd)
             {
-                case MergeUnion:
-                    pieces.Add(Clipper.Union(Join(regions), FillRule.NonZero));
-                    break;
                 case MsoMergeCmd.msoMergeCombine:
                     pieces.Add(Clipper.Union(Join(regions), FillRule.EvenOdd));
                     break;
@@ -45,9 +37,6 @@ namespace NetOffice.PowerPointApi
                 case MsoMergeCmd.msoMergeSubtract:
                     PathsD others = Clipper.Union(Join(regions.Where((r, i) => Items[i] != primary)), FillRule.NonZero);
                     pieces.Add(Clipper.Difference(regions[Items.IndexOf(primary)], others, FillRule.NonZero));
-                    break;
-                case MergeFragment:
-                    pieces = Fragments(regions);
                     break;
                 default:
                     throw new COMException("ShapeRange.MergeShapes : Invalid request.");
@@ -60,48 +49,6 @@ namespace NetOffice.PowerPointApi
             PathsD all = new PathsD();
             foreach (PathsD r in regions) all.AddRange(r);
             return all;
-        }
-
-        // The pieces of the arrangement: each region cuts the pieces so far into their parts inside and outside
-        // it and adds what of it no piece covered; then each piece splits into its separate outlines (with holes).
-        private static List<PathsD> Fragments(List<PathsD> regions)
-        {
-            List<PathsD> pieces = new List<PathsD>();
-            PathsD covered = new PathsD();
-            foreach (PathsD region in regions)
-            {
-                List<PathsD> next = new List<PathsD>();
-                foreach (PathsD piece in pieces)
-                {
-                    next.Add(Clipper.Intersect(piece, region, FillRule.NonZero));
-                    next.Add(Clipper.Difference(piece, region, FillRule.NonZero));
-                }
-                next.Add(Clipper.Difference(region, covered, FillRule.NonZero));
-                covered = Clipper.Union(covered, region, FillRule.NonZero);
-                pieces = next.Where(p => p.Count > 0).ToList();
-            }
-            List<PathsD> parts = new List<PathsD>();
-            foreach (PathsD piece in pieces)
-            {
-                PolyTreeD tree = new PolyTreeD();
-                Clipper.BooleanOp(ClipType.Union, piece, null, tree, FillRule.NonZero);
-                AddParts(tree, parts);
-            }
-            return parts;
-        }
-
-        private static void AddParts(PolyPathD node, List<PathsD> parts)
-        {
-            foreach (PolyPathD outer in node)
-            {
-                PathsD part = new PathsD { outer.Polygon };
-                foreach (PolyPathD hole in outer)
-                {
-                    part.Add(hole.Polygon);
-                    AddParts(hole, parts);
-                }
-                parts.Add(part);
-            }
         }
     }
 

@@ -15,9 +15,16 @@ namespace NetOffice.PowerPointApi
     /// </summary>
     public abstract partial class Collection : IEnumerable
     {
-        public abstract int Count { get; }
+        /// <summary>The collection's own list of items.</summary>
+        internal abstract IList List { get; }
 
-        public abstract IEnumerator GetEnumerator();
+        public int Count { get { return List.Count; } }
+
+        /// <summary>Goes over a copy, so the caller may delete items as it goes.</summary>
+        public IEnumerator GetEnumerator()
+        {
+            return new ArrayList(List).GetEnumerator();
+        }
     }
 
     #region Presentations
@@ -154,14 +161,9 @@ namespace NetOffice.PowerPointApi
 
         internal List<CustomLayout> Items { get; private set; }
 
-        public override int Count { get { return Items.Count; } }
+        internal override IList List { get { return Items; } }
 
         public CustomLayout this[object index] { get { return Items[Convert.ToInt32(index) - 1]; } }
-
-        public override IEnumerator GetEnumerator()
-        {
-            return Items.ToList().GetEnumerator();
-        }
     }
 
     /// <summary>
@@ -217,14 +219,9 @@ namespace NetOffice.PowerPointApi
 
         internal List<Slide> Items { get; private set; }
 
-        public override int Count { get { return Items.Count; } }
+        internal override IList List { get { return Items; } }
 
         public Slide this[object index] { get { return Items[Convert.ToInt32(index) - 1]; } }
-
-        public override IEnumerator GetEnumerator()
-        {
-            return Items.ToList().GetEnumerator();
-        }
 
         /// <summary>
         /// A new slide at the 1-based index with the layout's placeholders. The view stays where it is (or shows
@@ -264,7 +261,7 @@ namespace NetOffice.PowerPointApi
 
         public Shapes Shapes { get { return shapes ?? (shapes = new Shapes((Slide)this)); } }
 
-        public TimeLine TimeLine { get { return timeLine ?? (timeLine = new TimeLine((Slide)this)); } }
+        public TimeLine TimeLine { get { return timeLine ?? (timeLine = new TimeLine()); } }
 
         /// <summary>
         /// 1-based position in the presentation (0 for a layout's own slide).

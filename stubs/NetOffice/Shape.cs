@@ -451,7 +451,7 @@ namespace NetOffice.PowerPointApi
         /// <summary>The slide the shape is on.</summary>
         public object Parent
         {
-            get { return Owner.Parent; }
+            get { return Slide; }
         }
 
         public float Left
@@ -777,7 +777,7 @@ namespace NetOffice.PowerPointApi
 
         public void Export(string pathName, PpShapeFormat filter)
         {
-            Renderer.ExportShapes(new List<Shape> { this }, pathName, filter);
+            Renderer.ExportShapes(new List<Shape> { this }, pathName);
         }
 
         #endregion

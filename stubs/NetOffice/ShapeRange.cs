@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi.Enums;
 
@@ -30,12 +29,7 @@ namespace NetOffice.PowerPointApi
         /// <summary>The shape at the 1-based index.</summary>
         public Shape this[object index]
         {
-            get
-            {
-                int i = Convert.ToInt32(index);
-                if (i < 1 || i > Items.Count) throw new COMException("The index into the specified collection is out of bounds.");
-                return Items[i - 1];
-            }
+            get { return Items[Geometry.CheckIndex(Items, Convert.ToInt32(index))]; }
         }
 
         public IEnumerator<Shape> GetEnumerator()
@@ -95,7 +89,7 @@ namespace NetOffice.PowerPointApi
 
         public void Export(string pathName, PpShapeFormat filter)
         {
-            Renderer.ExportShapes(Items, pathName, filter);
+            Renderer.ExportShapes(Items, pathName);
         }
 
         public void MergeShapes(MsoMergeCmd mergeCmd, object primaryShape)

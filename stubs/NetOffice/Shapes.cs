@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi.Enums;
 
@@ -18,16 +16,12 @@ namespace NetOffice.PowerPointApi
         internal Shapes(Slide slide)
         {
             Slide = slide;
-            Parent = slide;
             Items = new List<Shape>();
             // PowerPoint's first shape on a slide gets id 2.
             NextId = 2;
         }
 
         internal Slide Slide { get; private set; }
-
-        /// <summary>The slide (what Shape.Parent gives).</summary>
-        internal object Parent { get; private set; }
 
         /// <summary>The shapes in z-order, index 0 at the back.</summary>
         internal List<Shape> Items { get; private set; }
@@ -43,12 +37,7 @@ namespace NetOffice.PowerPointApi
         /// <summary>The shape at the 1-based z-order index.</summary>
         public Shape this[object index]
         {
-            get
-            {
-                int i = Convert.ToInt32(index);
-                if (i < 1 || i > Items.Count) throw new COMException("The index into the specified collection is out of bounds.");
-                return Items[i - 1];
-            }
+            get { return Items[Geometry.CheckIndex(Items, Convert.ToInt32(index))]; }
         }
 
         public IEnumerator<Shape> GetEnumerator()
@@ -126,7 +115,7 @@ namespace NetOffice.PowerPointApi
 
         private static bool IsGiven(object value)
         {
-            return value != null && !(value is Missing) && Convert.ToSingle(value) >= 0;
+            return Geometry.Given(value) && Convert.ToSingle(value) >= 0;
         }
 
         /// <summary>

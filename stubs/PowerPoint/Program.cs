@@ -2,7 +2,6 @@
 // Application with one presentation, loads the add-in, connects it and its ribbon the way Office
 // does, then runs a Windows Forms message loop and takes commands from standard input (README).
 using System;
-using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;

@@ -7,6 +7,7 @@ using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 using Ys.Core.Serialize;
 
 namespace MiriRen.Tests
@@ -21,19 +22,6 @@ namespace MiriRen.Tests
 
         private Sequence Seq { get { return host.Slide.TimeLine.MainSequence; } }
 
-        private Shape Rect(float left, float top, float width, float height)
-        {
-            return host.Rect(left, top, width, height);
-        }
-
-        private Shape Polyline(params float[] xy)
-        {
-            FreeformBuilder builder = host.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
-            for (int i = 2; i < xy.Length; i += 2)
-                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
-            return builder.ConvertToShape();
-        }
-
         private List<Effect> Effects()
         {
             return Seq.Cast<Effect>().ToList();
@@ -45,16 +33,6 @@ namespace MiriRen.Tests
         private List<string> Click(string id)
         {
             return TestHost.Messages(() => host.Addin.BtnAnimation_Click(TestHost.Id(id)), true);
-        }
-
-        private static T Get<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static T OpenForm<T>() where T : Form
-        {
-            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
         }
 
         [Theory]
@@ -71,7 +49,7 @@ namespace MiriRen.Tests
         [InlineData("btnShowFunctionAnimationPath", new[] { "请先选择对象" })]
         public void NoSelection_AddsNothing(string id, string[] messages)
         {
-            Rect(100, 100, 50, 50);
+            host.Rect(100, 100, 50, 50);
             Assert.Equal(messages, Click(id));
             Assert.Equal(0, Seq.Count);
             Assert.Equal(1, host.Shapes.Count);
@@ -80,9 +58,9 @@ namespace MiriRen.Tests
         [Fact]
         public void AnimationTime_WritesDurationAndDelay()
         {
-            Effect eff = Seq.AddEffect(Rect(100, 100, 50, 50), MsoAnimEffect.msoAnimEffectFly);
+            Effect eff = Seq.AddEffect(host.Rect(100, 100, 50, 50), MsoAnimEffect.msoAnimEffectFly);
             Click("btnAnimationTime");
-            using (FormAnimSerlz form = OpenForm<FormAnimSerlz>())
+            using (FormAnimSerlz form = Opened<FormAnimSerlz>())
             {
                 DataGridViewRow row = Get<DataGridView>(form, "dgvEffects").Rows[0];
                 Assert.Equal(new object[] { "进入", "飞入", "单击时" },
@@ -98,7 +76,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AnimationTime_NegativeDelayIsRefused()
         {
-            Effect eff = Seq.AddEffect(Rect(100, 100, 50, 50), MsoAnimEffect.msoAnimEffectFly);
+            Effect eff = Seq.AddEffect(host.Rect(100, 100, 50, 50), MsoAnimEffect.msoAnimEffectFly);
             using (FormAnimSerlz form = new FormAnimSerlz(host.App))
             {
                 form.Show();
@@ -115,7 +93,7 @@ namespace MiriRen.Tests
         [Fact]
         public void GroupAnimation_MovesEffectsToGroupedCopies()
         {
-            Shape a = Rect(100, 100, 50, 50), b = Rect(300, 100, 50, 50);
+            Shape a = host.Rect(100, 100, 50, 50), b = host.Rect(300, 100, 50, 50);
             Seq.AddEffect(a, MsoAnimEffect.msoAnimEffectFly);
             Seq.AddEffect(b, MsoAnimEffect.msoAnimEffectWipe);
             host.Select(a, b);
@@ -134,8 +112,8 @@ namespace MiriRen.Tests
         [Fact]
         public void StepInWithRotation_TurnsTemplatePathThroughRange()
         {
-            Shape a = Rect(100, 300, 50, 50), b = Rect(200, 300, 50, 50);
-            Shape template = Polyline(100, 100, 292, 100);
+            Shape a = host.Rect(100, 300, 50, 50), b = host.Rect(200, 300, 50, 50);
+            Shape template = host.Polyline(100, 100, 292, 100);
             template.TextFrame2.TextRange.Text = "0 90";
             host.Select(a, b, template);
             Assert.Empty(Click("btnStepInWithRotation"));
@@ -151,7 +129,7 @@ namespace MiriRen.Tests
         [Fact]
         public void StepInBySegment_WipesSegmentsInTurn()
         {
-            Polyline(100, 100, 300, 100, 300, 250);
+            host.Polyline(100, 100, 300, 100, 300, 250);
             host.Select(host.Shapes[1]);
             Assert.Empty(Click("btnStepInBySegment"));
 
@@ -189,7 +167,7 @@ namespace MiriRen.Tests
         [InlineData("btnRandomOutBySegment", MsoTriState.msoTrue)]
         public void RandomBySegment_WipesAlongLongerSide(string id, MsoTriState exit)
         {
-            Shape wide = Rect(100, 100, 100, 50), tall = Rect(300, 100, 50, 100);
+            Shape wide = host.Rect(100, 100, 100, 50), tall = host.Rect(300, 100, 50, 100);
             host.Select(wide, tall);
             Assert.Equal(new[] { "完成" }, Click(id));
 
@@ -206,7 +184,7 @@ namespace MiriRen.Tests
         [Fact]
         public void FlyInFrom360_FliesAwayFromCentreWith3D()
         {
-            Shape left = Rect(100, 245, 50, 50), right = Rect(810, 245, 50, 50);
+            Shape left = host.Rect(100, 245, 50, 50), right = host.Rect(810, 245, 50, 50);
             host.Select(left, right);
             Assert.Equal(new[] { "是否带伪三维动画？", "完成" }, Click("btnFlyInFrom360"));
 
@@ -227,7 +205,7 @@ namespace MiriRen.Tests
         [Fact]
         public void LastFrame_ShowsCopyAtPathEnd()
         {
-            Shape shape = Rect(100, 100, 50, 50);
+            Shape shape = host.Rect(100, 100, 50, 50);
             Effect path = Seq.AddEffect(shape, MsoAnimEffect.msoAnimEffectPathRight);
             path.Behaviors[1].MotionEffect.Path = "M 0 0 L 0.25 0.5 E";
             path.Timing.TriggerDelayTime = 0.5f;
@@ -248,7 +226,7 @@ namespace MiriRen.Tests
         [Fact]
         public void QueenAnimation_MovesSourcesOntoTargets()
         {
-            Shape source = Rect(100, 100, 50, 50), target = Rect(580, 370, 100, 50);
+            Shape source = host.Rect(100, 100, 50, 50), target = host.Rect(580, 370, 100, 50);
             target.Rotation = 30;
             host.Select(source, target);
             Assert.Equal(new[] { "完成，已将目标位置的对象隐藏，如果需要请打开对象窗格将其设置为显示" }, Click("btnQueenAnimation"));
@@ -269,10 +247,10 @@ namespace MiriRen.Tests
         [Fact]
         public void FrameAnimation_ShowsFramesInTurn()
         {
-            Shape[] frames = { Rect(100, 100, 50, 50), Rect(100, 100, 50, 50), Rect(100, 100, 50, 50) };
+            Shape[] frames = { host.Rect(100, 100, 50, 50), host.Rect(100, 100, 50, 50), host.Rect(100, 100, 50, 50) };
             host.Select(frames);
             Click("btnFrameAnimation");
-            using (FrmFrameAnimation form = OpenForm<FrmFrameAnimation>())
+            using (FrmFrameAnimation form = Opened<FrmFrameAnimation>())
             {
                 Get<NumericUpDown>(form, "numDelay").Value = 1;
                 Get<NumericUpDown>(form, "numInterval").Value = 0.5m;
@@ -294,7 +272,7 @@ namespace MiriRen.Tests
         [Fact]
         public void FrameAnimation_NoTimesIsRefused()
         {
-            Shape[] frames = { Rect(100, 100, 50, 50), Rect(100, 100, 50, 50) };
+            Shape[] frames = { host.Rect(100, 100, 50, 50), host.Rect(100, 100, 50, 50) };
             host.Select(frames);
             using (FrmFrameAnimation form = new FrmFrameAnimation(host.App))
             {
@@ -309,7 +287,7 @@ namespace MiriRen.Tests
         [Fact]
         public void ShowFunctionAnimationPath_DrawsFormulaPath()
         {
-            Shape shape = Rect(100, 100, 100, 50);
+            Shape shape = host.Rect(100, 100, 100, 50);
             Effect eff = Seq.AddEffect(shape, MsoAnimEffect.msoAnimEffectFly);
             // x runs from 0 to the shape's centre as $*$/#ppt_x; y rises from below the slide.
             eff.Behaviors[2].PropertyEffect.Points[1].Value = "0";
@@ -337,7 +315,7 @@ namespace MiriRen.Tests
         public void ShowFunctionAnimationPath_AxisThatDoesNotMove_StaysAtItsValue()
         {
             // A default fly-in keeps x at #ppt_x from start to end, so its step is 0.
-            Shape shape = Rect(100, 100, 100, 50);
+            Shape shape = host.Rect(100, 100, 100, 50);
             Seq.AddEffect(shape, MsoAnimEffect.msoAnimEffectFly);
             host.Select(shape);
             Assert.Empty(Click("btnShowFunctionAnimationPath"));

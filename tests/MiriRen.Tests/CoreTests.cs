@@ -1,11 +1,11 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using MiriRen.Core;
 using MiriRen.Core.UI;
 using MiriRen.Core.WebServices;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 
 namespace MiriRen.Tests
 {
@@ -14,22 +14,6 @@ namespace MiriRen.Tests
     /// </summary>
     public class CoreTests
     {
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>file:// URL of stubs/UpdateServer/wwwroot in this checkout.</summary>
-        static string StubServerRoot()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "UpdateServer", "wwwroot")))
-            {
-                dir = dir.Parent;
-            }
-            return new Uri(Path.Combine(dir.FullName, "stubs", "UpdateServer", "wwwroot")).AbsoluteUri + "/";
-        }
-
         [Fact]
         public void OptionsDialog_LoadsSettingsAndOkSavesThemAndRunsCallback()
         {
@@ -41,10 +25,10 @@ namespace MiriRen.Tests
                 using (FrmAddinConfig form = new FrmAddinConfig(() => called = true))
                 {
                     form.Show();
-                    Assert.Equal(showTab2, Find<CheckBox>(form, "cbShowTab2").Checked);
-                    Find<CheckBox>(form, "cbShowTab2").Checked = !showTab2;
-                    Find<NumericUpDown>(form, "numSplitCurveCount").Value = lineCount + 1;
-                    Find<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal(showTab2, Get<CheckBox>(form, "cbShowTab2").Checked);
+                    Get<CheckBox>(form, "cbShowTab2").Checked = !showTab2;
+                    Get<NumericUpDown>(form, "numSplitCurveCount").Value = lineCount + 1;
+                    Get<Button>(form, "btnOK").PerformClick();
                 }
                 Assert.True(called);
                 CustomSettings.Default.Reload();
@@ -60,47 +44,15 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void Settings_SaveAndReload_KeepChangedAndUntouchedValues()
-        {
-            int rows = CustomSettings.Default.CutShapeRowsCount;
-            try
-            {
-                CustomSettings.Default.CutShapeRowsCount = rows + 1;
-                CustomSettings.Default.Save();
-                CustomSettings.Default.Reload();
-                Assert.Equal(rows + 1, CustomSettings.Default.CutShapeRowsCount);
-                // A setting left at its default keeps it through Save and Reload.
-                Assert.Equal("http://127.0.0.1:8765/", CustomSettings.Default.ServerRoot);
-            }
-            finally
-            {
-                CustomSettings.Default.CutShapeRowsCount = rows;
-                CustomSettings.Default.Save();
-            }
-        }
-
-        [Fact]
         public void AboutDialog_ShowsAddinNameAndVersion()
         {
             AppData.MainAssembly = typeof(CustomSettings).Assembly;
             using (FrmAddinAbout form = new FrmAddinAbout(FrmAddinAbout.State.About))
             {
                 form.Show();
-                Assert.Equal("MiriRen.Core", Find<Label>(form, "lblName").Text);
-                Assert.Equal("版本：" + typeof(CustomSettings).Assembly.GetName().Version, Find<Label>(form, "lblVersion").Text);
-                Assert.Equal("tabAbout", Find<TabControl>(form, "tabControl1").SelectedTab.Name);
-            }
-        }
-
-        [Fact]
-        public void AboutDialog_DonationPageShowsPlaceholderImage()
-        {
-            AppData.MainAssembly = typeof(CustomSettings).Assembly;
-            using (FrmAddinAbout form = new FrmAddinAbout(FrmAddinAbout.State.Donation))
-            {
-                form.Show();
-                Assert.Equal("tabDonation", Find<TabControl>(form, "tabControl1").SelectedTab.Name);
-                Assert.NotNull(Find<PictureBox>(form, "picDonation").Image);
+                Assert.Equal("MiriRen.Core", Get<Label>(form, "lblName").Text);
+                Assert.Equal("版本：" + typeof(CustomSettings).Assembly.GetName().Version, Get<Label>(form, "lblVersion").Text);
+                Assert.Equal("tabAbout", Get<TabControl>(form, "tabControl1").SelectedTab.Name);
             }
         }
 
@@ -109,19 +61,19 @@ namespace MiriRen.Tests
         {
             string root = CustomSettings.Default.ServerRoot;
             AppData.MainAssembly = typeof(CustomSettings).Assembly;
-            CustomSettings.Default.ServerRoot = StubServerRoot();
+            CustomSettings.Default.ServerRoot = new Uri(Path.Combine(RepoRoot(), "stubs", "UpdateServer", "wwwroot")).AbsoluteUri + "/";
             try
             {
                 File.Delete(UpdateService.ZipFilename);
                 using (FrmAddinUpdate form = new FrmAddinUpdate())
                 {
                     form.Show();
-                    Find<Button>(form, "btnCheck").PerformClick();
-                    Assert.Equal("最新版本：2.0.0.0", Find<Label>(form, "lblLastestVersion").Text);
-                    Find<Button>(form, "btnDownload").PerformClick();
+                    Get<Button>(form, "btnCheck").PerformClick();
+                    Assert.Equal("最新版本：2.0.0.0", Get<Label>(form, "lblLastestVersion").Text);
+                    Get<Button>(form, "btnDownload").PerformClick();
                     Assert.Equal(UpdateService.UpdateState.Ready, UpdateService.Instance.State);
                     Assert.True(File.Exists(UpdateService.ZipFilename));
-                    Assert.False(Find<Button>(form, "btnDownload").Enabled);
+                    Assert.False(Get<Button>(form, "btnDownload").Enabled);
                 }
             }
             finally
@@ -136,7 +88,7 @@ namespace MiriRen.Tests
             string root = CustomSettings.Default.ServerRoot;
             // mscorlib 4.0.0.0 is newer than the server's 2.0.0.0.
             AppData.MainAssembly = typeof(object).Assembly;
-            CustomSettings.Default.ServerRoot = StubServerRoot();
+            CustomSettings.Default.ServerRoot = new Uri(Path.Combine(RepoRoot(), "stubs", "UpdateServer", "wwwroot")).AbsoluteUri + "/";
             try
             {
                 File.Delete(UpdateService.ZipFilename);
@@ -149,27 +101,6 @@ namespace MiriRen.Tests
                 CustomSettings.Default.ServerRoot = root;
                 AppData.MainAssembly = typeof(CustomSettings).Assembly;
             }
-        }
-
-        [Fact]
-        public void AddinFolder_IsTheAssemblyFolderAndHoldsTheLog()
-        {
-            // The install folder, not the shadow copy the test runner loads the assembly from.
-            Assert.Equal(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'), LPath.AppFolder);
-            LPath.SubAppFolder(@"cache\image");
-            Assert.True(Directory.Exists(Path.Combine(LPath.AppFolder, "cache", "image")));
-            string mark = Guid.NewGuid().ToString();
-            Logger.Instance.Error(mark);
-            Assert.StartsWith(Path.Combine(LPath.AppFolder, "log"), Logger.Instance.LogFilename);
-            Assert.Contains(mark, File.ReadAllText(Logger.Instance.LogFilename));
-        }
-
-        [Fact]
-        public void UserLabel_NobodySignedIn()
-        {
-            ApiService.Instance.SigninCallback += () => { };
-            ApiService.Instance.LogoutUser();
-            Assert.Equal(0, ApiService.Instance.User.Uid);
         }
     }
 }

@@ -10,6 +10,7 @@ using MiriRen.UI.ShapePages;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 
 namespace MiriRen.Tests
 {
@@ -22,14 +23,6 @@ namespace MiriRen.Tests
     {
         private readonly TestHost h = new TestHost();
 
-        private Shape Polyline(params float[] xy)
-        {
-            FreeformBuilder builder = h.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
-            for (int i = 2; i < xy.Length; i += 2)
-                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
-            return builder.ConvertToShape();
-        }
-
         /// <summary>A curve (0,0) to (100,0) bulging upwards, then straight lines through the points given.</summary>
         private Shape CurveThenLines(params float[] xy)
         {
@@ -40,29 +33,9 @@ namespace MiriRen.Tests
             return builder.ConvertToShape();
         }
 
-        /// <summary>The nodes as "x,y" rounded to 0.1 pt.</summary>
-        private static string[] Points(Shape s)
-        {
-            return Enumerable.Range(1, s.Nodes.Count).Select(i =>
-            {
-                float[,] p = (float[,])s.Nodes[i].Points;
-                return string.Format("{0:0.#},{1:0.#}", p[1, 1], p[1, 2]);
-            }).ToArray();
-        }
-
         private static string Centre(Shape s)
         {
             return string.Format("{0:0.#},{1:0.#}", s.Left + s.Width / 2, s.Top + s.Height / 2);
-        }
-
-        private static T Get<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Form form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
         }
 
         /// <summary>Raises a control's event as a user's click would (check boxes, link labels, labels).</summary>
@@ -77,7 +50,7 @@ namespace MiriRen.Tests
         [Fact]
         public void NodesInfo_MarksVerticesResizesAndClearsMarks()
         {
-            Shape triangle = Polyline(100, 100, 200, 100, 150, 200, 100, 100);
+            Shape triangle = h.Polyline(100, 100, 200, 100, 150, 200, 100, 100);
             h.Select(triangle);
             List<Shape> marks = new List<Shape>();
             using (FrmNodesInfo form = new FrmNodesInfo(marks))
@@ -148,7 +121,7 @@ namespace MiriRen.Tests
         [Fact]
         public void ShapeFirstNode_RebuildsClosedShapeFromChosenVertexBesideIt()
         {
-            Shape square = Polyline(0, 0, 100, 0, 100, 100, 0, 100, 0, 0);
+            Shape square = h.Polyline(0, 0, 100, 0, 100, 100, 0, 100, 0, 0);
             h.Select(square);
             using (FrmShapeFirstNode form = new FrmShapeFirstNode(new List<Shape>()))
             {
@@ -163,7 +136,7 @@ namespace MiriRen.Tests
         [Fact]
         public void ShapeFirstNode_RefusesMissingOrNonPositiveNumber()
         {
-            h.Select(Polyline(0, 0, 100, 0, 100, 100, 0, 0));
+            h.Select(h.Polyline(0, 0, 100, 0, 100, 100, 0, 0));
             using (FrmShapeFirstNode form = new FrmShapeFirstNode(new List<Shape>()))
             {
                 form.Show();
@@ -190,8 +163,8 @@ namespace MiriRen.Tests
         [Fact]
         public void NodeSkewing_OkKeepsEverySkewedShapeAndHidesOriginals()
         {
-            Shape a = Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100);
-            Shape b = Polyline(300, 100, 400, 100, 400, 200, 300, 200, 300, 100);
+            Shape a = h.Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100);
+            Shape b = h.Polyline(300, 100, 400, 100, 400, 200, 300, 200, 300, 100);
             h.Select(a, b);
             using (FrmNodeSkewing form = new FrmNodeSkewing(h.App))
             {
@@ -208,7 +181,7 @@ namespace MiriRen.Tests
         [Fact]
         public void NodeSkewing_ApplyContinuesFromPreviewAndCloseDropsIt()
         {
-            h.Select(Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100));
+            h.Select(h.Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100));
             using (FrmNodeSkewing form = new FrmNodeSkewing(h.App))
             {
                 form.Show();
@@ -277,7 +250,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AddShapeNodes_PreviewMarksNodesToAddAndCloseRemovesThem()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
             h.Select(shape);
             using (FrmAddShapeNodes form = AddNodesForm(1, true))
             {
@@ -315,7 +288,7 @@ namespace MiriRen.Tests
         [Fact]
         public void RoundCornerTool_RoundsAllCornersKeepingNameAndPlace()
         {
-            Shape square = Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100);
+            Shape square = h.Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100);
             square.Name = "方块";
             h.Select(square);
             using (FrmRoundCornerTool form = new FrmRoundCornerTool())
@@ -364,7 +337,7 @@ namespace MiriRen.Tests
             {
                 form.Show();
                 Assert.False(Get<Button>(form, "btnDo").Enabled);
-                h.Select(Polyline(0, 0, 100, 0, 100, 100), Polyline(200, 0, 300, 0, 300, 100));
+                h.Select(h.Polyline(0, 0, 100, 0, 100, 100), h.Polyline(200, 0, 300, 0, 300, 100));
                 RadioButton single = Get<RadioButton>(form, "radioSingleNode");
                 Assert.Equal(new[] { "选中多个形状的情况下暂不支持对单个顶点进行倒圆角" }, TestHost.Messages(() => single.Checked = true));
                 Assert.True(Get<RadioButton>(form, "radioAllNodes").Checked);
@@ -394,7 +367,7 @@ namespace MiriRen.Tests
         public void DotGridSingle_PutsPickedShapeOnEveryDarkCell()
         {
             Shape picture = DarkPicture();
-            Shape triangle = Polyline(0, 0, 10, 0, 5, 10, 0, 0);
+            Shape triangle = h.Polyline(0, 0, 10, 0, 5, 10, 0, 0);
             using (FrmDotGridSingleThread form = new FrmDotGridSingleThread())
             {
                 form.Show();
@@ -499,7 +472,7 @@ namespace MiriRen.Tests
         public void CreateLinesBetweenShapes_JoinsCrossingsInEveryStrip()
         {
             Shape top = h.Shapes.AddLine(100, 100, 300, 100);
-            Shape bottom = Polyline(100, 200, 300, 200);
+            Shape bottom = h.Polyline(100, 200, 300, 200);
             h.Select(top, bottom);
             using (FrmCreateLinesBetweenShapes form = new FrmCreateLinesBetweenShapes(h.App))
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Ionic.Zip;
@@ -11,6 +10,7 @@ using MiriRen.UI;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 using Application = NetOffice.PowerPointApi.Application;
 
 namespace MiriRen.Tests
@@ -31,29 +31,6 @@ namespace MiriRen.Tests
             return app.ActivePresentation.Slides[1];
         }
 
-        static Shape AddText(Slide slide, string text, string font)
-        {
-            Shape shape = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 50, 50, 300, 60);
-            shape.TextFrame.TextRange.Text = text;
-            shape.TextFrame.TextRange.Font.Name = font;
-            return shape;
-        }
-
-        static T Get<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>
-        /// Raises the button's Click. PerformClick does nothing while the form is disabled, as it is
-        /// whenever another test has a modal dialog open in this process.
-        /// </summary>
-        static void Click(Form form, string button)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
-        }
-
         static string TempPath(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "MiriRenFormsTests", Guid.NewGuid().ToString("N"));
@@ -65,7 +42,7 @@ namespace MiriRen.Tests
         public void Export2Word_WritesSlideTextWithPageNumber()
         {
             Application app = NewApp();
-            AddText(FirstSlide(app), "第一段\r第二段", "Arial");
+            Textbox(FirstSlide(app).Shapes, "第一段\r第二段", "Arial");
             string file = TempPath("text.docx");
             using (Export2Word form = new Export2Word(app))
             {
@@ -108,8 +85,8 @@ namespace MiriRen.Tests
         {
             Application app = NewApp();
             Slide slide = FirstSlide(app);
-            Shape arial = AddText(slide, "Vector", "Arial");
-            Shape other = AddText(slide, "Keep", "Courier New");
+            Shape arial = Textbox(slide.Shapes, "Vector", "Arial");
+            Shape other = Textbox(slide.Shapes, "Keep", "Courier New");
             using (ConvertShapeWithCertainFont2Vector form = new ConvertShapeWithCertainFont2Vector(app))
             {
                 form.Show();
@@ -150,7 +127,7 @@ namespace MiriRen.Tests
             try
             {
                 Application app = NewApp();
-                AddText(FirstSlide(app), "Font", "DejaVu Sans");
+                Textbox(FirstSlide(app).Shapes, "Font", "DejaVu Sans");
                 string folder = Path.GetDirectoryName(TempPath("x"));
                 using (FrmFontsExport form = new FrmFontsExport())
                 {
@@ -172,7 +149,7 @@ namespace MiriRen.Tests
         public void FontsExport_NoFolder_AsksForFolder()
         {
             Application app = NewApp();
-            AddText(FirstSlide(app), "Font", "Arial");
+            Textbox(FirstSlide(app).Shapes, "Font", "Arial");
             using (FrmFontsExport form = new FrmFontsExport())
             {
                 form.Show();

@@ -8,11 +8,11 @@ using MiriRen.Core;
 using MiriRen.UI;
 using MiriRen.UI.SubForm;
 using MiriRen.UI.Tools;
-using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
 using WelteRo.Win;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 using Application = NetOffice.PowerPointApi.Application;
 
 namespace MiriRen.Tests
@@ -23,47 +23,16 @@ namespace MiriRen.Tests
     /// </summary>
     public class FormsShapeTests
     {
+        private readonly TestHost h;
         private readonly Application app;
         private readonly Slide slide;
 
         public FormsShapeTests()
         {
-            TestHost host = new TestHost();
-            app = host.App;
-            slide = host.Slide;
+            h = new TestHost();
+            app = h.App;
+            slide = h.Slide;
         }
-
-        private Shape Rect(float left, float top, float width, float height)
-        {
-            return slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, left, top, width, height);
-        }
-
-        private Shape Polyline(params float[] xy)
-        {
-            FreeformBuilder builder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
-            for (int i = 2; i < xy.Length; i += 2)
-                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
-            return builder.ConvertToShape();
-        }
-
-        private static void Select(params Shape[] shapes)
-        {
-            for (int i = 0; i < shapes.Length; i++)
-                shapes[i].Select(i == 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
-        }
-
-        private static T Get<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Form form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
-        }
-
-        private static float CenterX(Shape s) { return s.Left + s.Width / 2; }
-        private static float CenterY(Shape s) { return s.Top + s.Height / 2; }
 
         #region FrmDisplayShape
 
@@ -87,7 +56,7 @@ namespace MiriRen.Tests
         [Fact]
         public void DisplayShape_PlacesShapesWithIncreasingSteps()
         {
-            List<Shape> shapes = new List<Shape> { Rect(300, 300, 10, 10), Rect(300, 300, 10, 10), Rect(300, 300, 10, 10) };
+            List<Shape> shapes = new List<Shape> { h.Rect(300, 300, 10, 10), h.Rect(300, 300, 10, 10), h.Rect(300, 300, 10, 10) };
             using (FrmDisplayShape form = DisplayShapeForm(shapes))
             {
                 form.Show();
@@ -103,7 +72,7 @@ namespace MiriRen.Tests
         [Fact]
         public void DisplayShape_StartBeyondPathLeavesShapes()
         {
-            Shape shape = Rect(300, 300, 10, 10);
+            Shape shape = h.Rect(300, 300, 10, 10);
             using (FrmDisplayShape form = DisplayShapeForm(new List<Shape> { shape }))
             {
                 form.Show();
@@ -121,8 +90,8 @@ namespace MiriRen.Tests
         [Fact]
         public void NoiseTool_OffsetsWithinRangeAndRestores()
         {
-            Shape[] shapes = { Rect(100, 100, 10, 10), Rect(200, 100, 10, 10), Rect(300, 100, 10, 10) };
-            Select(shapes);
+            Shape[] shapes = { h.Rect(100, 100, 10, 10), h.Rect(200, 100, 10, 10), h.Rect(300, 100, 10, 10) };
+            h.Select(shapes);
             using (NoiseTool form = new NoiseTool(app.ActiveWindow.Selection))
             {
                 form.Show();
@@ -142,8 +111,8 @@ namespace MiriRen.Tests
         [Fact]
         public void NoiseTool_ZeroRangeIsRefused()
         {
-            Shape shape = Rect(100, 100, 10, 10);
-            Select(shape);
+            Shape shape = h.Rect(100, 100, 10, 10);
+            h.Select(shape);
             using (NoiseTool form = new NoiseTool(app.ActiveWindow.Selection))
             {
                 form.Show();
@@ -161,8 +130,8 @@ namespace MiriRen.Tests
         [Fact]
         public void CircularArray_CopiesAroundCircle()
         {
-            Shape source = Rect(100, 100, 20, 20);
-            Select(source);
+            Shape source = h.Rect(100, 100, 20, 20);
+            h.Select(source);
             using (FrmCircularArray form = new FrmCircularArray())
             {
                 form.Show();
@@ -181,7 +150,7 @@ namespace MiriRen.Tests
         [Fact]
         public void CircularArray_NothingSelectedIsRefused()
         {
-            Rect(100, 100, 20, 20);
+            h.Rect(100, 100, 20, 20);
             using (FrmCircularArray form = new FrmCircularArray())
             {
                 form.Show();
@@ -197,11 +166,11 @@ namespace MiriRen.Tests
         [Fact]
         public void ShapeTween_AddsIntermediateShape()
         {
-            Shape from = Rect(0, 0, 20, 20);
-            Shape to = Rect(100, 0, 40, 40);
+            Shape from = h.Rect(0, 0, 20, 20);
+            Shape to = h.Rect(100, 0, 40, 40);
             from.Fill.ForeColor.RGB = 0x0000FF;
             to.Fill.ForeColor.RGB = 0xFF0000;
-            Select(from, to);
+            h.Select(from, to);
             using (FrmShapeTween form = new FrmShapeTween())
             {
                 form.Show();
@@ -218,7 +187,7 @@ namespace MiriRen.Tests
         [Fact]
         public void ShapeTween_OneShapeIsRefused()
         {
-            Select(Rect(0, 0, 20, 20));
+            h.Select(h.Rect(0, 0, 20, 20));
             using (FrmShapeTween form = new FrmShapeTween())
             {
                 form.Show();
@@ -234,8 +203,8 @@ namespace MiriRen.Tests
         [Fact]
         public void DeleteNodes_DeletesLastNodes()
         {
-            Shape line = Polyline(0, 0, 50, 0, 100, 0, 100, 50, 100, 100);
-            Select(line);
+            Shape line = h.Polyline(0, 0, 50, 0, 100, 0, 100, 50, 100, 100);
+            h.Select(line);
             using (FrmDeleteNodes form = new FrmDeleteNodes())
             {
                 form.Show();
@@ -259,7 +228,7 @@ namespace MiriRen.Tests
         [Fact]
         public void DeleteNodesCount_RemovesNodesOnStraightLine()
         {
-            Select(Polyline(0, 0, 50, 0, 100, 0, 100, 100));
+            h.Select(h.Polyline(0, 0, 50, 0, 100, 0, 100, 100));
             RibbonCallback callback = RibbonCallback.CreateInstance(app);
             MethodInfo method = typeof(RibbonCallback).GetMethod("DeleteNodes", BindingFlags.NonPublic | BindingFlags.Instance);
             var deleteNodes = (Action<double, bool, double, double, string>)Delegate.CreateDelegate(
@@ -297,7 +266,7 @@ namespace MiriRen.Tests
             int saved = CustomSettings.Default.SplitLineEqualityCount;
             try
             {
-                Shape line = Polyline(0, 0, 100, 0);
+                Shape line = h.Polyline(0, 0, 100, 0);
                 using (FrmSplitLineEquality form = new FrmSplitLineEquality(new List<Shape> { line }))
                 {
                     form.Show();
@@ -319,7 +288,7 @@ namespace MiriRen.Tests
         public void SplitLineEquality_OnePieceIsRefused()
         {
             int saved = CustomSettings.Default.SplitLineEqualityCount;
-            using (FrmSplitLineEquality form = new FrmSplitLineEquality(new List<Shape> { Polyline(0, 0, 100, 0) }))
+            using (FrmSplitLineEquality form = new FrmSplitLineEquality(new List<Shape> { h.Polyline(0, 0, 100, 0) }))
             {
                 form.Show();
                 Get<NumericUpDown>(form, "numCount").Value = 1;
@@ -370,9 +339,9 @@ namespace MiriRen.Tests
         [Fact]
         public void AddCenterCircle_PreviewsCirclesAtCentres()
         {
-            Shape a = Rect(100, 100, 40, 20);
-            Shape b = Rect(300, 200, 60, 60);
-            Select(a, b);
+            Shape a = h.Rect(100, 100, 40, 20);
+            Shape b = h.Rect(300, 200, 60, 60);
+            h.Select(a, b);
             using (FrmAddCenterCircle form = new FrmAddCenterCircle(app))
             {
                 form.Show();
@@ -391,7 +360,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AddCenterCircle_NothingSelectedAddsNothing()
         {
-            Rect(100, 100, 40, 20);
+            h.Rect(100, 100, 40, 20);
             using (FrmAddCenterCircle form = new FrmAddCenterCircle(app))
             {
                 form.Show();
@@ -408,8 +377,8 @@ namespace MiriRen.Tests
         [Fact]
         public void SuperGradient_ColoursByFormula()
         {
-            Shape[] shapes = { Rect(0, 0, 10, 10), Rect(20, 0, 10, 10), Rect(40, 0, 10, 10) };
-            Select(shapes);
+            Shape[] shapes = { h.Rect(0, 0, 10, 10), h.Rect(20, 0, 10, 10), h.Rect(40, 0, 10, 10) };
+            h.Select(shapes);
             using (FrmSuperGradient form = new FrmSuperGradient())
             {
                 form.Show();
@@ -425,9 +394,9 @@ namespace MiriRen.Tests
         [Fact]
         public void SuperGradient_OneShapeIsRefused()
         {
-            Shape shape = Rect(0, 0, 10, 10);
+            Shape shape = h.Rect(0, 0, 10, 10);
             shape.Fill.ForeColor.RGB = 0x00FF00;
-            Select(shape);
+            h.Select(shape);
             using (FrmSuperGradient form = new FrmSuperGradient())
             {
                 form.Show();
@@ -443,7 +412,7 @@ namespace MiriRen.Tests
         [Fact]
         public void OffsetLine_DrawsParallelLines()
         {
-            Shape line = Polyline(0, 100, 200, 100);
+            Shape line = h.Polyline(0, 100, 200, 100);
             using (FrmOffsetLine form = new FrmOffsetLine(app, line))
             {
                 form.Show();
@@ -460,7 +429,7 @@ namespace MiriRen.Tests
         [Fact]
         public void OffsetLine_ZeroDistanceDrawsNothing()
         {
-            Shape line = Polyline(0, 100, 200, 100);
+            Shape line = h.Polyline(0, 100, 200, 100);
             using (FrmOffsetLine form = new FrmOffsetLine(app, line))
             {
                 form.Show();

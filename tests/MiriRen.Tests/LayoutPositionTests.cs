@@ -8,6 +8,7 @@ using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 
 namespace MiriRen.Tests
 {
@@ -18,19 +19,6 @@ namespace MiriRen.Tests
     public class LayoutPositionTests
     {
         private readonly TestHost h = new TestHost();
-
-        private Shape Oval(float left, float top, float width, float height)
-        {
-            return h.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, left, top, width, height);
-        }
-
-        private Shape Polyline(params float[] xy)
-        {
-            FreeformBuilder builder = h.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
-            for (int i = 2; i < xy.Length; i += 2)
-                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
-            return builder.ConvertToShape();
-        }
 
         private Shape[] Named(params string[] names)
         {
@@ -50,29 +38,6 @@ namespace MiriRen.Tests
         private Shape[] Selected()
         {
             return h.App.ActiveWindow.Selection.ShapeRange.ToArray();
-        }
-
-        private static float CenterX(Shape s) { return s.Left + s.Width / 2; }
-        private static float CenterY(Shape s) { return s.Top + s.Height / 2; }
-
-        /// <summary>
-        /// Runs a job that opens a modal dialog; when the dialog shows, sets its inputs and clicks its button.
-        /// </summary>
-        private static void WithDialog<T>(Action job, Action<T> inputs, string button) where T : Form
-        {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
-                    if (form == null) return;
-                    timer.Stop();
-                    inputs(form);
-                    ((Button)form.Controls.Find(button, true)[0]).PerformClick();
-                };
-                timer.Start();
-                job();
-            }
         }
 
         #region 图层
@@ -205,7 +170,7 @@ namespace MiriRen.Tests
             Shape inside = h.Rect(140, 140, 20, 20);
             Shape corner = h.Rect(102, 102, 10, 10);
             Shape outside = h.Rect(400, 100, 20, 20);
-            Shape region = Oval(100, 100, 100, 100);
+            Shape region = h.Oval(100, 100, 100, 100);
             h.Select(region);
 
             h.Addin.BtnLayouts_Click(TestHost.Id("btnSelectShapeRegion"));
@@ -222,7 +187,7 @@ namespace MiriRen.Tests
             Shape inside = h.Rect(140, 140, 20, 20);
             Shape outside = h.Rect(400, 100, 20, 20);
             Shape untouched = h.Rect(600, 100, 20, 20);
-            Shape boundary = Polyline(100, 100, 200, 100, 150, 200, 100, 100);
+            Shape boundary = h.Polyline(100, 100, 200, 100, 150, 200, 100, 100);
             h.Select(inside, outside, boundary);
 
             h.Addin.BtnLayouts_Click(TestHost.Id("btnDeleteOuterShape"));
@@ -235,7 +200,7 @@ namespace MiriRen.Tests
         {
             Shape inside = h.Rect(140, 140, 20, 20);
             h.Rect(400, 100, 20, 20);
-            Shape boundary = Oval(100, 100, 100, 100);
+            Shape boundary = h.Oval(100, 100, 100, 100);
             h.Select(boundary);
 
             h.Addin.BtnLayouts_Click(TestHost.Id("btnDeleteOuterShape"));
@@ -363,7 +328,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AlongLineAutoRotate_CentresAndTurnsShapesAlongPolyline()
         {
-            Shape path = Polyline(100, 100, 100, 200, 300, 200);
+            Shape path = h.Polyline(100, 100, 100, 200, 300, 200);
             Shape[] s = { h.Rect(0, 0, 10, 10), h.Rect(0, 0, 10, 10), h.Rect(0, 0, 10, 10) };
             h.Select(path, s[0], s[1], s[2]);
 
@@ -390,7 +355,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AlongShapesIncreasingSteps_StepsBeyondClosedPathWrapAround()
         {
-            Shape path = Oval(100, 100, 100, 100);
+            Shape path = h.Oval(100, 100, 100, 100);
             Shape a = h.Rect(0, 0, 10, 10), b = h.Rect(0, 0, 10, 10);
             h.Select(path, a, b);
 
@@ -418,7 +383,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AlongByNodes_CentresShapesOnAnchorNodes()
         {
-            Shape path = Polyline(100, 100, 200, 100, 200, 200);
+            Shape path = h.Polyline(100, 100, 200, 100, 200, 200);
             Shape[] s = { h.Rect(0, 0, 10, 10), h.Rect(0, 0, 20, 20), h.Rect(0, 0, 10, 10), h.Rect(0, 0, 10, 10) };
             h.Select(path, s[0], s[1], s[2], s[3]);
 
@@ -432,7 +397,7 @@ namespace MiriRen.Tests
         [Fact]
         public void InnerDistribution_ScattersCentresInsideBoundary()
         {
-            Shape boundary = Polyline(100, 100, 300, 100, 100, 300, 100, 100);
+            Shape boundary = h.Polyline(100, 100, 300, 100, 100, 300, 100, 100);
             Shape[] s = Enumerable.Range(0, 8).Select(i => h.Rect(500, 400, 4, 4)).ToArray();
             h.Select(new[] { boundary }.Concat(s).ToArray());
 
@@ -462,9 +427,9 @@ namespace MiriRen.Tests
         [Fact]
         public void ConnectShapes_MovesEachStartOntoPreviousEnd()
         {
-            Shape first = Polyline(0, 0, 100, 50);
+            Shape first = h.Polyline(0, 0, 100, 50);
             Shape line = h.Shapes.AddLine(300, 300, 350, 300);
-            Shape last = Polyline(10, 10, 20, 40, 60, 40);
+            Shape last = h.Polyline(10, 10, 20, 40, 60, 40);
             h.Select(first, line, last);
 
             h.Addin.BtnAlongShapes_Click(TestHost.Id("btnConnectShapes"));

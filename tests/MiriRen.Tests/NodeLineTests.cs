@@ -8,6 +8,7 @@ using MiriRen.UI.SubForm;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 
 namespace MiriRen.Tests
 {
@@ -18,29 +19,6 @@ namespace MiriRen.Tests
     public class NodeLineTests
     {
         private readonly TestHost h = new TestHost();
-
-        private Shape Polyline(params float[] xy)
-        {
-            FreeformBuilder builder = h.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
-            for (int i = 2; i < xy.Length; i += 2)
-                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
-            return builder.ConvertToShape();
-        }
-
-        private Shape Oval(float left, float top, float width, float height)
-        {
-            return h.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, left, top, width, height);
-        }
-
-        /// <summary>The nodes as "x,y" rounded to 0.1 pt.</summary>
-        private static string[] Points(Shape s)
-        {
-            return Enumerable.Range(1, s.Nodes.Count).Select(i =>
-            {
-                float[,] p = (float[,])s.Nodes[i].Points;
-                return string.Format("{0:0.#},{1:0.#}", p[1, 1], p[1, 2]);
-            }).ToArray();
-        }
 
         private static MsoSegmentType[] Segments(Shape s)
         {
@@ -57,17 +35,6 @@ namespace MiriRen.Tests
             return TestHost.Messages(() => h.Addin.BtnLines_Click(TestHost.Id(id)));
         }
 
-        /// <summary>The modeless dialog of the type the job opened; closed with the test.</summary>
-        private static T Opened<T>() where T : Form
-        {
-            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
-        }
-
-        private static string Text(Form form, string name)
-        {
-            return form.Controls.Find(name, true)[0].Text;
-        }
-
         #region Nodes
 
         [Fact]
@@ -80,9 +47,9 @@ namespace MiriRen.Tests
 
             using (FrmNodesInfo form = Opened<FrmNodesInfo>())
             {
-                Assert.Equal(rect.Name, Text(form, "lbShapeName"));
-                Assert.Equal("5", Text(form, "lbAllNodesCount"));
-                Assert.Equal("闭合", Text(form, "lbIsShapeClosed"));
+                Assert.Equal(rect.Name, Get<Control>(form, "lbShapeName").Text);
+                Assert.Equal("5", Get<Control>(form, "lbAllNodesCount").Text);
+                Assert.Equal("闭合", Get<Control>(form, "lbIsShapeClosed").Text);
                 form.Close();
             }
             // The copy it measured is gone; the rectangle is untouched.
@@ -93,15 +60,15 @@ namespace MiriRen.Tests
         [Fact]
         public void ChangeStartNode_OpensFirstNodeDialogForClosedFreeform()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100, 0, 0);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100, 0, 0);
             h.Select(shape);
 
             h.Addin.BtnNodes_Click(TestHost.Id("btnChangeStartNode"));
 
             using (FrmShapeFirstNode form = Opened<FrmShapeFirstNode>())
             {
-                Assert.Equal(shape.Name, Text(form, "lbShapeName"));
-                Assert.Equal("4", Text(form, "lbAllNodesCount"));
+                Assert.Equal(shape.Name, Get<Control>(form, "lbShapeName").Text);
+                Assert.Equal("4", Get<Control>(form, "lbAllNodesCount").Text);
                 Assert.True(form.Controls.Find("btnChange", true)[0].Enabled);
                 form.Close();
             }
@@ -111,7 +78,7 @@ namespace MiriRen.Tests
         [Fact]
         public void ReverseNodes_RebuildsShapeFromLastNodeKeepingNameAndFormat()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 50);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 50);
             shape.Name = "折线";
             shape.Line.ForeColor.RGB = 0x3366CC;
             h.Select(shape);
@@ -129,7 +96,7 @@ namespace MiriRen.Tests
         public void UniformLinenode_SpacesNodesOfStraightRunEvenly()
         {
             // Two straight runs: one ended by the turn, one by the last node.
-            Shape shape = Polyline(0, 0, 10, 0, 100, 0, 100, 100, 100, 110, 100, 130);
+            Shape shape = h.Polyline(0, 0, 10, 0, 100, 0, 100, 100, 100, 110, 100, 130);
             h.Select(shape);
 
             Assert.Equal(new[] { "完成" }, Nodes("btnUniformLinenode"));
@@ -161,7 +128,7 @@ namespace MiriRen.Tests
         [Fact]
         public void NodesDouble_InsertsMidpointOfEverySegment()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
             h.Select(shape);
 
             Nodes("btnNodesDouble");
@@ -172,7 +139,7 @@ namespace MiriRen.Tests
         [Fact]
         public void AddShapeNode_OpensDialogListingSelectedShapes()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
             Shape rect = h.Rect(200, 100, 80, 40);
             h.Select(shape, rect);
 
@@ -189,7 +156,7 @@ namespace MiriRen.Tests
         [Fact]
         public void FastDeleteNodes_ReplacesShapeByOneWithoutNodesOnStraightLines()
         {
-            Shape shape = Polyline(0, 0, 50, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 50, 0, 100, 0, 100, 100);
             h.Select(shape);
 
             Assert.Equal(new[] { "完成！ 共删除 1 个顶点" }, Nodes("btnFastDeleteNodes"));
@@ -201,7 +168,7 @@ namespace MiriRen.Tests
         [Fact]
         public void DeleteFirstNode_RemovesFirstNodeOfEachShape()
         {
-            Shape a = Polyline(0, 0, 100, 0, 100, 100);
+            Shape a = h.Polyline(0, 0, 100, 0, 100, 100);
             Shape rect = h.Rect(200, 100, 80, 40);
             h.Select(a, rect);
 
@@ -223,7 +190,7 @@ namespace MiriRen.Tests
         [Fact]
         public void DeleteLastNode_RemovesLastNodeOfEachShape()
         {
-            Shape a = Polyline(0, 0, 100, 0, 100, 100);
+            Shape a = h.Polyline(0, 0, 100, 0, 100, 100);
             Shape rect = h.Rect(200, 100, 80, 40);
             h.Select(a, rect);
 
@@ -258,7 +225,7 @@ namespace MiriRen.Tests
         [Fact]
         public void BreakLinesByNodes_MakesOneLinePerSegment()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
             h.Select(shape);
 
             Lines("btnBreakLinesByNodes");
@@ -290,7 +257,7 @@ namespace MiriRen.Tests
         [Fact]
         public void SplitCurveEquality_CutsLineIntoPiecesOfEqualLength()
         {
-            Shape shape = Polyline(0, 0, 90, 0, 90, 60);
+            Shape shape = h.Polyline(0, 0, 90, 0, 90, 60);
             h.Select(shape);
 
             Lines("btnSplitCurveEquality");
@@ -315,7 +282,7 @@ namespace MiriRen.Tests
         [Fact]
         public void SmoothLines_TurnsPolylineIntoCurves()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100, 0, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100, 0, 100);
             h.Select(shape);
 
             Assert.Equal(new[] { "完成" }, Lines("btnSmoothLines"));
@@ -326,7 +293,7 @@ namespace MiriRen.Tests
         [Fact]
         public void StretchLines_TurnsCurvesIntoStraightSegments()
         {
-            Shape oval = Oval(100, 100, 80, 40);
+            Shape oval = h.Oval(100, 100, 80, 40);
             h.Select(oval);
 
             Lines("btnStretchLines");
@@ -337,7 +304,7 @@ namespace MiriRen.Tests
         [Fact]
         public void CloseLines_AddsLineBackToFirstNode()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
             Shape closed = h.Rect(200, 100, 80, 40);
             h.Select(shape, closed);
 
@@ -397,7 +364,7 @@ namespace MiriRen.Tests
         [Fact]
         public void NodesDouble_SplitsCurveAtHalfItsLength()
         {
-            Shape circle = Oval(0, 0, 100, 100);
+            Shape circle = h.Oval(0, 0, 100, 100);
             h.Select(circle);
 
             Nodes("btnNodesDouble");
@@ -416,7 +383,7 @@ namespace MiriRen.Tests
         [Fact]
         public void DeleteLastNode_KeepsShapeWithTooFewNodes()
         {
-            Shape line = Polyline(0, 0, 100, 0);
+            Shape line = h.Polyline(0, 0, 100, 0);
             h.Select(line);
 
             Nodes("btnDeleteLastNode");
@@ -453,7 +420,7 @@ namespace MiriRen.Tests
         {
             int option = CustomSettings.Default.BreaklineBackupOption;
             CustomSettings.Default.BreaklineBackupOption = 0; // BackupOption.Hide
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
             h.Select(shape);
             try
             {
@@ -471,7 +438,7 @@ namespace MiriRen.Tests
         [Fact]
         public void SmoothLines_ZeroInShapesTextKeepsCorners()
         {
-            Shape shape = Polyline(0, 0, 100, 0, 100, 100, 0, 100);
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100, 0, 100);
             shape.TextFrame.TextRange.Text = "0";
             h.Select(shape);
 

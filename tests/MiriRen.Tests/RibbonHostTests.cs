@@ -17,6 +17,7 @@ using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
 using NetOffice.Tools;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 
 namespace MiriRen.Tests
 {
@@ -56,22 +57,6 @@ namespace MiriRen.Tests
         }
 
         private void Click(string id) { Call(id, "onAction"); }
-
-        private Shape Text(string text, string font)
-        {
-            Shape shape = h.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 50, 50, 300, 60);
-            shape.TextFrame.TextRange.Text = text;
-            shape.TextFrame.TextRange.Font.Name = font;
-            return shape;
-        }
-
-        private static string RepoRoot()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs")))
-                dir = dir.Parent;
-            return dir.FullName;
-        }
 
         /// <summary>
         /// Runs the click and, once its modal dialog is up, describes it with <paramref name="use"/> (which may
@@ -302,8 +287,8 @@ namespace MiriRen.Tests
         [Fact]
         public void FontBox_SetsFontOfSelectedShapesText()
         {
-            Shape text = Text("abc", "Arial");
-            Shape other = Text("def", "Arial");
+            Shape text = Textbox(h.Shapes, "abc", "Arial");
+            Shape other = Textbox(h.Shapes, "def", "Arial");
             h.Select(text);
 
             Call("cmbFonts", "onChange", "宋体");
@@ -315,8 +300,8 @@ namespace MiriRen.Tests
         [Fact]
         public void FontBox_SelectedSlidesChangeEveryTextShapeAndEmptyNameIsIgnored()
         {
-            Shape a = Text("abc", "Arial");
-            Shape b = Text("def", "Calibri");
+            Shape a = Textbox(h.Shapes, "abc", "Arial");
+            Shape b = Textbox(h.Shapes, "def", "Calibri");
             h.App.ActiveWindow.Selection.SelectSlides(new[] { h.Slide });
 
             Call("cmbFonts", "onChange", "黑体");
@@ -334,8 +319,8 @@ namespace MiriRen.Tests
             Addin.ribbon = ribbon;
             try
             {
-                Shape a = Text("abc", "Arial");
-                Shape b = Text("def", "Arial");
+                Shape a = Textbox(h.Shapes, "abc", "Arial");
+                Shape b = Textbox(h.Shapes, "def", "Arial");
                 h.Select(a, b);
                 Assert.Equal("Arial", Call("cmbFonts", "getText"));
                 Assert.Contains("cmbFonts", ribbon.Invalidated);

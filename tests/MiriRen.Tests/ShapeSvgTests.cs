@@ -13,6 +13,7 @@ using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using WelteRo.Win;
 using Xunit;
+using static MiriRen.Tests.TestHost;
 
 namespace MiriRen.Tests
 {
@@ -41,14 +42,6 @@ namespace MiriRen.Tests
         private List<string> Edit(string id) { return TestHost.Messages(() => h.Addin.BtnEditShape_Click(TestHost.Id(id))); }
         private List<string> Other(string id) { return TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id(id))); }
 
-        private Shape Poly(params float[] xy)
-        {
-            FreeformBuilder builder = h.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
-            for (int i = 2; i < xy.Length; i += 2)
-                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
-            return builder.ConvertToShape();
-        }
-
         private static float[] Node(Shape s, int i)
         {
             float[,] p = (float[,])s.Nodes[i].Points;
@@ -61,35 +54,6 @@ namespace MiriRen.Tests
             Assert.Equal(top, s.Top, 1);
             Assert.Equal(width, s.Width, 1);
             Assert.Equal(height, s.Height, 1);
-        }
-
-        private static T Opened<T>() where T : Form
-        {
-            return System.Windows.Forms.Application.OpenForms.OfType<T>().Single();
-        }
-
-        private static Control Find(Form form, string name)
-        {
-            return form.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>
-        /// Runs a job that opens a modal form of type T and presses its button once it shows.
-        /// </summary>
-        private static void WithDialog<T>(Action job, string button) where T : Form
-        {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
-                    if (form == null) return;
-                    timer.Stop();
-                    ((Button)Find(form, button)).PerformClick();
-                };
-                timer.Start();
-                job();
-            }
         }
 
         /// <summary>
@@ -137,9 +101,9 @@ namespace MiriRen.Tests
             Shape spiral = h.Shapes.Cast<Shape>().Single();
             Assert.Equal(MsoShapeType.msoFreeform, spiral.Type);
             // A node every 5 degrees, starting at the start radius from the slide's centre (480, 270).
-            Assert.Equal((int)((NumericUpDown)Find(form, "numEndDegree")).Value / 5 + 1, spiral.Nodes.Count);
+            Assert.Equal((int)(Get<NumericUpDown>(form, "numEndDegree")).Value / 5 + 1, spiral.Nodes.Count);
             float[] first = Node(spiral, 1);
-            Assert.Equal((double)((NumericUpDown)Find(form, "numStartRadius")).Value, Math.Sqrt(Math.Pow(first[0] - 480, 2) + Math.Pow(first[1] - 270, 2)), 1);
+            Assert.Equal((double)(Get<NumericUpDown>(form, "numStartRadius")).Value, Math.Sqrt(Math.Pow(first[0] - 480, 2) + Math.Pow(first[1] - 270, 2)), 1);
         }
 
         [Fact]
@@ -192,7 +156,7 @@ namespace MiriRen.Tests
         {
             h.Select(h.Rect(90, 90, 20, 20), h.Rect(190, 90, 20, 40));
 
-            WithDialog<FrmAddCenterCircle>(() => Add("btnAddCenterCircle"), "btnOK");
+            WithDialog<FrmAddCenterCircle>(() => Add("btnAddCenterCircle"), f => { }, "btnOK");
 
             Assert.Equal(4, h.Shapes.Count);
             Shape circle = h.Shapes[4];
@@ -206,13 +170,13 @@ namespace MiriRen.Tests
         {
             Shape rect = h.Rect(90, 90, 20, 20);
             h.Select(rect);
-            WithDialog<FrmAddCenterCircle>(() => Add("btnAddCenterCircle"), "btnCancel");
+            WithDialog<FrmAddCenterCircle>(() => Add("btnAddCenterCircle"), f => { }, "btnCancel");
             Assert.Equal(1, h.Shapes.Count);
 
             // A freeform is offset through a working copy, which goes too.
             rect.Delete();
-            h.Select(Poly(100, 100, 200, 100, 200, 200));
-            WithDialog<FrmOffsetLine>(() => Other("btnLineOffset"), "btnCancel");
+            h.Select(h.Polyline(100, 100, 200, 100, 200, 200));
+            WithDialog<FrmOffsetLine>(() => Other("btnLineOffset"), f => { }, "btnCancel");
             Assert.Equal(1, h.Shapes.Count);
         }
 
@@ -304,7 +268,7 @@ namespace MiriRen.Tests
         {
             bool showForm = CustomSettings.Default.RoundCornerShowForm;
             CustomSettings.Default.RoundCornerShowForm = true;
-            Shape triangle = Poly(100, 100, 200, 100, 150, 200, 100, 100);
+            Shape triangle = h.Polyline(100, 100, 200, 100, 150, 200, 100, 100);
             triangle.Name = "三角";
             h.Select(triangle);
             try
@@ -317,9 +281,9 @@ namespace MiriRen.Tests
             }
 
             FrmRoundCornerTool form = Opened<FrmRoundCornerTool>();
-            Assert.Equal("三角", Find(form, "labelStatus").Text);
+            Assert.Equal("三角", Get<Control>(form, "labelStatus").Text);
             // One entry per vertex of the closed path.
-            Assert.Equal(4, ((ComboBox)Find(form, "comboBox1")).Items.Count);
+            Assert.Equal(4, (Get<ComboBox>(form, "comboBox1")).Items.Count);
         }
 
         [Fact]
@@ -499,7 +463,7 @@ namespace MiriRen.Tests
             Shape rect = h.Rect(100, 100, 100, 100);
             h.Select(rect);
 
-            WithDialog<FrmOffsetLine>(() => Other("btnLineOffset"), "btnOK");
+            WithDialog<FrmOffsetLine>(() => Other("btnLineOffset"), f => { }, "btnOK");
 
             // The rectangle itself is offset (no working copy), and the offset outline stays, 10 pt off each side.
             Assert.Equal(2, h.Shapes.Count);

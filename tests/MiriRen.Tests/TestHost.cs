@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -58,6 +59,28 @@ namespace MiriRen.Tests
             return Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, left, top, width, height);
         }
 
+        /// <summary>A freeform of straight lines through the points given as x, y pairs.</summary>
+        public Shape Polyline(params float[] xy)
+        {
+            FreeformBuilder builder = Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, xy[0], xy[1]);
+            for (int i = 2; i < xy.Length; i += 2)
+                builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, xy[i], xy[i + 1]);
+            return builder.ConvertToShape();
+        }
+
+        public Shape Oval(float left, float top, float width, float height)
+        {
+            return Shapes.AddShape(MsoAutoShapeType.msoShapeOval, left, top, width, height);
+        }
+
+        public static Shape Textbox(Shapes shapes, string text, string font)
+        {
+            Shape shape = shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 50, 50, 300, 60);
+            shape.TextFrame.TextRange.Text = text;
+            shape.TextFrame.TextRange.Font.Name = font;
+            return shape;
+        }
+
         public void Select(params Shape[] shapes)
         {
             for (int i = 0; i < shapes.Length; i++)
@@ -65,6 +88,69 @@ namespace MiriRen.Tests
         }
 
         public static IRibbonControl Id(string id) { return new Control(id); }
+
+        /// <summary>The nodes as "x,y" rounded to 0.1 pt.</summary>
+        public static string[] Points(Shape s)
+        {
+            return Enumerable.Range(1, s.Nodes.Count).Select(i =>
+            {
+                float[,] p = (float[,])s.Nodes[i].Points;
+                return string.Format("{0:0.#},{1:0.#}", p[1, 1], p[1, 2]);
+            }).ToArray();
+        }
+
+        public static float CenterX(Shape s) { return s.Left + s.Width / 2; }
+        public static float CenterY(Shape s) { return s.Top + s.Height / 2; }
+
+        /// <summary>The checkout's root folder (the one holding stubs).</summary>
+        public static string RepoRoot()
+        {
+            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        public static T Get<T>(System.Windows.Forms.Control form, string name) where T : System.Windows.Forms.Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Raises the button's Click. PerformClick does nothing while the form is disabled, as it is
+        /// whenever another test has a modal dialog open in this process.
+        /// </summary>
+        public static void Click(Form form, string button)
+        {
+            typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>The last opened form of the type (the dialog the job opened).</summary>
+        public static T Opened<T>() where T : Form
+        {
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// Runs a job that opens a modal dialog; when the dialog shows, sets its inputs and clicks its button.
+        /// </summary>
+        public static void WithDialog<T>(Action job, Action<T> inputs, string button) where T : Form
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (form == null) return;
+                    timer.Stop();
+                    inputs(form);
+                    Get<Button>(form, button).PerformClick();
+                };
+                timer.Start();
+                job();
+            }
+        }
 
         /// <summary>
         /// Runs the action and closes every message box it opens (answering Yes when asked),

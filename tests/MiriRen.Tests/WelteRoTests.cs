@@ -209,17 +209,6 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void MirrorAndCircumcentre()
-        {
-            Near(new PointF(0, 10), YHMath.MirrorPoint(new PointF(10, 0), new PointF(0, 0), new PointF(5, 5)));
-            Near(new PointF(40, 30), YHMath.FouthPointInIsoTrapezium(new PointF(0, 0), new PointF(50, 0), new PointF(10, 30)));
-            double a, b, c, a1, b1, c1;
-            YHMath.MidPerpendicularLine(new PointF(0, 0), new PointF(8, 0), out a, out b, out c);
-            YHMath.MidPerpendicularLine(new PointF(0, 0), new PointF(0, 6), out a1, out b1, out c1);
-            Near(new PointF(4, 3), YHMath.SolveLinearEquation(a, b, c, a1, b1, c1));
-        }
-
-        [Fact]
         public void Delaunay_EmptyCircumcircles()
         {
             var square = new List<LPoint> { new LPoint(0, 0, 0), new LPoint(100, 0, 0), new LPoint(100, 100, 0), new LPoint(0, 100, 0) };

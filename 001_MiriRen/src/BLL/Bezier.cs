@@ -1,3 +1,5 @@
+using WelteRo;
+
 namespace MiriRen.BLL
 {
     /// <summary>
@@ -13,21 +15,16 @@ namespace MiriRen.BLL
         /// <param name="points">前段的控制点1、控制点2、分割点，后段的控制点1、控制点2 的 x,y（10 个数）</param>
         public static void BezierInsertPoint(float[] origpoints, float time, out float[] points)
         {
-            points = new float[10];
-            for (int k = 0; k < 2; k++)
+            BezierCurve curve = new BezierCurve(origpoints[0], origpoints[1], origpoints[2], origpoints[3],
+                origpoints[4], origpoints[5], origpoints[6], origpoints[7]);
+            BezierCurve part1, part2;
+            curve.Insert(time, out part1, out part2);
+            points = new float[]
             {
-                float p0 = origpoints[k], p1 = origpoints[2 + k], p2 = origpoints[4 + k], p3 = origpoints[6 + k];
-                float p01 = p0 + (p1 - p0) * time;
-                float p12 = p1 + (p2 - p1) * time;
-                float p23 = p2 + (p3 - p2) * time;
-                float p012 = p01 + (p12 - p01) * time;
-                float p123 = p12 + (p23 - p12) * time;
-                points[k] = p01;
-                points[2 + k] = p012;
-                points[4 + k] = p012 + (p123 - p012) * time;
-                points[6 + k] = p123;
-                points[8 + k] = p23;
-            }
+                part1.ControlPoint1.X, part1.ControlPoint1.Y, part1.ControlPoint2.X, part1.ControlPoint2.Y,
+                part1.EndPoint.X, part1.EndPoint.Y, part2.ControlPoint1.X, part2.ControlPoint1.Y,
+                part2.ControlPoint2.X, part2.ControlPoint2.Y
+            };
         }
     }
 }

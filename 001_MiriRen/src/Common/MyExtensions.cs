@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
-using NetOffice.PowerPointApi.Enums;
 
 namespace MiriRen
 {
@@ -30,9 +29,7 @@ namespace MiriRen
         public static List<Shape> SelectionVecShapeRange(this Selection selection, bool withAutoShape, bool withLine, bool withGroupItems)
         {
             List<Shape> shapes = new List<Shape>();
-            if (selection.Type != PpSelectionType.ppSelectionShapes) return shapes;
-            ShapeRange range = selection.HasChildShapeRange ? selection.ChildShapeRange : selection.ShapeRange;
-            foreach (Shape shape in range)
+            foreach (Shape shape in selection.ToShapeListWithChild())
             {
                 AddVecShape(shapes, shape, withAutoShape, withLine, withGroupItems);
             }

@@ -8,6 +8,7 @@ using Ionic.Zip;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
 using NetOffice.PowerPointApi.Enums;
+using MiriRen.BLL;
 using MiriRen.Enums;
 
 namespace MiriRen.UI
@@ -89,9 +90,20 @@ namespace MiriRen.UI
                 // Only the title-with-page-number option lifts the title out of the body text
                 // into the heading; every other option keeps it in its place among the shapes.
                 bool takeTitle = option == Export2WordOption.TitleWithPagenum;
-                foreach (Shape shape in slide.Shapes)
+                foreach (Shape shape in MyMethod.GetSldShapes(slide))
                 {
-                    CollectText(shape, texts, takeTitle, ref title);
+                    if (shape.Type == MsoShapeType.msoGroup || shape.HasTextFrame != MsoTriState.msoTrue
+                        || shape.TextFrame.HasText != MsoTriState.msoTrue)
+                        continue;
+
+                    // PowerPoint ends paragraphs with \r and breaks lines with \v (vertical tab).
+                    string[] lines = shape.TextFrame.TextRange.Text.Split(new char[] { '\r', '\n', '\v' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (takeTitle && title == null && IsTitle(shape))
+                    {
+                        title = string.Join(" ", lines);
+                        continue;
+                    }
+                    texts.AddRange(lines);
                 }
 
                 switch (option)
@@ -118,32 +130,6 @@ namespace MiriRen.UI
 
             SaveDocx(txtFile.Text, paragraphs);
             lblStatus.Text = string.Format("已导出 {0} 页幻灯片的文字", pageNum);
-        }
-
-        /// <summary>
-        /// 收集形状（含组合内的形状）中的文字，每个段落或换行为一项
-        /// </summary>
-        private static void CollectText(Shape shape, List<string> texts, bool takeTitle, ref string title)
-        {
-            if (shape.Type == MsoShapeType.msoGroup)
-            {
-                foreach (Shape item in shape.GroupItems)
-                {
-                    CollectText(item, texts, takeTitle, ref title);
-                }
-                return;
-            }
-            if (shape.HasTextFrame != MsoTriState.msoTrue || shape.TextFrame.HasText != MsoTriState.msoTrue)
-                return;
-
-            // PowerPoint ends paragraphs with \r and breaks lines with \v (vertical tab).
-            string[] lines = shape.TextFrame.TextRange.Text.Split(new char[] { '\r', '\n', '\v' }, StringSplitOptions.RemoveEmptyEntries);
-            if (takeTitle && title == null && IsTitle(shape))
-            {
-                title = string.Join(" ", lines);
-                return;
-            }
-            texts.AddRange(lines);
         }
 
         private static bool IsTitle(Shape shape)

@@ -11,7 +11,6 @@ namespace MiriRen.UI
     /// </summary>
     public partial class FrmDisplayShape : Form
     {
-        private NetOffice.PowerPointApi.Application app = null;
         private bool isClose = false;
         private List<Shape> shapes = null;
         private List<float> distanceList = null;
@@ -28,7 +27,6 @@ namespace MiriRen.UI
             List<PointF> iniLefttops, List<float> iniRotations)
         {
             InitializeComponent();
-            this.app = app;
             this.isClose = isClose;
             this.shapes = shapes;
             this.distanceList = distanceList;

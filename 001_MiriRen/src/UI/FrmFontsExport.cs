@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
+using MiriRen.BLL;
 
 namespace MiriRen.UI
 {
@@ -27,40 +28,25 @@ namespace MiriRen.UI
             SortedSet<string> names = new SortedSet<string>();
             foreach (Slide slide in app.ActivePresentation.Slides)
             {
-                foreach (Shape shape in slide.Shapes)
+                foreach (Shape shape in MyMethod.GetSldShapes(slide))
                 {
-                    CollectFonts(shape, names);
+                    if (shape.Type == MsoShapeType.msoGroup || shape.HasTextFrame != MsoTriState.msoTrue
+                        || shape.TextFrame.HasText != MsoTriState.msoTrue)
+                        continue;
+                    foreach (string name in new string[] { shape.TextFrame.TextRange.Font.Name, shape.TextFrame2.TextRange.Font.NameFarEast })
+                    {
+                        // Empty means mixed fonts; names starting with '+' refer to the theme's fonts
+                        // (+mn-lt, +mj-ea ...), not to a font file.
+                        if (!string.IsNullOrEmpty(name) && !name.StartsWith("+"))
+                        {
+                            names.Add(name);
+                        }
+                    }
                 }
             }
             foreach (string name in names)
             {
                 listFonts.Items.Add(name, true);
-            }
-        }
-
-        /// <summary>
-        /// 收集形状（含组合内的形状）文字的西文字体和中文字体
-        /// </summary>
-        private static void CollectFonts(Shape shape, SortedSet<string> names)
-        {
-            if (shape.Type == MsoShapeType.msoGroup)
-            {
-                foreach (Shape item in shape.GroupItems)
-                {
-                    CollectFonts(item, names);
-                }
-                return;
-            }
-            if (shape.HasTextFrame != MsoTriState.msoTrue || shape.TextFrame.HasText != MsoTriState.msoTrue)
-                return;
-            foreach (string name in new string[] { shape.TextFrame.TextRange.Font.Name, shape.TextFrame2.TextRange.Font.NameFarEast })
-            {
-                // Empty means mixed fonts; names starting with '+' refer to the theme's fonts
-                // (+mn-lt, +mj-ea ...), not to a font file.
-                if (!string.IsNullOrEmpty(name) && !name.StartsWith("+"))
-                {
-                    names.Add(name);
-                }
             }
         }
 

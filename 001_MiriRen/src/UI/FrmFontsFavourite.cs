@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
+using MiriRen.Core;
 using MiriRen.DAL;
 
 namespace MiriRen.UI
@@ -20,12 +19,9 @@ namespace MiriRen.UI
 
         private void FrmFontsFavourite_Load(object sender, EventArgs e)
         {
-            using (InstalledFontCollection installed = new InstalledFontCollection())
+            foreach (FontFamily family in FontUtility.CreateInstance().Families)
             {
-                foreach (FontFamily family in installed.Families)
-                {
-                    cmbFont.Items.Add(family.Name);
-                }
+                cmbFont.Items.Add(family.Name);
             }
             LoadFavourites();
         }

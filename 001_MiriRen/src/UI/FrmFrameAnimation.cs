@@ -31,11 +31,7 @@ namespace MiriRen.Core.Model
                 MessageBox.Show("请选择多个对象之后使用此功能");
                 return;
             }
-            List<Shape> shapes = new List<Shape>();
-            foreach (Shape shape in sel.ShapeRange)
-            {
-                shapes.Add(shape);
-            }
+            List<Shape> shapes = sel.ShapeRange.ToList();
             try
             {
                 AnimMethod.FrameAnimation(app.ActiveWindow.View.Slide as Slide, shapes, (float)numDelay.Value,

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
@@ -69,18 +70,14 @@ namespace MiriRen.UI
         }
 
         /// <summary>
-        /// 按 红、绿、蓝 三个分量分别插值（RGB 值为 红 + 绿×256 + 蓝×65536）
+        /// 按 红、绿、蓝 三个分量分别插值
         /// </summary>
         private static int LerpRGB(int a, int b, float t)
         {
-            int rgb = 0;
-            for (int shift = 0; shift <= 16; shift += 8)
-            {
-                int ca = (a >> shift) & 0xFF;
-                int cb = (b >> shift) & 0xFF;
-                rgb |= (int)Math.Round(Lerp(ca, cb, t)) << shift;
-            }
-            return rgb;
+            Color ca = ColorTranslator.FromOle(a);
+            Color cb = ColorTranslator.FromOle(b);
+            return MyConvert.GetRGB((int)Math.Round(Lerp(ca.R, cb.R, t)),
+                (int)Math.Round(Lerp(ca.G, cb.G, t)), (int)Math.Round(Lerp(ca.B, cb.B, t)));
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 namespace MiriRen.BLL.Svg
@@ -12,17 +13,9 @@ namespace MiriRen.BLL.Svg
         {
             SegmentType = PathSegmentType.Z;
         }
-        /// <summary>
-        /// 当前点与子路径的起点（最近的 M 的终点）
-        /// </summary>
         public override List<PointF> GetPoints()
         {
-            PathSegment move = Prev;
-            while (move != null && move.SegmentType != PathSegmentType.M)
-            {
-                move = move.Prev;
-            }
-            return new List<PointF> { PrevPoint, move == null ? PointF.Empty : move.EndPoint };
+            throw new NotImplementedException();
         }
     }
 }

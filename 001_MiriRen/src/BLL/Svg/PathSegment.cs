@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
-using System.Linq;
 
 namespace MiriRen.BLL.Svg
 {
@@ -72,28 +70,6 @@ namespace MiriRen.BLL.Svg
         {
             Prev = prev;
             Expression = expression;
-        }
-        /// <summary>
-        /// 片段的起点：上一个段落的终点，没有上一个段落时为原点
-        /// </summary>
-        protected PointF PrevPoint
-        {
-            get { return Prev == null ? PointF.Empty : Prev.EndPoint; }
-        }
-        /// <summary>
-        /// 片段文本中指令字母之后的数字
-        /// </summary>
-        protected List<float> Numbers()
-        {
-            return Expression.Substring(1).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToList();
-        }
-        /// <summary>
-        /// 指令字母为小写时坐标相对于当前点
-        /// </summary>
-        protected bool IsRelative
-        {
-            get { return char.IsLower(Expression[0]); }
         }
     }
 }

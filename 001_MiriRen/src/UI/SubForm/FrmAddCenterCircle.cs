@@ -31,8 +31,7 @@ namespace MiriRen.UI.SubForm
                 ShapeRange shapeRange = selection.ShapeRange;
                 if (selection.HasChildShapeRange)
                     shapeRange = selection.ChildShapeRange;
-                foreach (Shape shape in shapeRange)
-                    targets.Add(shape);
+                targets = shapeRange.ToList();
             }
         }
 
