@@ -274,9 +274,8 @@ namespace MiriRen
                     degree = (float)YHMath.Degree(xTemp, yTemp);
                     xe = x1;
                     ye = y1;
-                    // Roughly one point is added per step. Float accumulation of i can add or drop
-                    // one step at the segment's end.
-                    for (float i = 0; i <= segmentLength; i += yinc)
+                    // One point is added per step; the last lands on the segment's end.
+                    for (int i = 0; i < (int)(segmentLength + 0.5f); i++)
                     {
                         xb = xe + xTemp;
                         yb = ye + yTemp;
@@ -386,14 +385,14 @@ namespace MiriRen
                 shapes = sel.ShapeRange.ToList(1, 0);
             }
             if (shapes.Count == 0) return;
-            Shape spgen = shapes[0];
+            Shape spgen = shapes[shapes.Count - 1];
             if (spgen.Type != MsoShapeType.msoFreeform && spgen.Type != MsoShapeType.msoAutoShape)
             {
                 MessageBox.Show("错误：【边界形状不是矢量图形】\n" +
                     "请至少选择两个形状\n要求最后一个为矢量形状，\n将其他形状随机分布在最后一个形状的内部");
                 return;
             }
-            List<Shape> otherShapes = shapes.Skip(1).ToList();
+            List<Shape> otherShapes = shapes.Take(shapes.Count - 1).ToList();
             // With only the boundary selected, every other shape on the slide is scattered
             // instead.
             if (otherShapes.Count == 0)

@@ -273,9 +273,9 @@ namespace MiriRen
 				float y2 = linePoints[1, 1];
 
 				// Dividing by count - 1 places the first and last shapes on the two end points.
-				// With exactly one shape the divisor is zero.
-				float deltaX = (x2 - x) / (shapeCount - 1);
-				float deltaY = (y2 - y) / (shapeCount - 1);
+				// With exactly one shape it goes on the start point.
+				float deltaX = (x2 - x) / Math.Max(shapeCount - 1, 1);
+				float deltaY = (y2 - y) / Math.Max(shapeCount - 1, 1);
 
 				if (center == "center")
 				{
@@ -294,6 +294,7 @@ namespace MiriRen
 					}
 
 				}
+				if (autoRotate) shapes.ForEach(s => s.Rotation += (float)YHMath.Angle(x, y, x2, y2));
 			}
 			else//点1不是直线，是曲线
 			{

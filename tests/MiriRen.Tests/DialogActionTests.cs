@@ -82,6 +82,8 @@ namespace MiriRen.Tests
                 Click(form, "btnMark");
             }
             Assert.Equal(new[] { "100,100", "180,100", "180,140", "100,140" }, marks.Select(Centre).ToArray());
+            // No copy of the rectangle is left beside the marks.
+            Assert.Equal(marks.Count + 1, h.Shapes.Count);
         }
 
         [Fact]
@@ -166,16 +168,18 @@ namespace MiriRen.Tests
             Shape a = h.Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100);
             Shape b = h.Polyline(300, 100, 400, 100, 400, 200, 300, 200, 300, 100);
             h.Select(a, b);
+            CustomSettings.Default.NodeSkewingValue = 100;
             using (FrmNodeSkewing form = new FrmNodeSkewing(h.App))
             {
                 form.Show();
-                Preview(form, "rbLeft", 60);
+                // The value the dialog opens with, unchanged.
+                Preview(form, "rbLeft", 100);
                 Click(form, "btnOK");
             }
-            // Fixed on the left edge of both (x 100): a node moves down 60 * (x - 100) / 300.
+            // Fixed on the left edge of both (x 100): a node moves down 100 * (x - 100) / 300.
             Assert.Equal(new[] { MsoTriState.msoFalse, MsoTriState.msoFalse }, new[] { a.Visible, b.Visible });
-            Assert.Equal(new[] { "100,100", "200,120", "200,220", "100,200", "100,100" }, Points(h.Shapes[3]));
-            Assert.Equal(new[] { "300,140", "400,160", "400,260", "300,240", "300,140" }, Points(h.Shapes[4]));
+            Assert.Equal(new[] { "100,100", "200,133.3", "200,233.3", "100,200", "100,100" }, Points(h.Shapes[3]));
+            Assert.Equal(new[] { "300,166.7", "400,200", "400,300", "300,266.7", "300,166.7" }, Points(h.Shapes[4]));
         }
 
         [Fact]

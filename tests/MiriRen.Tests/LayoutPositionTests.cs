@@ -350,6 +350,13 @@ namespace MiriRen.Tests
 
             Assert.Equal(new[] { 100f, 300f }, s.Select(x => x.Left).ToArray());
             Assert.Equal(new[] { 100f, 200f }, s.Select(x => x.Top).ToArray());
+            // Turned to the line's angle, atan(100 / 200).
+            Assert.All(s, x => Assert.Equal(26.57, x.Rotation, 2));
+
+            // One shape alone goes on the line's start.
+            h.Select(line, s[1]);
+            h.Addin.BtnAlongShapes_Click(TestHost.Id("btnAlongLineLefttop"));
+            Assert.Equal(new[] { 100f, 100f }, new[] { s[1].Left, s[1].Top });
         }
 
         [Fact]
@@ -373,8 +380,13 @@ namespace MiriRen.Tests
             Shape line = h.Shapes.AddLine(100, 100, 300, 100);
             Shape a = h.Rect(0, 0, 10, 10), b = h.Rect(20, 30, 10, 10);
             h.Select(line, a, b);
+            string info = null;
 
-            WithDialog<FrmDisplayShape>(() => h.Addin.BtnAlongShapes_Click(TestHost.Id("btnAlongShapesIncreasingSteps")), f => { }, "btnCancel");
+            WithDialog<FrmDisplayShape>(() => h.Addin.BtnAlongShapes_Click(TestHost.Id("btnAlongShapesIncreasingSteps")),
+                f => info = Get<Label>(f, "lblInfo").Text, "btnCancel");
+
+            // Sampled up to the line's end and no further.
+            Assert.Equal("路径长度：200.0", info);
 
             Assert.Equal(new[] { 0f, 20f }, new[] { a.Left, b.Left });
             Assert.Equal(new[] { 0f, 30f }, new[] { a.Top, b.Top });
@@ -399,7 +411,7 @@ namespace MiriRen.Tests
         {
             Shape boundary = h.Polyline(100, 100, 300, 100, 100, 300, 100, 100);
             Shape[] s = Enumerable.Range(0, 8).Select(i => h.Rect(500, 400, 4, 4)).ToArray();
-            h.Select(new[] { boundary }.Concat(s).ToArray());
+            h.Select(s.Concat(new[] { boundary }).ToArray());
 
             h.Addin.BtnAlongShapes_Click(TestHost.Id("btnInnerDistribution"));
 

@@ -233,6 +233,7 @@ namespace MiriRen.BLL
                 float endY = 0;
                 PpExtensions.PointF(copyShape.Nodes[1], ref startX, ref startY);
                 PpExtensions.PointF(copyShape.Nodes[count], ref endX, ref endY);
+                if (copyShape != shape) copyShape.Delete();
                 //比较首尾节点的X、Y是否相等
                 bool xEqual = Math.Abs(startX - endX) < 0.005;
                 bool yEqual = Math.Abs(startY - endY) < 0.005;

@@ -86,6 +86,7 @@ namespace MiriRen.UI
                     break;
             }
             numNodeSkewingValue.Value = Core.CustomSettings.Default.NodeSkewingValue;
+            nodeSkewingValue = (double)numNodeSkewingValue.Value;
 
             rbLeft.Select();
         }
