@@ -475,6 +475,7 @@ namespace NetOffice.PowerPointApi
                     shape._autoShapeType = MsoAutoShapeType.msoShapeNotPrimitive;
                     shape.AdjustmentValues = new float[0];
                     shape.Path = ReadPath(custGeom, box);
+                    shape.Frame = box;
                 }
                 else
                 {

@@ -15,8 +15,8 @@ namespace NetOffice.PowerPointApi
     /// <summary>
     /// A shape. Geometry in points: autoshapes, lines, text boxes, pictures and placeholders keep a box (a line
     /// runs along its box's diagonal as its flips say); a freeform keeps its nodes in slide coordinates and its box
-    /// is theirs; a group's box is its items'. Nodes are in the shape's unrotated, unflipped frame, as PowerPoint
-    /// reports them.
+    /// is theirs (a pasted one's is its xfrm's); a group's box is its items'. Nodes are in the shape's unrotated,
+    /// unflipped frame, as PowerPoint reports them.
     /// </summary>
     public partial class Shape : COMObject
     {
@@ -94,6 +94,12 @@ namespace NetOffice.PowerPointApi
 
         /// <summary>The nodes of a freeform, in slide coordinates.</summary>
         internal List<PathNode> Path { get; set; }
+
+        /// <summary>
+        /// The box a freeform pasted from a package keeps (its xfrm's, past which its curves may bulge) until its
+        /// nodes are edited; null for the nodes' box.
+        /// </summary>
+        internal RectangleF? Frame { get; set; }
 
         /// <summary>The items of a group, back to front.</summary>
         internal List<Shape> Children { get; set; }
@@ -186,7 +192,7 @@ namespace NetOffice.PowerPointApi
         {
             get
             {
-                if (_type == MsoShapeType.msoFreeform) return Geometry.Bounds(Path);
+                if (_type == MsoShapeType.msoFreeform) return Frame ?? Geometry.Bounds(Path);
                 if (_type == MsoShapeType.msoGroup)
                 {
                     float l = Children.Min(c => c.Left), t = Children.Min(c => c.Top);
@@ -202,6 +208,7 @@ namespace NetOffice.PowerPointApi
             if (_type == MsoShapeType.msoFreeform)
             {
                 foreach (PathNode n in Path) { n.X += dx; n.Y += dy; }
+                if (Frame.HasValue) Frame = new RectangleF(Frame.Value.X + (float)dx, Frame.Value.Y + (float)dy, Frame.Value.Width, Frame.Value.Height);
             }
             else if (_type == MsoShapeType.msoGroup)
             {
@@ -220,6 +227,8 @@ namespace NetOffice.PowerPointApi
             if (_type == MsoShapeType.msoFreeform)
             {
                 foreach (PathNode n in Path) { n.X = ox + (n.X - ox) * sx; n.Y = oy + (n.Y - oy) * sy; }
+                if (Frame.HasValue) Frame = new RectangleF((float)(ox + (Frame.Value.X - ox) * sx), (float)(oy + (Frame.Value.Y - oy) * sy),
+                    (float)(Frame.Value.Width * sx), (float)(Frame.Value.Height * sy));
             }
             else if (_type == MsoShapeType.msoGroup)
             {
@@ -287,6 +296,7 @@ namespace NetOffice.PowerPointApi
                 AdjustmentValues = new float[0];
             }
             if (_type != MsoShapeType.msoFreeform) throw new COMException("This member can only be accessed for a freeform or an autoshape.");
+            Frame = null;
             return Path;
         }
 

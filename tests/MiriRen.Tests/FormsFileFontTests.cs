@@ -201,12 +201,10 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void RoundCornerTool2_RoundsSelectedRectangle()
+        public void RoundCornerTool2_RoundsSelectedTriangle()
         {
-            Application app = NewApp();
-            Slide slide = FirstSlide(app);
-            Shape rect = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
-            rect.Select();
+            TestHost h = new TestHost();
+            h.Polyline(400, 100, 500, 300, 300, 300, 400, 100).Select();
             using (FrmRoundCornerTool2 form = new FrmRoundCornerTool2())
             {
                 form.Show();
@@ -214,13 +212,12 @@ namespace MiriRen.Tests
                 Click(form, "btnDo");
             }
 
-            Shape result = slide.Shapes[1];
-            Assert.Equal(1, slide.Shapes.Count);
+            Shape result = h.Shapes[1];
+            Assert.Equal(1, h.Shapes.Count);
             Assert.Equal(MsoShapeType.msoFreeform, result.Type);
-            // Four corners, each now an arc: more than the rectangle's four nodes, same bounds.
-            Assert.True(result.Nodes.Count > 4);
-            Assert.Equal(200, (double)result.Width, 0);
-            Assert.Equal(100, (double)result.Height, 0);
+            // The apex's arc meets the sides where btnRoundCornerTool puts its tangent points.
+            Assert.Contains("387.3,125.4", Points(result));
+            Assert.Contains("412.7,125.4", Points(result));
         }
 
         [Fact]
