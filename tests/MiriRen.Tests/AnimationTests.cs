@@ -40,8 +40,8 @@ namespace MiriRen.Tests
         [InlineData("btnStepInWithRotation", new[] { "1.请选择至少三个形状，最后一个为适量形状，且包含两个数字，中间用空格或逗号分隔，表示形状旋转角度的范围" })]
         [InlineData("btnStepInBySegment", new string[0])]
         [InlineData("btnStepOutBySegment", new string[0])]
-        [InlineData("btnRandomInBySegment", new[] { "请选择对象", "完成" })]
-        [InlineData("btnRandomOutBySegment", new[] { "请选择对象", "完成" })]
+        [InlineData("btnRandomInBySegment", new[] { "请选择对象" })]
+        [InlineData("btnRandomOutBySegment", new[] { "请选择对象" })]
         [InlineData("btnFlyInFrom360", new[] { "是否带伪三维动画？", "请选择要添加飞入动画的对象", "完成" })]
         [InlineData("btnLastFrame", new[] { "请选择含有路径动画的形状" })]
         [InlineData("btnQueenAnimation", new[] { "请选择多个对象,例如ABCDEF六个对象,将添加 A-D,B-E,C-F路径动画" })]
@@ -167,17 +167,20 @@ namespace MiriRen.Tests
         [InlineData("btnRandomOutBySegment", MsoTriState.msoTrue)]
         public void RandomBySegment_WipesAlongLongerSide(string id, MsoTriState exit)
         {
-            Shape wide = host.Rect(100, 100, 100, 50), tall = host.Rect(300, 100, 50, 100);
-            host.Select(wide, tall);
+            Shape wide = host.Rect(100, 100, 100, 50), tall = host.Rect(300, 100, 50, 100), third = host.Rect(100, 300, 100, 50);
+            host.Select(wide, tall, third);
             Assert.Equal(new[] { "完成" }, Click(id));
 
             List<Effect> effs = Effects();
-            Assert.Equal(new[] { wide, tall }, effs.Select(e => e.Shape));
+            Assert.Equal(new[] { wide, tall, third }, effs.Select(e => e.Shape));
             Assert.All(effs, e => Assert.Equal(MsoAnimEffect.msoAnimEffectWipe, e.EffectType));
             Assert.All(effs, e => Assert.Equal(exit, e.Exit));
-            Assert.All(effs, e => Assert.Equal(1f, e.Timing.Duration));
-            Assert.All(effs, e => Assert.Equal(0f, e.Timing.TriggerDelayTime));
-            Assert.Equal(new List<MsoAnimDirection> { MsoAnimDirection.msoAnimDirectionLeft, MsoAnimDirection.msoAnimDirectionUp },
+            // Random delays in [0, 1) s and durations in [1, 2) s, so three of each are not all the same.
+            Assert.All(effs, e => Assert.InRange(e.Timing.Duration, 1f, 1.999f));
+            Assert.All(effs, e => Assert.InRange(e.Timing.TriggerDelayTime, 0f, 0.999f));
+            Assert.True(effs.Select(e => e.Timing.Duration).Distinct().Count() > 1);
+            Assert.True(effs.Select(e => e.Timing.TriggerDelayTime).Distinct().Count() > 1);
+            Assert.Equal(new List<MsoAnimDirection> { MsoAnimDirection.msoAnimDirectionLeft, MsoAnimDirection.msoAnimDirectionUp, MsoAnimDirection.msoAnimDirectionLeft },
                 effs.Select(e => e.EffectParameters.Direction).ToList());
         }
 

@@ -687,11 +687,9 @@ namespace MiriRen.BLL
         public static void WipeShape(bool exit)
         {
             float delaytime1 = 0;
-            float delaytime2 = 0;
+            float delaytime2 = 1;
             float duration1 = 1;
-            float duration2 = 1;
-            // Random.Next(a, a) returns a. With the current constants, every delay is therefore 0
-            // and every duration is 1.
+            float duration2 = 2;
             if (delaytime1 > delaytime2 || duration1 > duration2)
             {
                 MessageBox.Show("请设置正确的时间参数");
@@ -740,6 +738,7 @@ namespace MiriRen.BLL
                 float delaylen = (float)(it * 1.0 / 1000);
                 eff.Timing.Duration = delaylen;
             }
+            MessageBox.Show("完成");
         }
 
         #endregion

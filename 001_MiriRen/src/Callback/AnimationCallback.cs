@@ -99,13 +99,11 @@ namespace MiriRen.Callback
         public void RandomInBySegment()
         {
             AnimMethod.WipeShape(false);
-            MessageBox.Show("完成");
         }
 
         public void RandomOutBySegment()
         {
             AnimMethod.WipeShape(true);
-            MessageBox.Show("完成");
         }
 
         public void GroupAnimation()
