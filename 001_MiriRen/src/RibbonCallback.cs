@@ -314,6 +314,23 @@ namespace MiriRen
         /// <param name="deleteSource"> 将源对象删除，设为 false 可以让源对象不被删除，默认为 true </param>
         private void ConvertPlaceholderPictureToNormal(Shape pPicture, Slide toSlide, bool deleteSource = true)
         {
+            // 将占位符中的图片导出，在页面中以相同的位置和大小插入为普通图片
+            var tempName = System.IO.Path.GetTempPath() + Guid.NewGuid().ToString() + ".png";
+            pPicture.Export(tempName, PpShapeFormat.ppShapeFormatPNG);
+            Shape picture = toSlide.Shapes.AddPicture(tempName, MsoTriState.msoFalse, MsoTriState.msoTrue, pPicture.Left, pPicture.Top, pPicture.Width, pPicture.Height);
+            // The new picture is added on top. Stepping it backward until it sits just above the
+            // source keeps its layer once the source is removed.
+            while (picture.ZOrderPosition - 1 > pPicture.ZOrderPosition)
+            {
+                picture.ZOrder(MsoZOrderCmd.msoSendBackward);
+            }
+            bool hasPicture = pPicture.PlaceholderFormat.ContainedType == MsoShapeType.msoPicture;
+            if (deleteSource)
+            {
+                pPicture.Delete();
+                // 删除装有图片的占位符后，页面上会补回一个空的图片占位符，也要删除
+                if (hasPicture) toSlide.Shapes[toSlide.Shapes.Count].Delete();
+            }
         }
 
         /// <summary>

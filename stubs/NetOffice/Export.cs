@@ -93,8 +93,8 @@ namespace NetOffice.PowerPointApi
         }
 
         /// <summary>
-        /// Draws the visible shape: a group its items (turned with it), a picture its image in its box (cropped),
-        /// others their outline filled with the fill colour (or the fill's picture).
+        /// Draws the visible shape: a group its items (turned with it), a picture (or a picture placeholder holding
+        /// one) its image in its box (cropped), others their outline filled with the fill colour (or the fill's picture).
         /// </summary>
         internal void Draw(Graphics g)
         {
@@ -106,7 +106,7 @@ namespace NetOffice.PowerPointApi
                 Turn(g, box, _rotation);
                 Children.ForEach(c => c.Draw(g));
             }
-            else if (_type == MsoShapeType.msoPicture)
+            else if (_type == MsoShapeType.msoPicture || PictureData != null)
             {
                 if (PictureData != null)
                 {

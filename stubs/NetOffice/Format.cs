@@ -177,6 +177,12 @@ namespace NetOffice.PowerPointApi
         {
             get { return _shape.PlaceholderType; }
         }
+
+        /// <summary>msoPicture once a picture is put in the placeholder; msoAutoShape otherwise.</summary>
+        public MsoShapeType ContainedType
+        {
+            get { return _shape.PictureData != null ? MsoShapeType.msoPicture : MsoShapeType.msoAutoShape; }
+        }
     }
 
     /// <summary>

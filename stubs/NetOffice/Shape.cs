@@ -611,7 +611,7 @@ namespace NetOffice.PowerPointApi
 
         /// <summary>
         /// Removes the shape (and its effects) from its slide or group; a group left with one item is ungrouped.
-        /// A slide's placeholder that holds text comes back empty on top, as in PowerPoint.
+        /// A slide's placeholder that holds text or a picture comes back empty on top, as in PowerPoint.
         /// </summary>
         public void Delete()
         {
@@ -620,7 +620,7 @@ namespace NetOffice.PowerPointApi
             Shape group = ParentGroup;
             Container.Remove(this);
             MarkDeleted();
-            if (_type == MsoShapeType.msoPlaceholder && group == null && Slide.SlideIndex > 0 && TextFrame.HasText == MsoTriState.msoTrue)
+            if (_type == MsoShapeType.msoPlaceholder && group == null && Slide.SlideIndex > 0 && (TextFrame.HasText == MsoTriState.msoTrue || PictureData != null))
                 Owner.AddPlaceholder(PlaceholderType, Left, Top, Width, Height);
             if (group != null && group.Children.Count == 1)
             {

@@ -86,11 +86,25 @@ namespace NetOffice.PowerPointApi
 
         /// <summary>
         /// A picture of the file (kept in memory, as PowerPoint embeds it); without a width or height it takes the
-        /// image's size in points.
+        /// image's size in points. With an empty picture placeholder of this slide alone selected, PowerPoint puts
+        /// the picture into it instead, scaled to cover its box and cropped equally on both sides.
         /// </summary>
         public Shape AddPicture(string fileName, MsoTriState linkToFile, MsoTriState saveWithDocument, float left, float top, object width, object height)
         {
             byte[] data = File.ReadAllBytes(fileName);
+            Shape placeholder = SelectedEmptyPicturePlaceholder();
+            if (placeholder != null)
+            {
+                using (Image image = Image.FromStream(new MemoryStream(data)))
+                {
+                    float scale = Math.Max(placeholder.Width / image.Width, placeholder.Height / image.Height);
+                    placeholder.CropLeft = placeholder.CropRight = (image.Width * scale - placeholder.Width) / 2;
+                    placeholder.CropTop = placeholder.CropBottom = (image.Height * scale - placeholder.Height) / 2;
+                }
+                placeholder.PictureData = data;
+                placeholder.PictureFile = fileName;
+                return placeholder;
+            }
             float w, h;
             if (IsGiven(width) && IsGiven(height))
             {
@@ -116,6 +130,15 @@ namespace NetOffice.PowerPointApi
         private static bool IsGiven(object value)
         {
             return Geometry.Given(value) && Convert.ToSingle(value) >= 0;
+        }
+
+        private Shape SelectedEmptyPicturePlaceholder()
+        {
+            Selection selection = Slide.Presentation.App.ActiveWindow.Selection;
+            if (selection.Type != PpSelectionType.ppSelectionShapes || selection.ShapeRange.Count != 1) return null;
+            Shape shape = selection.ShapeRange[1];
+            bool empty = shape.Owner == this && shape.Type == MsoShapeType.msoPlaceholder && shape.PictureData == null;
+            return empty && shape.PlaceholderType == PpPlaceholderType.ppPlaceholderPicture ? shape : null;
         }
 
         /// <summary>

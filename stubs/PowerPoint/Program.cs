@@ -111,6 +111,9 @@ namespace PowerPointHost
                         builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto, F(pts[0][0]), F(pts[0][1]));
                     builder.ConvertToShape();
                     break;
+                case "picture":
+                    shapes.AddPicture(p[1], MsoTriState.msoFalse, MsoTriState.msoTrue, F(p[2]), F(p[3]), F(p[4]), F(p[5]));
+                    break;
                 case "text":
                     Shape box = shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, F(p[1]), F(p[2]), F(p[3]), F(p[4]));
                     box.TextFrame.TextRange.Text = string.Join(" ", p.Skip(5));

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MiriRen.Core;
@@ -76,22 +78,35 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void ConvertPlaceholder_TextPlaceholderBecomesTextboxInItsLayer()
+        public void ConvertPlaceholder_TextAndPicturePlaceholdersBecomeNormalInTheirLayers()
         {
             Presentation pres = h.App.ActivePresentation;
-            h.Slide.CustomLayout = pres.SlideMaster.CustomLayouts[2];
-            Shape title = h.Shapes[1], body = h.Shapes[2];
+            h.Slide.CustomLayout = pres.SlideMaster.CustomLayouts[9];
+            Shape title = h.Shapes[1], holder = h.Shapes[2], body = h.Shapes[3];
             title.TextFrame.TextRange.Text = "标题";
-            h.Select(title);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap red = new Bitmap(4, 4))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                red.Save(file);
+            }
+            // AddPicture with the empty picture placeholder selected puts the picture into it.
+            h.Select(holder);
+            h.Shapes.AddPicture(file, MsoTriState.msoFalse, MsoTriState.msoTrue, 0, 0, -1, -1);
+            h.Select(title, holder);
 
-            TestHost.Messages(() => h.Addin.BtnLayouts_Click(TestHost.Id("btnConvertPlaceholder")));
+            Assert.Empty(TestHost.Messages(() => h.Addin.BtnLayouts_Click(TestHost.Id("btnConvertPlaceholder"))));
 
-            Assert.Equal(2, h.Shapes.Count);
-            Shape textbox = h.Shapes[1];
+            Assert.Equal(3, h.Shapes.Count);
+            Shape textbox = h.Shapes[1], picture = h.Shapes[2];
             Assert.Equal(MsoShapeType.msoTextBox, textbox.Type);
             Assert.Equal("标题", textbox.TextFrame.TextRange.Text);
             Assert.Equal(66, textbox.Left, 1);
-            Assert.Same(body, h.Shapes[2]);
+            Assert.Equal(MsoShapeType.msoPicture, picture.Type);
+            Assert.Equal(new[] { 408.75f, 77.75f, 486.75f, 383.6f }, new[] { picture.Left, picture.Top, picture.Width, picture.Height });
+            picture.Export(file, PpShapeFormat.ppShapeFormatPNG);
+            using (Bitmap image = new Bitmap(file)) Assert.Equal(Color.Red.ToArgb(), image.GetPixel(image.Width / 2, image.Height / 2).ToArgb());
+            Assert.Same(body, h.Shapes[3]);
         }
 
         [Fact]
