@@ -607,8 +607,9 @@ namespace MiriRen
                     else if (currentCmd.ToUpper() == "A")
                     {
                         // The arc parameters are gathered into one string for PathArc. Gathering
-                        // stops at the next command letter or after six or seven values, and i is
-                        // left on the last value consumed.
+                        // stops at the next command letter or after seven values (five or six when
+                        // the fourth value packs the flags), and i is left on the last value
+                        // consumed.
                         string arcCmd = currentCmd;
                         for (int j = i + 1; j < headCmds.Count; j++)
                         {
@@ -619,7 +620,7 @@ namespace MiriRen
                                 break;
                             }
                             arcCmd = arcCmd + " " + headCmds[j];
-                            if (j - i == 5 && headCmds[j - 1].Length == 2)
+                            if (j - i == 5 && headCmds[j - 1].Length <= 2)
                             {
 
                             }
@@ -628,9 +629,9 @@ namespace MiriRen
                                 i = i + 5;
                                 break;
                             }
-                            else if (j - i == 6)
+                            else if (j - i == 6 && headCmds[j - 2].Length == 2 || j - i == 7)
                             {
-                                i = i + 6;
+                                i = j;
                                 break;
                             }
                         }
@@ -671,6 +672,9 @@ namespace MiriRen
                         result = tempShapes[tempShapes.Count - 1];
                         builder = null;
                         SetFillAndLine(result, element);
+                        // Z leaves the current point at the subpath's start.
+                        x = startX;
+                        y = startY;
                         break;
                     }
                     else if (!double.TryParse(currentCmd, out n))

@@ -364,15 +364,23 @@ namespace MiriRen.Tests
         [Fact]
         public void ImportSVG_AddsShapeForEachElement()
         {
-            string file = Svg("<rect x=\"10\" y=\"20\" width=\"100\" height=\"50\" fill=\"#ff0000\"/><g><circle cx=\"200\" cy=\"100\" r=\"30\"/></g>");
+            string file = Svg("<rect x=\"10\" y=\"20\" width=\"100\" height=\"50\" fill=\"#ff0000\"/><g><circle cx=\"200\" cy=\"100\" r=\"30\"/></g>"
+                + "<path d=\"M 50 10 A 20 20 0 0 1 90 10\"/><path d=\"M 10 10 L 50 10 L 50 50 z m 60 0 l 20 0 l 0 20 z\"/>");
 
             WithFile(() => Other("btnImportSVG"), file);
 
-            Assert.Equal(2, h.Shapes.Count);
+            Assert.Equal(4, h.Shapes.Count);
             AssertBox(h.Shapes[1], 10, 20, 100, 50);
             Assert.Equal(0x0000FF, h.Shapes[1].Fill.ForeColor.RGB);
             Assert.Equal(MsoAutoShapeType.msoShapeOval, h.Shapes[2].AutoShapeType);
             AssertBox(h.Shapes[2], 170, 70, 60, 60);
+            // The arc's seven values make curves from 50,10 to 90,10.
+            Shape arc = h.Shapes[3];
+            Assert.Equal(new[] { 50f, 10f }, Node(arc, 1));
+            Assert.Equal(MsoSegmentType.msoSegmentCurve, arc.Nodes[2].SegmentType);
+            Assert.Equal(new[] { 90f, 10f }, Node(arc, arc.Nodes.Count));
+            // The relative m after z is measured from the first subpath's start.
+            Assert.Equal(new[] { 70f, 10f }, Node(h.Shapes[4], 5));
         }
 
         [Fact]

@@ -260,10 +260,14 @@ namespace MiriRen.BLL.Svg
         public static List<PointF> CaculateArcCenter(double a, double b, PointF p1, PointF p2)
         {
             List<PointF> points = new List<PointF>();
+            // A level chord is solved with X and Y swapped, since the centre line below divides
+            // by p2.Y - p1.Y.
+            if (p1.Y == p2.Y)
+                return CaculateArcCenter(b, a, new PointF(p1.Y, p1.X), new PointF(p2.Y, p2.X))
+                    .Select(c => new PointF(c.Y, c.X)).ToList();
             // Both points lie on an ellipse of radii a, b around the unknown centre; subtracting
             // the two equations gives a line y = kx + j for the centre.
             double k = b * b * (p1.X - p2.X) / (a * a * (p2.Y - p1.Y));
-            // Division by zero occurs when p1.Y equals p2.Y, making k and j infinite or NaN.
             double j = (b * b * (p1.X * p1.X - p2.X * p2.X) / (2 * a * a * (p1.Y - p2.Y))) + ((p1.Y + p2.Y) / 2);
             // Substituting the centre line into the first ellipse equation gives the quadratic
             // aa·x² + bb·x + cc = 0 for the centre X.
