@@ -406,7 +406,7 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void DotGridMult_MergesCircleDotsOnWorkerThreadThenExitCloses()
+        public void DotGridMult_MergesCircleDotsOnWorkerThreadStopsThenExitCloses()
         {
             h.Select(DarkPicture());
             FrmDotGridMultThread form = new FrmDotGridMultThread(h.App);
@@ -418,12 +418,23 @@ namespace MiriRen.Tests
             DateTime end = DateTime.Now.AddSeconds(60);
             while (exit.Text != "退出" && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
             Assert.StartsWith("已生成的点的数量：8,", Get<Label>(form, "lbCount").Text);
-            Click(form, "btnExit");
-            Assert.True(form.IsDisposed);
-
             Assert.Equal(2, h.Shapes.Count);
             Shape merged = h.Shapes[2];
             Assert.Equal(new[] { 100f, 100f, 40f, 20f }, new[] { merged.Left, merged.Top, merged.Width, merged.Height }.Select(v => (float)Math.Round(v, 1)).ToArray());
+
+            // 停止 during a long run ends it without a message, and the template dot is removed.
+            h.Select(h.Rect(10, 10, 700, 400));
+            Get<NumericUpDown>(form, "numDiameter").Value = 2;
+            Assert.Empty(TestHost.Messages(() =>
+            {
+                Click(form, "btnOK");
+                while (Get<Label>(form, "lbCount").Text != "已生成的点的数量：" && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
+                Click(form, "btnExit");
+                while (h.Shapes.Count > 3 && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
+            }));
+            Assert.Equal(3, h.Shapes.Count);
+            Click(form, "btnExit");
+            Assert.True(form.IsDisposed);
         }
 
         #endregion

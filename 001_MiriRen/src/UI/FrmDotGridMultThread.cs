@@ -203,6 +203,8 @@ namespace MiriRen.UI
                 // Whole seconds come from integer division, so 2500 ms shows as 2.
                 this.Invoke(new Action(() => lbCount.Text = string.Format("已生成的点的数量：{0},用时：{1}s", dotCount, sw.ElapsedMilliseconds / 1000)));
             }
+            // 停止 aborts the thread; that ends the run without a message.
+            catch (ThreadAbortException) { }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + "\n\n\n" + ex.StackTrace);
