@@ -36,6 +36,13 @@ namespace PowerPointHost
             string path = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MiriRen.dll");
             app = new PpApplication();
             Assembly asm = Assembly.LoadFrom(Path.GetFullPath(path));
+            // The add-in's own assemblies are found beside it, as for an add-in loaded from its code base (the
+            // form resources name their reader, System.Resources.Extensions, only by its assembly name).
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                string file = Path.Combine(Path.GetDirectoryName(asm.Location), new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
             Type type = asm.GetExportedTypes().First(t => t.GetCustomAttributes(typeof(System.Runtime.InteropServices.ProgIdAttribute), false).Length > 0);
             addin = Activator.CreateInstance(type);
             var comAddin = (NetOffice.PowerPointApi.Tools.COMAddin)addin;

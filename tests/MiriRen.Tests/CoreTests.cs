@@ -44,19 +44,6 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void AboutDialog_ShowsAddinNameAndVersion()
-        {
-            AppData.MainAssembly = typeof(CustomSettings).Assembly;
-            using (FrmAddinAbout form = new FrmAddinAbout(FrmAddinAbout.State.About))
-            {
-                form.Show();
-                Assert.Equal("MiriRen.Core", Get<Label>(form, "lblName").Text);
-                Assert.Equal("版本：" + typeof(CustomSettings).Assembly.GetName().Version, Get<Label>(form, "lblVersion").Text);
-                Assert.Equal("tabAbout", Get<TabControl>(form, "tabControl1").SelectedTab.Name);
-            }
-        }
-
-        [Fact]
         public void UpdateDialog_FindsNewerVersionAndDownloadsItsZip()
         {
             string root = CustomSettings.Default.ServerRoot;

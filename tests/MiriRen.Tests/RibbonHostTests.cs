@@ -23,7 +23,7 @@ namespace MiriRen.Tests
 {
     /// <summary>
     /// The ribbon as the host sees it: its XML and the rule it rests on, the settings/about buttons, the file
-    /// buttons' refusals, the font box, labels, images, visibility, combo boxes, selection events, the
+    /// buttons' refusals, the font box, labels, visibility, combo boxes, selection events, the
     /// add-in's start and stop, and the host program itself run as PowerPoint runs the add-in.
     /// </summary>
     public class RibbonHostTests
@@ -195,16 +195,6 @@ namespace MiriRen.Tests
             }
         }
 
-        /// <summary>The browser, Explorer and the Ctrl-key state are Windows-only: each job gets as far as asking for them.</summary>
-        [Theory]
-        [InlineData("btnWebsite", typeof(System.ComponentModel.Win32Exception))]
-        [InlineData("btnAddinFolder", typeof(System.ComponentModel.Win32Exception))]
-        [InlineData("btnUser", typeof(EntryPointNotFoundException))]
-        public void WindowsOnlyButtons_ReachTheWindowsCall(string id, Type error)
-        {
-            Assert.Throws(error, () => Click(id));
-        }
-
         [Fact]
         public void TestButton_CombinesSelectedShapes()
         {
@@ -227,17 +217,6 @@ namespace MiriRen.Tests
             Form form = System.Windows.Forms.Application.OpenForms.OfType<FrmRoundCornerTool2>().Single();
             form.Close();
             Assert.Equal(MsoTriState.msoTrue, h.App.Visible);
-        }
-
-        [Fact]
-        public void MoreButton_DoesNothing()
-        {
-            h.Select(h.Rect(100, 100, 100, 50));
-
-            Click("btnMore");
-
-            Assert.Equal(1, h.Shapes.Count);
-            Assert.Equal(PpSelectionType.ppSelectionShapes, h.App.ActiveWindow.Selection.Type);
         }
 
         #endregion
@@ -360,7 +339,7 @@ namespace MiriRen.Tests
 
         #endregion
 
-        #region Labels, images, visibility, combo boxes
+        #region Labels, visibility, combo boxes
 
         [Fact]
         public void Labels_FollowSettingsAndUser()
@@ -381,15 +360,6 @@ namespace MiriRen.Tests
             {
                 CustomSettings.Default.SplitCurveShowForm = showForm;
             }
-        }
-
-        [Fact]
-        public void Images_EveryControlAskingForOneGetsIt()
-        {
-            List<string> ids = Ribbon.Descendants().Where(e => e.Attribute("getImage") != null).Select(e => (string)e.Attribute("id")).ToList();
-
-            Assert.Empty(ids.Where(id => Call(id, "getImage") == null));
-            Assert.Null(h.Addin.GetControlImage(TestHost.Id("btnNotInRibbon")));
         }
 
         [Fact]

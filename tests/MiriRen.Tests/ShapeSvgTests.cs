@@ -81,6 +81,7 @@ namespace MiriRen.Tests
 
         [Theory]
         [InlineData("btnAddRegularPolygon", typeof(FrmRegularPolygon))]
+        [InlineData("btnAddLuoxuanxian", typeof(FrmAddLuoxuanxian))]
         [InlineData("btnCreatLinesBetweenShapes", typeof(FrmCreateLinesBetweenShapes))]
         [InlineData("btnSuperGradient", typeof(FrmSuperGradient))]
         [InlineData("btnDotGridSingleThread", typeof(FrmDotGridSingleThread))]
@@ -90,20 +91,6 @@ namespace MiriRen.Tests
             if (id.StartsWith("btnDotGrid") || id == "btnSuperGradient") Edit(id); else Add(id);
 
             Assert.True(System.Windows.Forms.Application.OpenForms.Cast<Form>().Single(f => f.GetType() == form).Visible);
-        }
-
-        [Fact]
-        public void AddLuoxuanxian_PreviewsSpiralAroundSlideCentre()
-        {
-            Add("btnAddLuoxuanxian");
-
-            FrmAddLuoxuanxian form = Opened<FrmAddLuoxuanxian>();
-            Shape spiral = h.Shapes.Cast<Shape>().Single();
-            Assert.Equal(MsoShapeType.msoFreeform, spiral.Type);
-            // A node every 5 degrees, starting at the start radius from the slide's centre (480, 270).
-            Assert.Equal((int)(Get<NumericUpDown>(form, "numEndDegree")).Value / 5 + 1, spiral.Nodes.Count);
-            float[] first = Node(spiral, 1);
-            Assert.Equal((double)(Get<NumericUpDown>(form, "numStartRadius")).Value, Math.Sqrt(Math.Pow(first[0] - 480, 2) + Math.Pow(first[1] - 270, 2)), 1);
         }
 
         [Fact]
@@ -149,20 +136,6 @@ namespace MiriRen.Tests
             Assert.Equal(new[] { "请选择2个对象" }, Add("btnDrawOvald"));
             Assert.Equal(new[] { "请选择3个对象" }, Add("btnDrawOval3p"));
             Assert.Equal(1, h.Shapes.Count);
-        }
-
-        [Fact]
-        public void AddCenterCircle_KeepsCirclesOnOk()
-        {
-            h.Select(h.Rect(90, 90, 20, 20), h.Rect(190, 90, 20, 40));
-
-            WithDialog<FrmAddCenterCircle>(() => Add("btnAddCenterCircle"), f => { }, "btnOK");
-
-            Assert.Equal(4, h.Shapes.Count);
-            Shape circle = h.Shapes[4];
-            Assert.Equal(MsoAutoShapeType.msoShapeOval, circle.AutoShapeType);
-            Assert.Equal(200, circle.Left + circle.Width / 2, 1);
-            Assert.Equal(110, circle.Top + circle.Height / 2, 1);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using NetOffice.OfficeApi;
 using NetOffice.OfficeApi.Enums;
 using NetOffice.PowerPointApi;
@@ -14,12 +15,6 @@ namespace MiriRen.Tests
     /// <summary>Starts the add-in on a new stand-in PowerPoint the way the host program does.</summary>
     public class TestHost
     {
-        class Control : IRibbonControl
-        {
-            public Control(string id) { Id = id; }
-            public string Id { get; private set; }
-        }
-
         static Application app;
         static Addin addin;
 
@@ -47,7 +42,8 @@ namespace MiriRen.Tests
             ext.OnConnection(app, 0, addin, ref custom);
             ext.OnAddInsUpdate(ref custom);
             ext.OnStartupComplete(ref custom);
-            addin.CustomUI_OnLoad(new NetOffice.OfficeApi.Native.RibbonUI());
+            string onLoad = (string)XDocument.Parse(addin.GetCustomUI("Microsoft.PowerPoint.Presentation")).Root.Attribute("onLoad");
+            typeof(Addin).GetMethod(onLoad).Invoke(addin, new object[] { new NetOffice.OfficeApi.Native.RibbonUI() });
         }
 
         public Slide Slide { get { return (Slide)App.ActiveWindow.View.Slide; } }
@@ -87,7 +83,7 @@ namespace MiriRen.Tests
                 shapes[i].Select(i == 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
         }
 
-        public static IRibbonControl Id(string id) { return new Control(id); }
+        public static IRibbonControl Id(string id) { return new PowerPointHost.RibbonControl(id); }
 
         /// <summary>The nodes as "x,y" rounded to 0.1 pt.</summary>
         public static string[] Points(Shape s)

@@ -466,7 +466,7 @@ namespace MiriRen.UI
             this.Controls.Add(this.label1);
             this.Controls.Add(this.numericUpDown1);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Icon = SystemIcons.Application;
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmRoundCornerTool";

@@ -60,15 +60,7 @@ namespace WelteRo.Win
             lblInfo.Text = string.Empty;
 
             // An autoshape is offset from a freeform copy, so the user's shape is not changed.
-            Shape center = shape;
-            if (shape.Type == MsoShapeType.msoAutoShape)
-            {
-                center = shape.Duplicate()[1];
-                center.Left = shape.Left;
-                center.Top = shape.Top;
-                center.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0);
-                center.Nodes.Delete(2);
-            }
+            Shape center = shape.Type == MsoShapeType.msoAutoShape ? shape.CloneFreeformFrom() : shape;
 
             // The offset points come from the outline code of PpShapeLineSketch, one segment at a
             // time; a curve segment takes three nodes, so the index skips its control nodes.
