@@ -425,12 +425,14 @@ namespace MiriRen.Tests
             // 停止 during a long run ends it without a message, and the template dot is removed.
             h.Select(h.Rect(10, 10, 700, 400));
             Get<NumericUpDown>(form, "numDiameter").Value = 2;
+            Func<string, object> field = name => typeof(FrmDotGridMultThread).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Assert.Empty(TestHost.Messages(() =>
             {
                 Click(form, "btnOK");
-                while (Get<Label>(form, "lbCount").Text != "已生成的点的数量：" && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
+                // Stopped while it steps through the cells, then waited for until its thread has ended.
+                while (!((ToolStripStatusLabel)field("barLbRowIndex")).Text.EndsWith("/200") && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
                 Click(form, "btnExit");
-                while (h.Shapes.Count > 3 && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
+                while (((System.Threading.Thread)field("_doworkThread")).IsAlive && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
             }));
             Assert.Equal(3, h.Shapes.Count);
             Click(form, "btnExit");
