@@ -58,7 +58,9 @@ namespace MiriRen.Tests
 
         /// <summary>
         /// Runs a job that opens an open or save file dialog and answers it with the file given, as a
-        /// user typing the name and pressing Open/Save in Mono's dialog (no file: Cancel).
+        /// user typing the name and pressing Open/Save in Mono's dialog (no file: Cancel). The dialog
+        /// opens in the folder last used, or on its desktop when that folder is gone, and takes no full
+        /// path there: so the user first goes to the home folder (Personal).
         /// </summary>
         private static void WithFile(Action job, string file)
         {
@@ -69,7 +71,12 @@ namespace MiriRen.Tests
                     Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
                     if (form == null) return;
                     timer.Stop();
-                    if (file != null) form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    if (file != null)
+                    {
+                        Control home = form.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(c => c.Text == "Personal");
+                        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(home, new object[] { EventArgs.Empty });
+                        form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    }
                     form.Controls.OfType<Button>().First(b => file == null ? b.Text == "Cancel" : b.Text == "Open" || b.Text == "Save").PerformClick();
                 };
                 timer.Start();
