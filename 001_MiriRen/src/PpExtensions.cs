@@ -476,6 +476,7 @@ namespace MiriRen
         public static Shape ConvertToFreeform(this Shape autoshape, bool editSource = true, bool deleteSource = false)
         {
             Shape nowshape = null;
+            if (autoshape.Type == MsoShapeType.msoFreeform) return autoshape;
             if (autoshape.Type == MsoShapeType.msoLine)
             {
                 Slide slide = Addin.app.ActiveWindow.View.Slide as Slide;
@@ -501,6 +502,7 @@ namespace MiriRen
                 nowshape.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0);
                 nowshape.Nodes.Delete(2);
             }
+            if (nowshape == null) return null;
             if (!editSource)
             {
                 nowshape.Name = autoshape.Name;
@@ -595,9 +597,9 @@ namespace MiriRen
         {
             // Font names are copied only when the shape reports a text frame.
             bool hasTextFrame = shape.HasTextFrame == NetOffice.OfficeApi.Enums.MsoTriState.msoTrue;
-            NetOffice.OfficeApi.Font2 f2 = shape.TextFrame2.TextRange.Font;
             if (hasTextFrame)
             {
+                NetOffice.OfficeApi.Font2 f2 = shape.TextFrame2.TextRange.Font;
                 f2.Name = font2.Name;
                 f2.NameAscii = font2.NameAscii;
                 f2.NameComplexScript = font2.NameComplexScript;
@@ -788,7 +790,7 @@ namespace MiriRen
                     {
                         // A straight segment adds its chord length. For example, from (0,0) to
                         // (3,4) it adds 5.
-                        PpSegmentLine.Points(shape, i, ref X1, ref Y1, ref x2, ref Y2);
+                        PpSegmentLine.Points(freeform, i, ref X1, ref Y1, ref x2, ref Y2);
                         xC = x2 - X1;
                         yC = Y2 - Y1;
                         lC = Math.Sqrt(xC * xC + yC * yC);
@@ -799,7 +801,7 @@ namespace MiriRen
                         // A Bezier segment uses three nodes after its start (two control points
                         // and an end point). Skipping two more indices makes the loop resume at
                         // the curve's end node.
-                        PpBezierCurve.Points(shape, i, ref X1, ref Y1, ref x2, ref Y2, ref X3, ref y3, ref x4, ref Y4);
+                        PpBezierCurve.Points(freeform, i, ref X1, ref Y1, ref x2, ref Y2, ref X3, ref y3, ref x4, ref Y4);
                         BezierCurve bc = new BezierCurve(new PointF(X1, Y1), new PointF(x2, Y2), new PointF(X3, y3), new PointF(x4, Y4));
                         len1 += bc.Length;
                         i += 2;

@@ -170,7 +170,7 @@ namespace MiriRen
                     // Only the first path of the shape's geometry is checked for a close element.
                     XElement xle = shp.GetShapePathLstXml(true).Elements().Where(ele => ele.Name.LocalName == "path").ToList()[0];
                     int iclose = xle.Elements().Where(c => c.Name.LocalName == "close").Count();
-                    // For a closed outline, a copy of the start node is inserted at the front
+                    // For a closed outline, a copy of the start node is added at the end
                     // whenever the last node is more than 1 unit (squared distance) away from the
                     // first. This makes the sampled path return to its starting point.
                     if (iclose > 0)
@@ -179,7 +179,7 @@ namespace MiriRen
                         shp.Nodes[1].PointF(ref x, ref y);
                         shp.Nodes[shp.Nodes.Count].PointF(ref xend, ref yend);
                         if (Math.Abs((x - xend) * (x - xend) + (y - yend) * (y - yend)) > 1)
-                            shp.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x, y);
+                            shp.Nodes.Insert(shp.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x, y);
                     }
                 }
             }
@@ -631,7 +631,7 @@ namespace MiriRen
             }
             // The new lines are built from the current selection, so this must run before the
             // originals are hidden or deleted.
-            btnBreakLines_Click_0();
+            if (!btnBreakLines_Click_0()) return;
             switch ((BackupOption)CustomSettings.Default.BreaklineBackupOption)
             {
                 case BackupOption.Hide:
@@ -646,7 +646,7 @@ namespace MiriRen
             }
         }
 
-        private void btnBreakLines_Click_0()
+        private bool btnBreakLines_Click_0()
         {
             try
             {
@@ -671,12 +671,14 @@ namespace MiriRen
                     {
                         shp.Select(0);
                     }
+                    return linesAll.Count > 0;
                 }
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
+            return false;
         }
 
     }

@@ -240,7 +240,7 @@ namespace MiriRen
 					// length, rounded to nearest. For example, lengths 30 and 70 with 10 shapes
 					// give 3 and 7. The last line takes whatever is left, so rounding never loses
 					// or adds a shape.
-					int curCount = (int)(((double)len[i] / totalLen) * shapes.Count + 0.5);//计算当前那根线条上所能分配的形状的数量
+					int curCount = Math.Min((int)(((double)len[i] / totalLen) * shapes.Count + 0.5), shapes.Count - subCount);//计算当前那根线条上所能分配的形状的数量
 					if (i == shape1s.Count - 1)//如果是最后一根线条
 					{
 						curCount = shapes.Count - subCount;
@@ -834,15 +834,16 @@ namespace MiriRen
 			Clipboard.Clear();
 			selection.Copy();
 
-			// Groups are replaced by their members, which are appended to the end of the list.
-			// Walking backwards means the appended members are not visited again.
+			// Groups are replaced in place by their members, as the copied XML and the pasted
+			// shapes list them. Walking backwards means the inserted members are not visited again.
 			for (int i = shapes.Count - 1; i >= 0; i--)
 			{
 				if (shapes[i].Type == MsoShapeType.msoGroup)
 				{
+					int at = i;
 					foreach (Shape s in shapes[i].GroupItems)
 					{
-						shapes.Add(s);
+						shapes.Insert(++at, s);
 					}
 					shapes.RemoveAt(i);
 				}
@@ -899,10 +900,11 @@ namespace MiriRen
 					IEnumerable<XAttribute> atts = lnEle.Attributes().Where(att => att.Name.LocalName == "cap");
 					if (atts.Count() == 0) lnEle.Add(new XAttribute("cap", capStyleStr));
 					else atts.ToList()[0].Value = capStyleStr;
-					// The existing children of the line element are cleared, which also removes
-					// any previous join element, so only one join style is present.
-					lnEle.RemoveNodes();
-					lnEle.Add(new XElement(ns + joinStyleStr));
+					// Any previous join element is removed, so only one join style is present. The
+					// new one goes before the line ends, where the schema puts it; colour and dash stay.
+					lnEle.Elements().Where(e => e.Name.LocalName == "round" || e.Name.LocalName == "bevel" || e.Name.LocalName == "miter").Remove();
+					XElement endEle = lnEle.Elements().FirstOrDefault(e => e.Name.LocalName == "headEnd" || e.Name.LocalName == "tailEnd" || e.Name.LocalName == "extLst");
+					if (endEle == null) lnEle.Add(new XElement(ns + joinStyleStr)); else endEle.AddBeforeSelf(new XElement(ns + joinStyleStr));
 
 					if (lnEles.Count() == 0) spPr.Add(lnEle);
 				}

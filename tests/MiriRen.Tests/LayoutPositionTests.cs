@@ -341,6 +341,22 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void AlongLineStayRotate_GroupWithMoreLinesThanShapes()
+        {
+            Shape[] lines = { h.Shapes.AddLine(100, 100, 200, 100), h.Shapes.AddLine(200, 100, 200, 200), h.Shapes.AddLine(100, 200, 200, 200), h.Shapes.AddLine(100, 100, 100, 200) };
+            h.Select(lines);
+            Shape group = h.App.ActiveWindow.Selection.ShapeRange.Group();
+            Shape[] s = { h.Rect(0, 0, 20, 20), h.Rect(0, 0, 20, 20) };
+            h.Select(group, s[0], s[1]);
+
+            h.Addin.BtnAlongShapes_Click(TestHost.Id("btnAlongLineStayRotate"));
+
+            // Four equal lines share two shapes: one each on the first two lines' starts.
+            Assert.Equal(new[] { 100f, 200f }, s.Select(CenterX).ToArray());
+            Assert.Equal(new[] { 100f, 100f }, s.Select(CenterY).ToArray());
+        }
+
+        [Fact]
         public void AlongLineAutoRotate_CentresAndTurnsShapesAlongPolyline()
         {
             Shape path = h.Polyline(100, 100, 100, 200, 300, 200);

@@ -237,6 +237,18 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void BreakLinesByNodes_KeepsShapeThatGivesNoLines()
+        {
+            Shape text = h.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 100, 100, 40);
+            text.TextFrame.TextRange.Text = "1";
+            h.Select(text);
+
+            Lines("btnBreakLinesByNodes");
+
+            Assert.Same(text, h.Shapes.Cast<Shape>().Single());
+        }
+
+        [Fact]
         public void BreakLinesByComplex_MakesDashedPieceOfEachFigure()
         {
             Shape a = h.Rect(100, 100, 50, 50);
