@@ -136,7 +136,7 @@ namespace MiriRen.Tests
         }
 
         [Fact]
-        public void ShapeFirstNode_RefusesMissingOrNonPositiveNumber()
+        public void ShapeFirstNode_RefusesMissingNonPositiveOrTooLargeNumber()
         {
             h.Select(h.Polyline(0, 0, 100, 0, 100, 100, 0, 0));
             using (FrmShapeFirstNode form = new FrmShapeFirstNode(new List<Shape>()))
@@ -146,6 +146,8 @@ namespace MiriRen.Tests
                 Assert.Equal(new[] { "请输入要设置为起始的点的编号" }, TestHost.Messages(() => Click(form, "btnChange")));
                 Get<TextBox>(form, "textBox1").Text = "0";
                 Assert.Equal(new[] { "请输入一个正整数" }, TestHost.Messages(() => Click(form, "btnChange")));
+                Get<TextBox>(form, "textBox1").Text = "5";
+                Assert.Equal(new[] { "请输入不大于可编辑顶点数量的编号" }, TestHost.Messages(() => Click(form, "btnChange")));
             }
             Assert.Equal(1, h.Shapes.Count);
         }
@@ -439,6 +441,34 @@ namespace MiriRen.Tests
             Assert.True(form.IsDisposed);
         }
 
+        [Fact]
+        public void DotGridMult_MergedPickedShapeStartsAtItsLeftmostDot()
+        {
+            // Grey cells (0.5: dots 5.5 wide) left, a black cell (dots 10 wide) top right: the grey
+            // cell below comes after the black one.
+            Shape grey = h.Rect(100, 100, 10, 20), black = h.Rect(110, 100, 10, 10);
+            grey.Fill.ForeColor.RGB = 0x808080;
+            black.Fill.ForeColor.RGB = 0;
+            h.Select(grey, black);
+            Shape picture = h.App.ActiveWindow.Selection.ShapeRange.Group();
+            Shape square = h.Polyline(300, 300, 310, 300, 310, 310, 300, 310, 300, 300);
+            FrmDotGridMultThread form = new FrmDotGridMultThread(h.App);
+            form.Show();
+            h.Select(square);
+            PickDotShape(form);
+            h.Select(picture);
+            Get<NumericUpDown>(form, "numDiameter").Value = 10;
+            Click(form, "btnOK");
+            Button exit = Get<Button>(form, "btnExit");
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (exit.Text != "退出" && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
+            Assert.StartsWith("已生成的点的数量：3,", Get<Label>(form, "lbCount").Text);
+            Shape merged = h.Shapes.Cast<Shape>().Last();
+            // The grey dots are centred on x = 105, so the shape starts at 105 - 2.75.
+            Assert.Equal(new[] { 102.25f, 100f }, new[] { merged.Left, merged.Top }.Select(v => (float)Math.Round(v, 2)).ToArray());
+            Click(form, "btnExit");
+        }
+
         #endregion
 
         #region FrmAddLuoxuanxian
@@ -462,6 +492,18 @@ namespace MiriRen.Tests
             string[] points = Points(h.Shapes.Cast<Shape>().Single());
             Assert.Equal(101, points.Length);
             Assert.Equal(new[] { FromCentre(0, 20), FromCentre(250, 95), FromCentre(500, 170) }, new[] { points[0], points[50], points[100] });
+        }
+
+        [Fact]
+        public void AddLuoxuanxian_NoSlideShownSaysSoOnOpenAndChange()
+        {
+            h.Slide.Delete();
+            using (FrmAddLuoxuanxian form = new FrmAddLuoxuanxian(h.App))
+            {
+                Assert.Equal(new[] { "未找到当前幻灯片对象" }, TestHost.Messages(() => form.Show()));
+                Assert.Equal(new[] { "未找到当前幻灯片对象" }, TestHost.Messages(() => Get<NumericUpDown>(form, "numEndDegree").Value = 250));
+                form.Close();
+            }
         }
 
         [Fact]

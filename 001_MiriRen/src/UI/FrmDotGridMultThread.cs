@@ -58,7 +58,7 @@ namespace MiriRen.UI
         private void lbShapeName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             var sel = app1.ActiveWindow.Selection;
-            if (sel.Type != PpSelectionType.ppSelectionShapes || sel.ShapeRange.Count > 2)
+            if (sel.Type != PpSelectionType.ppSelectionShapes || sel.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个矢量形状"); return;
             }
@@ -313,13 +313,12 @@ namespace MiriRen.UI
                             bright = GetBright(j, i, ref pCenterX, ref pCenterY, ref c);
                             if (c.A < 10 || bright >= maxBright) continue;
 
+                            ratio = (minRatio - maxRatio) / (maxBright - minBright) * (bright - minBright) + maxRatio;
                             // The first cell with a given brightness resizes the template and
                             // reads its nodes. lstbright, lstRow and lstColumn are parallel lists
                             // that record where that happened.
                             if (!pShape_tmp.Keys.Contains(bright))
                             {
-                                ratio = (minRatio - maxRatio) / (maxBright - minBright) * (bright - minBright) + maxRatio;
-
                                 dotShape.Width = ratio * dotDiameter;
 
                                 float temprl = pCenterX - dotShape.Width / 2 + selPicture.Left;
@@ -338,8 +337,8 @@ namespace MiriRen.UI
                             float lt = (j - lstRow[index]) * dotDiameter;
                             //克隆节点组成一个集合
                             nodes.Add(CloneList(pShape_tmp[bright], ll, lt));
-                            lefts.Add(pCenterX - dotShape.Width / 2 + selPicture.Left);
-                            tops.Add(pCenterY - dotShape.Width / 2 + selPicture.Top);
+                            lefts.Add(pCenterX - ratio * dotDiameter / 2 + selPicture.Left);
+                            tops.Add(pCenterY - ratio * dotDiameter / 2 + selPicture.Top);
                             dotCount++;
                         }
                     } 

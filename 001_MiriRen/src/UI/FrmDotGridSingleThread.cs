@@ -323,9 +323,9 @@ namespace MiriRen.UI
                             {
                                 continue;
                             }
+                            float ratio = ((minRatio - maxRatio) / (maxBright - minBright)) * (bright - minBright) + maxRatio;
                             if (!dictNodes.Keys.Contains(bright))
                             {
-                                float ratio = ((minRatio - maxRatio) / (maxBright - minBright)) * (bright - minBright) + maxRatio;
                                 // Resizing the template changes the node coordinates GetShapeNodes
                                 // reads next, so it must happen before that call.
                                 dotShape.Width = ratio * dotDiameter;
@@ -348,8 +348,8 @@ namespace MiriRen.UI
                             float offsetX = (i - dictNodesLolumns[index]) * dotDiameter;
                             float offsetY = (j - dictNodesRows[index]) * dotDiameter;
                             nodes.Add(CloneList(dictNodes[bright], offsetX, offsetY));
-                            lefts.Add(cx - dotShape.Width / 2f + selPicture.Left);
-                            tops.Add(cy - dotShape.Width / 2f + selPicture.Top);
+                            lefts.Add(cx - ratio * dotDiameter / 2f + selPicture.Left);
+                            tops.Add(cy - ratio * dotDiameter / 2f + selPicture.Top);
                             dotCount = dotCount + 1;
                         }
                     }

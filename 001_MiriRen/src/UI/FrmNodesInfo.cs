@@ -16,6 +16,7 @@ namespace MiriRen.UI
         NetOffice.PowerPointApi.Application app = null;
         List<Shape> markList = new List<Shape>();
         List<PointF> points = new List<PointF>();
+        List<MsoSegmentType> segmentTypes = new List<MsoSegmentType>();
         private System.ComponentModel.IContainer components = null;
 
         public FrmNodesInfo(List<Shape> mark)
@@ -103,12 +104,14 @@ namespace MiriRen.UI
                     // 1] by node index. The cache is only valid for the shape this method last
                     // showed, so any change to ShowSel must keep it filled for that same shape.
                     points.Clear();
+                    segmentTypes.Clear();
                     for (int i = 1; i <= shp.Nodes.Count; i++)
                     {
                         float xi = 0f;
                         float yi = 0f;
                         PpExtensions.PointF(shp.Nodes[i], ref xi, ref yi);
                         points.Add(new PointF(xi, yi));
+                        segmentTypes.Add(shp.Nodes[i].SegmentType);
                     }
 
                     int nodesAll = shp.Nodes.Count;
@@ -166,12 +169,13 @@ namespace MiriRen.UI
                     if (MiriRen.BLL.Judge.IsShapeClose(originshp))
                     {
                         // A closed path repeats its first node as the last one. Dropping that last
-                        // node avoids a marker on top of marker 1.
-                        count = originshp.Nodes.Count - 1;
+                        // node avoids a marker on top of marker 1. The count is that of the cached
+                        // nodes, read from the converted copy for an AutoShape.
+                        count = points.Count - 1;
                     }
                     else
                     {
-                        count = originshp.Nodes.Count;
+                        count = points.Count;
                     }
 
                     List<Shape> shpslist = new List<Shape>();
@@ -231,7 +235,7 @@ namespace MiriRen.UI
                             // are control handles. Adding 2 here and then 1 from the loop moves to
                             // the next anchor. For example, with anchor 1 followed by a curve over
                             // nodes 2, 3 and 4, the next marker goes on node 4 and is numbered 2.
-                            if (i < count && originshp.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentCurve)
+                            if (i < count && segmentTypes[i] == MsoSegmentType.msoSegmentCurve)
                             {
                                 i += 2;
                             }

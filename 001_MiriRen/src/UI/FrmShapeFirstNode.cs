@@ -182,8 +182,8 @@ namespace MiriRen.UI
             //=========形状顶点总数为：allNodesCount============
             if (int.TryParse(textBox1.Text, out firstNodeIndex))
             {
-                // The index is only checked from below. A number larger than the shape's anchor
-                // count leaves firstNodeIndex unchanged, which can index past the end of node.
+                // The index is checked from below here; a number larger than the shape's anchor
+                // count is refused in the loop below.
                 if (firstNodeIndex <= 0)
                 {
                     MessageBox.Show("请输入一个正整数");
@@ -215,10 +215,15 @@ namespace MiriRen.UI
                         firstNodeIndex = i;
                         break;
                     }
-                    // Nodes[i + 1] is read before the index is checked, so when i is the last node
-                    // this reaches one past Nodes.Count. A following curve segment means the next
-                    // two nodes are its control points, so i skips them and the user's number
-                    // counts only anchor nodes.
+                    // The last node was reached without a match: the number is larger than the
+                    // shape's anchor count.
+                    if (i == shape.Nodes.Count)
+                    {
+                        MessageBox.Show("请输入不大于可编辑顶点数量的编号");
+                        return;
+                    }
+                    // A following curve segment means the next two nodes are its control points,
+                    // so i skips them and the user's number counts only anchor nodes.
                     if (shape.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentCurve)
                     {
                         i += 2;
@@ -267,11 +272,12 @@ namespace MiriRen.UI
                         float y = node[jj - 1, 1];
                         // A curve reads the next two slots in node, so jj + 1 must stay below
                         // allNodesCount. Both i and jj then skip past those two control points.
+                        // Corner editing makes AddNodes take all three points, not just the first.
                         float x1 = node[jj, 0];
                         float y1 = node[jj, 1];
                         float x2 = node[jj + 1, 0];
                         float y2 = node[jj + 1, 1];
-                        fb.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto, x, y, x1, y1, x2, y2);
+                        fb.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, x, y, x1, y1, x2, y2);
                         i += 2;
                         jj += 2;
                     }

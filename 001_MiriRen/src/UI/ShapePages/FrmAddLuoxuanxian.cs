@@ -34,6 +34,8 @@ namespace MiriRen.UI.ShapePages
         private void Preview()
         {
             CaculatePoints();
+            // No slide is shown: CaculatePoints has said so and made no shape.
+            if (targetShape == null) return;
 
             //根据points 的值设置 形状顶点
             int n = Math.Min(points.Count, targetShape.Nodes.Count);
