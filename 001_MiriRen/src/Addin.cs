@@ -132,6 +132,7 @@ namespace MiriRen
                     {
                         // Overwrite is on, so repeating the backup for the same version replaces
                         // older copies instead of throwing.
+                        Directory.CreateDirectory(Path.GetDirectoryName(copyTo));
                         File.Copy(file, copyTo, true);
                     }
                 }

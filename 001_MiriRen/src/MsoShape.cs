@@ -219,7 +219,7 @@ namespace MiriRen
             new msoAutoShapeTypeDescType { _id=151, _msoAutoShapeType=MsoAutoShapeType.msoShapeRound1Rectangle, _desc="单圆角矩形"                 },//151 msoShapeRound1Rectangle
             new msoAutoShapeTypeDescType { _id=152, _msoAutoShapeType=MsoAutoShapeType.msoShapeRound2SameRectangle, _desc="同侧圆角矩形"                 },//152 msoShapeRound2SameRectangle
             new msoAutoShapeTypeDescType { _id=153, _msoAutoShapeType=MsoAutoShapeType.msoShapeRound2DiagRectangle, _desc="对角圆角矩形"                 },//153 msoShapeRound2DiagRectangle
-            new msoAutoShapeTypeDescType { _id=154, _msoAutoShapeType=MsoAutoShapeType.msoShapeSnipRoundRectangle, _desc="单圆角矩形"                 },//154 msoShapeSnipRoundRectangle
+            new msoAutoShapeTypeDescType { _id=154, _msoAutoShapeType=MsoAutoShapeType.msoShapeSnipRoundRectangle, _desc="一个圆顶角，剪去另一个顶角的矩形"                 },//154 msoShapeSnipRoundRectangle
             new msoAutoShapeTypeDescType { _id=155, _msoAutoShapeType=MsoAutoShapeType.msoShapeSnip1Rectangle, _desc="剪去单角的矩形"                 },//155 msoShapeSnip1Rectangle
             new msoAutoShapeTypeDescType { _id=156, _msoAutoShapeType=MsoAutoShapeType.msoShapeSnip2SameRectangle, _desc="剪去同侧角的矩形"                 },//156 msoShapeSnip2SameRectangle
             new msoAutoShapeTypeDescType { _id=157, _msoAutoShapeType=MsoAutoShapeType.msoShapeSnip2DiagRectangle, _desc="剪去对角的矩形"                 },//157 msoShapeSnip2DiagRectangle

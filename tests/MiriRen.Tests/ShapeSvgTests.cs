@@ -446,6 +446,40 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void LineExpand_OutlinesPathWithShortFirstSegment()
+        {
+            Shape path = h.Polyline(100, 100, 100.5f, 100, 300, 100, 300, 200);
+            path.Line.Weight = 10;
+            h.Select(path);
+
+            Other("btnLineExpand");
+
+            Assert.Equal(2, h.Shapes.Count);
+            AssertBox(h.Shapes[2], 100.5f, 95, 204.5f, 105);
+        }
+
+        [Fact]
+        public void LineExpand_MitresClosedPathFromLineIntoCurve()
+        {
+            // From (100, 100) a curve bulges left down to (100, 300); a line goes back up.
+            FreeformBuilder builder = h.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, 100, 100);
+            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, 0, 100, 0, 300, 100, 300);
+            builder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 100, 100);
+            Shape path = builder.ConvertToShape();
+            path.Line.Weight = 10;
+            path.Line.JoinStyle = MsoLineJoinStyle.msoLineJoinMiter;
+            h.Select(path);
+
+            Other("btnLineExpand");
+
+            // Both corners of the outer side are mitred, 5 pt out from the path on each side.
+            string[] nodes = TestHost.Points(h.Shapes[2]);
+            Assert.Contains("105,95", nodes);
+            Assert.Contains("105,305", nodes);
+            AssertBox(h.Shapes[2], 20, 95, 85, 210);
+        }
+
+        [Fact]
         public void LineOffset_KeepsOffsetLinesOnOk()
         {
             Shape rect = h.Rect(100, 100, 100, 100);

@@ -270,8 +270,6 @@ namespace MiriRen.Tests
             });
 
             Assert.Equal(new[] { "成功" }, texts);
-            // The job's folder is D:\20160302-0000\ (here a name under the working folder).
-            // The job's folder is D:\20160302-0000\ (here names under the working folder).
             string gif = GifFiles().Except(before).Single();
             using (Image image = new Bitmap(gif))
             {
@@ -296,7 +294,9 @@ namespace MiriRen.Tests
 
         private static List<string> GifFiles()
         {
-            return Directory.GetFiles(Environment.CurrentDirectory, "*.gif", SearchOption.AllDirectories).Where(f => f.Contains("20160302-0000")).ToList();
+            // The job's folder is gif under the add-in's folder.
+            string folder = Path.Combine(LPath.AppFolder, "gif");
+            return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.gif").ToList() : new List<string>();
         }
 
         [Fact]

@@ -76,10 +76,11 @@ namespace MiriRen.Tests
                 Assert.True(darkInRowHeaders(render(numbered)) > darkInRowHeaders(render(plain)));
             }
 
-            var items = new List<HtmlEntity> { new HtmlEntity { Name = "b" }, new HtmlEntity { Name = "c" }, new HtmlEntity { Name = "a" } };
+            var items = new List<HtmlEntity> { new HtmlEntity { Name = "b" }, new HtmlEntity(), new HtmlEntity { Name = "c" }, new HtmlEntity { Name = "a" } };
             var property = TypeDescriptor.GetProperties(typeof(HtmlEntity))["Name"];
             items.Sort(new ObjectPropertyCompare<HtmlEntity>(property, ListSortDirection.Descending));
             Assert.Equal("cba", string.Concat(items.Select(i => i.Name)));
+            Assert.Null(items.Last().Name);
         }
 
         private class PictureBoxProbe : PictureBoxEX
@@ -103,9 +104,14 @@ namespace MiriRen.Tests
         [Fact]
         public void HtmlEntity_EscapesMarkupWithAmpersandFirst()
         {
-            string text = "<a>&";
+            string text = "<a title=\"it's\">&";
             foreach (var e in HtmlEntity.Entities.Take(5)) text = text.Replace(e.Char, e.Name);
-            Assert.Equal("&lt;a&gt;&amp;", text);
+            Assert.Equal("&lt;a title=&quot;it&apos;s&quot;&gt;&amp;", text);
+
+            // Restoring numeric references runs the list backwards, so the ampersand comes last.
+            text = "&#8226; caf&#233; &#38;#60;";
+            foreach (var e in Enumerable.Reverse(HtmlEntity.Entities)) text = text.Replace(e.Number10, e.Char);
+            Assert.Equal("• café &#60;", text);
         }
         #endregion
 

@@ -35,7 +35,7 @@ namespace MiriRen.BLL
             }
             MessageBox.Show("该动画没有对应的形状" + "\n\n错误发生在方法【GetEffShp】里");
 
-            return slide.Shapes.AddLine(0, 0, 100, 100);
+            return null;
         }
     }
 }

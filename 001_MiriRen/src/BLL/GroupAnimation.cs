@@ -189,6 +189,7 @@ namespace MiriRen.BLL
             //必须设置Format，否则会提示剪切板格式错误
             Clipboard.SetData(PpXml.SlideClipboardFormat, msZip2);
 
+            zipSlide.Dispose();
             msPkg.Dispose();
             msSlideXML.Dispose();
             msZip2.Dispose();

@@ -52,7 +52,7 @@ namespace MiriRen.BLL
             msPkg = Clipboard.GetData(PpXml.SlideClipboardFormat) as MemoryStream;
             msPkg.Seek(0, SeekOrigin.Begin);//将msPkg.定位到Zip开头
             ZipFile zipSlide = ZipFile.Read(msPkg);//将Zip读入到内存
-            ZipEntry entryXML = zipSlide[PpXml.ShapeFilename];//提取出Zip包中的xml
+            ZipEntry entryXML = zipSlide[PpXml.SlideFilename];//提取出Zip包中的xml
             entryXML.Extract(msXML);                //将xml解压到msXML
             msXML.Seek(0, SeekOrigin.Begin);    //将msXML定位到最初始位置
 
@@ -89,7 +89,7 @@ namespace MiriRen.BLL
             {
                 //有对应形状则结束查找
                 int tempId = Convert.ToInt32(xelem.Attribute("spid").Value);
-                if (oleIds.Contains(tempId))
+                if (tempId == effect.Shape.Id && oleIds.Contains(tempId))
                 {
                     isContains = true;
                     break;

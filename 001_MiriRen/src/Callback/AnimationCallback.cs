@@ -37,6 +37,7 @@ namespace MiriRen.Callback
                 fas = new FormAnimSerlz(Addin.app);
                 fas.FormClosing += (sender, e) =>
                 {
+                    Addin.ShowingForm_AnimationTime = false;
                     Addin.ribbon.InvalidateControl("btnAnimationTime");
                     Addin.app.Activate();
                 };

@@ -217,6 +217,7 @@ namespace MiriRen.Callback
                 // The picture is stored inside the slide (not linked), at the shape's exact
                 // bounds.
                 var pic = slide.Shapes.AddPicture(tempName, MsoTriState.msoFalse, MsoTriState.msoTrue, gs.Left, gs.Top, gs.Width, gs.Height);
+                System.IO.File.Delete(tempName);
                 // Moves the picture back until it sits at the same stacking depth as the shape it
                 // stands in for, so overlaps stay unchanged.
                 while (pic.ZOrderPosition > gs.ZOrderPosition)
@@ -252,10 +253,10 @@ namespace MiriRen.Callback
         public void GifFromSelection()
         {
             //选中图形，并单击一键动图
-            string outFile = @"D:\20160302-0000\\" + MiriRen.BLL.MyMethod.GetDateTimeString() + ".gif";
+            string outFile = Path.Combine(LPath.AppFolder, "gif", MiriRen.BLL.MyMethod.GetDateTimeString() + ".gif");
 
             //1 判断保存在哪里，工作目录无法工作，而桌面存放有可能造成不便
-            //默认存在D:\20160302-0000
+            //默认存在插件文件夹下的gif文件夹
             string outDir = Path.GetDirectoryName(outFile);
             if (!Directory.Exists(outDir))
             {
@@ -277,7 +278,7 @@ namespace MiriRen.Callback
                 int num = shpRange.Count;
                 string[] ordernum = MyMethod.GetOrderNum(num);
                 //输出图片到一个临时目录
-                string tempFolder = outDir + "\\" + MyMethod.GetDateTimeString() + "\\";
+                string tempFolder = Path.Combine(outDir, MyMethod.GetDateTimeString()) + Path.DirectorySeparatorChar;
                 if (!Directory.Exists(tempFolder))
                 {
                     Directory.CreateDirectory(tempFolder);

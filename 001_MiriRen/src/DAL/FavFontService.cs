@@ -113,12 +113,14 @@ namespace MiriRen.DAL
                 doc2.Add(root);
                 doc2.Save(FontConfFile);
                 // The cache and the ribbon font box are updated only after the file is written;
-                // any failure in saving is swallowed and leaves both as they were.
+                // a failure in saving is shown and leaves both as they were.
                 AppCache.FavouriteFonts = fontLst;
                 Addin.ribbon.InvalidateControl("cmbFonts");
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("常用字体保存失败：" + ex.Message);
+            }
         }
 
         /// <summary>

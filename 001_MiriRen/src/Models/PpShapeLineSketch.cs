@@ -262,7 +262,7 @@ namespace MiriRen.Models
                             else if (iDirection == 3)
                             {
                                 CheckAdjacentCross(leftPoints, left3.Count, leftPoints.Count - 2);
-                                PointF ptCross = YHMath.CalculateCrossPoint(right1, new SegmentLine(pt31, pt32), true)[0];
+                                PointF ptCross = YHMath.CalculateCrossPoint(right1, new SegmentLine(pt33, pt34), true)[0];
                                 rightPoints.Insert(0, ptCross);
 
                             }
@@ -704,9 +704,9 @@ namespace MiriRen.Models
 
             #endregion
 
-            // The first segment has no earlier segment to join, so its offsets are appended as
-            // they are.
-            if (iNode == 1)
+            // The first segment offset (after any short ones skipped above) has no earlier segment
+            // to join, so its offsets are appended as they are.
+            if (leftPoints.Count == 0)
             {
 
                 if (shapeCenter.Nodes[iNode + 1].SegmentType == MsoSegmentType.msoSegmentCurve)
@@ -1292,9 +1292,9 @@ namespace MiriRen.Models
                         {
                             ps2.RemoveAt(l);
                         }
-                        // Only the first crossing in ps2 is taken per ps1 segment; the outer loop
-                        // keeps going over the shortened ps1, since i now equals the last index.
-                        break;
+                        // One repair per call: scanning back from the end of ps1, the first crossing
+                        // is the one at the join; a later one lies further back along the run.
+                        return;
                     }
                 }
             }

@@ -24,9 +24,15 @@ namespace WelteRo.Net
         public static List<HtmlEntity> Entities = new List<HtmlEntity> {
             new HtmlEntity
             {
-                // The first five entries are the characters that carry markup meaning: quote,
-                // apostrophe, ampersand and the two angle brackets. The entries after them only
+                // The first five entries are the characters that carry markup meaning: ampersand,
+                // quote, apostrophe and the two angle brackets. The entries after them only
                 // keep non-ASCII text readable in pages whose encoding cannot hold it.
+                Char = "&",
+                Name = "&amp;",
+                Number10 = "&#38;"
+            },
+            new HtmlEntity
+            {
                 Char = "\"",
                 Name = "&quot;",
                 Number10 = "&#34;"
@@ -36,12 +42,6 @@ namespace WelteRo.Net
                 Char = "'",
                 Name = "&apos;",
                 Number10 = "&#39;"
-            },
-            new HtmlEntity
-            {
-                Char = "&",
-                Name = "&amp;",
-                Number10 = "&#38;"
             },
             new HtmlEntity
             {
@@ -598,7 +598,7 @@ namespace WelteRo.Net
             new HtmlEntity
             {
                 Char = "ϕ",
-                Name = "&Phi;",
+                Name = "&phiv;",
                 Number10 = "&#981;"
             },
             new HtmlEntity
@@ -1439,7 +1439,7 @@ namespace WelteRo.Net
             {
                 Char = "•",
                 Name = "&bull;",
-                Number10 = ""
+                Number10 = "&#8226;"
             }
         };
         /// <summary>

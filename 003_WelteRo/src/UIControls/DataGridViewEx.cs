@@ -30,13 +30,13 @@ namespace WelteRo.UIControls
             {
                 result = (xval as IComparable).CompareTo(yval);
             }
-            else if (xval.Equals(yval))
+            else if (Equals(xval, yval))
             {
                 result = 0;
             }
             else
             {
-                result = xval.ToString().CompareTo(yval.ToString());
+                result = Convert.ToString(xval).CompareTo(Convert.ToString(yval));
             }
             if (direction == ListSortDirection.Ascending)
             {

@@ -53,7 +53,7 @@ namespace WelteRo.UIControls
         private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
         [DllImport("gdi32", EntryPoint = "GetPixel")]
-        public static extern uint GetPixel(IntPtr h, Point p); 
+        public static extern uint GetPixel(IntPtr h, int x, int y); 
 
         protected override void OnMouseHover(EventArgs e)
         {
@@ -117,7 +117,7 @@ namespace WelteRo.UIControls
                 Control.MousePosition.Y);
             // A null window handle gives the DC of the whole screen. It is released on every tick.
             IntPtr dc1 = GetDC(new IntPtr(0));
-            uint pixel = GetPixel(dc1, mp);
+            uint pixel = GetPixel(dc1, mp.X, mp.Y);
             ReleaseDC(IntPtr.Zero, dc1);
             uint r, g, b;
             // GetPixel returns a COLORREF laid out 0x00BBGGRR, with red in the low byte. For

@@ -102,21 +102,26 @@ namespace WelteRo.UIControls
 
         private void pic_Click(object sender, EventArgs e)
         {
-            // SearchText is Text as it stands, which is the hint itself while hinted is true.
-            if (OnSearch != null) OnSearch(sender, new SearchEventArgs(this.Text));
+            // While hinted is true Text holds the hint itself, so the search is for an empty string.
+            if (OnSearch != null) OnSearch(sender, new SearchEventArgs(hinted ? "" : this.Text));
         }
 
         public void Clear()
         {
             Text = "";
             // Replays focus handling: OnGotFocus removes a shown hint, then OnLostFocus shows the
-            // hint again if Text is empty.
+            // hint again if Text is empty. A focused box keeps its hot key and shows the hint
+            // when it loses focus.
+            if (Focused) return;
             OnGotFocus(null);
             OnLostFocus(null);
         }
         public void Clear(string text)
         {
             Text = text;
+            // Text now holds the given text, not the hint, so OnGotFocus must not empty it.
+            hinted = false;
+            if (Focused) return;
             OnGotFocus(null);
             OnLostFocus(null);
         }
@@ -133,6 +138,7 @@ namespace WelteRo.UIControls
             {
                 Text = "";
                 ForeColor = FontColor;
+                hinted = false;
             }
             else { }
         }
