@@ -202,15 +202,34 @@ namespace MiriRen.Tests
             Assert.Equal(new[] { "100,100", "200,100", "250,200", "150,200", "100,100" }, Points(h.Shapes[2]));
         }
 
+        [Fact]
+        public void NodeSkewing_ShapeOfOverHundredNodesTakesItsOwnSkewedPoints()
+        {
+            Shape square = h.Polyline(100, 100, 200, 100, 200, 200, 100, 200, 100, 100);
+            // A zigzag of 101 nodes from x 300 to 500.
+            h.Select(square, h.Polyline(Enumerable.Range(0, 101).SelectMany(i => new float[] { 300 + 2 * i, 100 + 40 * (i % 2) }).ToArray()));
+            using (FrmNodeSkewing form = new FrmNodeSkewing(h.App))
+            {
+                form.Show();
+                Preview(form, "rbLeft", 100);
+                Click(form, "btnOK");
+            }
+            // Fixed on the left edge of both (x 100): a node moves down 100 * (x - 100) / 400.
+            Shape[] results = h.Shapes.Cast<Shape>().Where(s => s.Visible == MsoTriState.msoTrue).ToArray();
+            Assert.Equal(new[] { "100,100", "200,125", "200,225", "100,200", "100,100" }, Points(results.Single(s => s.Nodes.Count == 5)));
+            Assert.Equal(Enumerable.Range(0, 101).Select(i => string.Format("{0:0.#},{1:0.#}", 300 + 2 * i, 150 + 40 * (i % 2) + i / 2.0)),
+                Points(results.Single(s => s.Nodes.Count == 101)));
+        }
+
         #endregion
 
         #region FrmAddShapeNodes
 
-        /// <summary>The dialog opened with these choices saved from last time: range 0 one segment, 1 all; one node a segment.</summary>
-        private static FrmAddShapeNodes AddNodesForm(int range, bool preview)
+        /// <summary>The dialog opened with these choices saved from last time: range 0 one segment, 1 all; type 0 by count, 1 by percent; one node a segment.</summary>
+        private static FrmAddShapeNodes AddNodesForm(int range, bool preview, int type = 0)
         {
             CustomSettings.Default.AddShapeNodeRange = range;
-            CustomSettings.Default.AddShapeNodeType = 0;
+            CustomSettings.Default.AddShapeNodeType = type;
             CustomSettings.Default.AddShpaeNodeCount = 1;
             CustomSettings.Default.AddShapeNodePreview = preview;
             FrmAddShapeNodes form = new FrmAddShapeNodes();
@@ -248,7 +267,7 @@ namespace MiriRen.Tests
             Assert.Equal("路径", result.Name);
             // The curve split in two halves at (50,-22.5), the line at (100,50).
             Assert.Equal(new[] { "0,0", "15,-15", "32.5,-22.5", "50,-22.5", "67.5,-22.5", "85,-15", "100,0", "100,50", "100,100" },
-                Points(result).Distinct().ToArray());
+                Points(result));
         }
 
         [Fact]
@@ -267,6 +286,44 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void AddShapeNodes_PreviewFollowsChosenRangeAndTypeAndCloseRemovesMarks()
+        {
+            Shape shape = h.Polyline(0, 0, 100, 0, 100, 100);
+            h.Select(shape);
+            using (FrmAddShapeNodes form = AddNodesForm(0, true, 1))
+            {
+                Get<RadioButton>(form, "rbCount").PerformClick();
+                Get<NumericUpDown>(form, "updownNumber").Value = 2;
+                // One segment: a mark for each node to add.
+                Assert.Equal(3, h.Shapes.Count);
+                Get<RadioButton>(form, "rbAll").PerformClick();
+                Assert.Equal(new[] { "0,0", "33.3,0", "66.7,0", "100,0", "100,33.3", "100,66.7" },
+                    h.Shapes.Cast<Shape>().Skip(1).Select(Centre).ToArray());
+                // A mark deleted by hand on the slide.
+                h.Shapes[2].Delete();
+                Get<CheckBox>(form, "cbPreview").Checked = false;
+                form.Close();
+            }
+            Assert.Same(shape, h.Shapes.Cast<Shape>().Single());
+        }
+
+        [Fact]
+        public void AddShapeNodes_OpenedWithoutSelectionAddsNothingAndClosingEndsPick()
+        {
+            h.App.ActiveWindow.Selection.Unselect();
+            using (FrmAddShapeNodes form = AddNodesForm(0, false))
+            {
+                Click(form, "button1");
+                // Waiting for a selection when closed.
+                Raise(Get<Label>(form, "label1"), "OnClick", EventArgs.Empty);
+                form.Close();
+            }
+            Shape rect = h.Rect(100, 100, 80, 40);
+            h.Select(rect);
+            Assert.Equal(MsoShapeType.msoAutoShape, rect.Type);
+        }
+
+        [Fact]
         public void AddShapeNodes_MarkNumbersSegmentsAndClearDeletesMarks()
         {
             h.Select(CurveThenLines(100, 100));
@@ -281,6 +338,11 @@ namespace MiriRen.Tests
                     Click(form, "button3");
                     Assert.Equal(1, h.Shapes.Count);
                 }
+                // A mark deleted by hand on the slide.
+                Click(form, "btnMark");
+                h.Shapes[2].Delete();
+                Click(form, "button3");
+                Assert.Equal(1, h.Shapes.Count);
                 form.Close();
             }
         }

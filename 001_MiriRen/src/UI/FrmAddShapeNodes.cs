@@ -164,9 +164,10 @@ namespace MiriRen.UI
         }
         private void AddShapeNodes_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Preview marks are removed before the settings are saved, and focus is handed back to
-            // PowerPoint.
+            // Preview marks are removed before the settings are saved, a pick still waiting for a
+            // selection is ended, and focus is handed back to PowerPoint.
             RemoveMarks(0);
+            app.WindowSelectionChangeEvent -= app_WindowSelectionChange;
             SaveSetting();
             app.Activate();
         }
@@ -219,6 +220,7 @@ namespace MiriRen.UI
         void ShowPanel()
         {
             panel1.Visible = rbSingle.Checked;
+            _addRange = rbSingle.Checked ? AddRange.Single : rbAll.Checked ? AddRange.All : AddRange.Full;
         }
         #endregion
         #region 预览
@@ -269,8 +271,12 @@ namespace MiriRen.UI
             else
             {
                 //添加标记形状
-                Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 0, 0, markRadius, markRadius);
-                FormatMark("", mark);
+                while (_marks.Count < marksCount)
+                {
+                    Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 0, 0, markRadius, markRadius);
+                    FormatMark("", mark);
+                    _marks.Add(mark);
+                }
             }
         }
 
@@ -285,7 +291,12 @@ namespace MiriRen.UI
             {
                 if (_marks[_marks.Count - 1] != null)
                 {
-                    _marks[_marks.Count - 1].Delete();
+                    // A mark already deleted on the slide is skipped.
+                    try
+                    {
+                        _marks[_marks.Count - 1].Delete();
+                    }
+                    catch (System.Runtime.InteropServices.COMException) { }
                     _marks.RemoveAt(_marks.Count - 1);
                 }
             }
@@ -431,6 +442,7 @@ namespace MiriRen.UI
         {
             updownNumber.Enabled = rbCount.Checked;
             updownPercent.Enabled = rbPercent.Checked;
+            _addType = rbCount.Checked ? AddType.Count : AddType.Percent;
             if (cbPreview.Checked)
                 Preview();
         }
@@ -438,6 +450,7 @@ namespace MiriRen.UI
         {
             updownNumber.Enabled = rbCount.Checked;
             updownPercent.Enabled = rbPercent.Checked;
+            _addType = rbCount.Checked ? AddType.Count : AddType.Percent;
             if (cbPreview.Checked)
                 Preview();
         }
@@ -565,7 +578,7 @@ namespace MiriRen.UI
             if (rbSingle.Checked)
             {
                 //得到所选段
-                if (!int.TryParse(comboBoxNodes.SelectedItem.ToString(), out lineNo))
+                if (!int.TryParse(comboBoxNodes.SelectedItem?.ToString(), out lineNo))
                 {
                     return;
                 }
@@ -894,7 +907,7 @@ namespace MiriRen.UI
                     }
                 }
                 Shape newShp = freeBuilder.ConvertToShape();
-                newShp.Nodes.Insert(newShp.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, end_x, end_y);
+                newShp.Nodes.SetPosition(newShp.Nodes.Count, end_x, end_y);
                 freeformShapes.Add(newShp);
             }
             // After replacement the new shapes are selected and reloaded, so the list and the
@@ -976,7 +989,12 @@ namespace MiriRen.UI
         {
             for (int i = _nodeMarks.Count - 1; i >= 0; i--)
             {
-                _nodeMarks[i].Delete();
+                // A mark already deleted on the slide is skipped.
+                try
+                {
+                    _nodeMarks[i].Delete();
+                }
+                catch (System.Runtime.InteropServices.COMException) { }
             }
             _nodeMarks.Clear();
         }

@@ -270,12 +270,13 @@ namespace MiriRen.UI
                     else
                     {
                         previewShapes[s].Visible = NetOffice.OfficeApi.Enums.MsoTriState.msoTrue;
+                        int firstPointIndex = currentPointIndex;
                         currentPointIndex+= previewShapes[s].Nodes.Count;
                         var ss = previewShapes[s].GetShapeNodes();
-                        for (int index = 0; index < previewPoints.Count; index++)
+                        for (int index = 0; index < ss.Count; index++)
                         {
-                            ss[index].X = previewPoints[index].X;
-                            ss[index].Y = previewPoints[index].Y;
+                            ss[index].X = previewPoints[firstPointIndex + index].X;
+                            ss[index].Y = previewPoints[firstPointIndex + index].Y;
                         }
                         var dd = previewShapes[s].SetShapeNodePosition(ss,slide);
 
@@ -285,15 +286,16 @@ namespace MiriRen.UI
                         dd.Nodes.SetPosition(1, xx, yy);
 
                         int fixIndex = 0;
-                        // Finds the first original node lying on the fixed edge. The rebuilt shape
-                        // is then moved so that node returns to its original coordinates, keeping
-                        // the fixed side in place.
+                        // Finds this shape's first original node nearest the fixed edge. The rebuilt
+                        // shape is then moved so that node lies where the skew puts it, keeping the
+                        // fixed side in place.
+                        List<PointF> shapePoints = selectedPoints.GetRange(firstPointIndex, ss.Count);
                         if (nodeSkewingDirection == 1)
                         {
-                            var minLeft = selectedPoints.Select(pp=>pp.X).Min();
-                            for (int i = 0; i < selectedPoints.Count; i++)
+                            var minLeft = shapePoints.Select(pp=>pp.X).Min();
+                            for (int i = 0; i < shapePoints.Count; i++)
                             {
-                                if (selectedPoints[i].X <= minLeft)
+                                if (shapePoints[i].X <= minLeft)
                                 {
                                     fixIndex = i;
                                     break;
@@ -302,10 +304,10 @@ namespace MiriRen.UI
                         }
                         else if (nodeSkewingDirection == 2)
                         {
-                            var maxRight = selectedPoints.Select(pp => pp.X).Max();
-                            for (int i = 0; i < selectedPoints.Count; i++)
+                            var maxRight = shapePoints.Select(pp => pp.X).Max();
+                            for (int i = 0; i < shapePoints.Count; i++)
                             {
-                                if (selectedPoints[i].X >= maxRight)
+                                if (shapePoints[i].X >= maxRight)
                                 {
                                     fixIndex = i;
                                     break;
@@ -314,10 +316,10 @@ namespace MiriRen.UI
                         }
                         else if (nodeSkewingDirection == 3)
                         {
-                            var minTop = selectedPoints.Select(pp => pp.Y).Min();
-                            for (int i = 0; i < selectedPoints.Count; i++)
+                            var minTop = shapePoints.Select(pp => pp.Y).Min();
+                            for (int i = 0; i < shapePoints.Count; i++)
                             {
-                                if (selectedPoints[i].Y <= minTop)
+                                if (shapePoints[i].Y <= minTop)
                                 {
                                     fixIndex = i;
                                     break;
@@ -326,10 +328,10 @@ namespace MiriRen.UI
                         }
                         else if (nodeSkewingDirection == 4)
                         {
-                            var maxBottom = selectedPoints.Select(pp => pp.Y).Max();
-                            for (int i = 0; i < selectedPoints.Count; i++)
+                            var maxBottom = shapePoints.Select(pp => pp.Y).Max();
+                            for (int i = 0; i < shapePoints.Count; i++)
                             {
-                                if (selectedPoints[i].Y >= maxBottom)
+                                if (shapePoints[i].Y >= maxBottom)
                                 {
                                     fixIndex = i;
                                     break;
@@ -338,8 +340,8 @@ namespace MiriRen.UI
                         }
                         float xx1 = 0, yy1 = 0;
                         dd.Nodes[fixIndex + 1].PointF(ref xx1, ref yy1);
-                        dd.Left -= (xx1 - selectedPoints[fixIndex].X);
-                        dd.Top -= (yy1 - selectedPoints[fixIndex].Y);
+                        dd.Left -= (xx1 - previewPoints[firstPointIndex + fixIndex].X);
+                        dd.Top -= (yy1 - previewPoints[firstPointIndex + fixIndex].Y);
 
                         previewShapes[s] = dd;
                     }
