@@ -7,6 +7,7 @@ using NetOffice.OfficeApi.Enums;
 using System.Xml.Linq;
 using NetOffice.PowerPointApi.Enums;
 using System.Drawing;
+using System.Globalization;
 using MiriRen.BLL.Svg;
 using System.Text.RegularExpressions;
 using WelteRo;
@@ -220,7 +221,7 @@ namespace MiriRen
                 // height. Any attribute that is missing leaves the start value in place.
                 result = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRoundedRectangle, 0f, 0f, 0.1f, 0.1f);
                 SetPositionAndSize(result, element);
-                double rx = Convert.ToDouble(element.Attribute("rx").Value);
+                double rx = element.Attribute("rx").Value.ToFloat();
                 // The corner adjustment is rx divided by the shorter side. For example, rx 10 on a
                 // 40×100 rectangle gives 0.25. When rx is not smaller than the shorter side, the
                 // default rounding is kept.
@@ -330,9 +331,9 @@ namespace MiriRen
                 }
 
                 result = builder.ConvertToShape();
-                // A polygon gets one extra node back to the start only when the last point lies
-                // within 0.5 of the first point. A polyline never gets one.
-                if (element.Name.LocalName.ToLower() == "polygon" && Math.Abs(startX - endX) < 0.5 && Math.Abs(startY - endY) < 0.5)
+                // A polygon gets one extra node back to the start unless the last point already
+                // lies within 0.5 of the first point. A polyline never gets one.
+                if (element.Name.LocalName.ToLower() == "polygon" && (Math.Abs(startX - endX) >= 0.5 || Math.Abs(startY - endY) >= 0.5))
                 {
                     result.Nodes.Insert(result.Nodes.Count , MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto, startX, startY); 
                 }
@@ -374,7 +375,9 @@ namespace MiriRen
             {
                 if (Regex.IsMatch(headCmds[i], regPattern))
                 {
-                    string[] strs = headCmds[i].Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+                    // A token that starts with its dot, such as ".5.5", keeps an empty first part,
+                    // so its first number stays ".5".
+                    string[] strs = headCmds[i].Split(new char[] { '.' }, StringSplitOptions.None);
                     string cmdStr1 = strs[0] + "." + strs[1];
 
                     headCmds[i] = cmdStr1;
@@ -414,8 +417,8 @@ namespace MiriRen
                             SetFillAndLine(result, element);
                         }
                         
-                        x = (float)Convert.ToDouble(headCmds[i + 1]);
-                        y = (float)Convert.ToDouble(headCmds[i + 2]);
+                        x = headCmds[i + 1].ToFloat();
+                        y = headCmds[i + 2].ToFloat();
                         // A relative "m" at the very start of the path is read as absolute,
                         // because there is no current point yet.
                         if (i > 1 && currentCmd == "m")
@@ -427,14 +430,15 @@ namespace MiriRen
                         // The subpath start is kept so that Z can close back to it.
                         startX = x;
                         startY = y;
-                        lastCmd = currentCmd;
+                        // Further pairs after a move are lines, relative after "m".
+                        lastCmd = currentCmd == "m" ? "l" : "L";
                         i = i + 2;
                         break;
                     }
                     else if (currentCmd.ToUpper() == "L")
                     {
-                        x = (float)Convert.ToDouble(headCmds[i + 1]);
-                        y = (float)Convert.ToDouble(headCmds[i + 2]);
+                        x = headCmds[i + 1].ToFloat();
+                        y = headCmds[i + 2].ToFloat();
                         if (currentCmd == "l")
                         {
                             x = x + currentX;
@@ -448,7 +452,7 @@ namespace MiriRen
                     }
                     else if (currentCmd.ToUpper() == "H")
                     {
-                        x = (float)Convert.ToDouble(headCmds[i + 1]);
+                        x = headCmds[i + 1].ToFloat();
                         if (currentCmd == "h")
                             x = x + currentX;
 
@@ -460,7 +464,7 @@ namespace MiriRen
                     }
                     else if (currentCmd.ToUpper() == "V")
                     {
-                        y = (float)Convert.ToDouble(headCmds[i + 1]);
+                        y = headCmds[i + 1].ToFloat();
                         if (currentCmd == "v")
                             y = y + currentY;
 
@@ -473,12 +477,12 @@ namespace MiriRen
                     }
                     else if (currentCmd.ToUpper() == "C")
                     {
-                        x1 = (float)Convert.ToDouble(headCmds[i + 1]);
-                        y1 = (float)Convert.ToDouble(headCmds[i + 2]);
-                        x2 = (float)Convert.ToDouble(headCmds[i + 3]);
-                        y2 = (float)Convert.ToDouble(headCmds[i + 4]);
-                        x = (float)Convert.ToDouble(headCmds[i + 5]);
-                        y = (float)Convert.ToDouble(headCmds[i + 6]);
+                        x1 = headCmds[i + 1].ToFloat();
+                        y1 = headCmds[i + 2].ToFloat();
+                        x2 = headCmds[i + 3].ToFloat();
+                        y2 = headCmds[i + 4].ToFloat();
+                        x = headCmds[i + 5].ToFloat();
+                        y = headCmds[i + 6].ToFloat();
                         if (currentCmd == "c")
                         {
                             x1 = x1 + currentX;
@@ -514,10 +518,10 @@ namespace MiriRen
                             y1 = 2f * y - y2;
                         }
 
-                        x2 = (float)Convert.ToDouble(headCmds[i + 1]);
-                        y2 = (float)Convert.ToDouble(headCmds[i + 2]);
-                        x = (float)Convert.ToDouble(headCmds[i + 3]);
-                        y = (float)Convert.ToDouble(headCmds[i + 4]);
+                        x2 = headCmds[i + 1].ToFloat();
+                        y2 = headCmds[i + 2].ToFloat();
+                        x = headCmds[i + 3].ToFloat();
+                        y = headCmds[i + 4].ToFloat();
                         if (currentCmd == "s")
                         {
                             x2 = x2 + currentX;
@@ -536,15 +540,15 @@ namespace MiriRen
                     }
                     else if (currentCmd.ToUpper() == "Q")
                     {
-                        x1 = (float)Convert.ToDouble(headCmds[i + 1]);
-                        y1 = (float)Convert.ToDouble(headCmds[i + 2]);
-                        // A quadratic curve is drawn as a cubic curve whose two control points
-                        // both sit on the single Q control point. This only approximates the
-                        // original quadratic curve.
+                        x1 = headCmds[i + 1].ToFloat();
+                        y1 = headCmds[i + 2].ToFloat();
+                        // A quadratic curve is drawn as the same cubic curve, whose control points
+                        // lie two thirds of the way from each end to the Q control point. x2 and
+                        // y2 keep the Q control point for a following T.
                         x2 = x1;
                         y2 = y1;
-                        x = (float)Convert.ToDouble(headCmds[i + 3]);
-                        y = (float)Convert.ToDouble(headCmds[i + 4]);
+                        x = headCmds[i + 3].ToFloat();
+                        y = headCmds[i + 4].ToFloat();
                         if (currentCmd == "q")
                         {
                             x1 = x1 + currentX;
@@ -557,7 +561,7 @@ namespace MiriRen
                         if (builder != null)
                         {
                             builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
-                                                     x1, y1, x2, y2, x, y);
+                                                     currentX + (x1 - currentX) * 2f / 3f, currentY + (y1 - currentY) * 2f / 3f, x + (x2 - x) * 2f / 3f, y + (y2 - y) * 2f / 3f, x, y);
                         }
                         lastCmd = currentCmd;
                         i = i + 4;
@@ -581,7 +585,7 @@ namespace MiriRen
                         else
                         {
                             // The reflected control point uses x2 and y2 left over from the
-                            // previous Q or T.
+                            // previous Q or T, so it is absolute even after "t".
                             x1 = 2f * x - x2;
                             y1 = 2f * y - y2;
                             x2 = x1;
@@ -590,15 +594,11 @@ namespace MiriRen
                             y = MyExtensions.ToFloat(headCmds[i + 2]);
                             if (currentCmd == "t")
                             {
-                                x1 = x1 + currentX;
-                                y1 = y1 + currentY;
-                                x2 = x2 + currentX;
-                                y2 = y2 + currentY;
                                 x = x + currentX;
                                 y = y + currentY;
                             }
                             builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
-                                                     x1, y1, x2, y2, x, y);
+                                                     currentX + (x1 - currentX) * 2f / 3f, currentY + (y1 - currentY) * 2f / 3f, x + (x2 - x) * 2f / 3f, y + (y2 - y) * 2f / 3f, x, y);
                         }
                         lastCmd = currentCmd;
                         i = i + 2;
@@ -677,7 +677,7 @@ namespace MiriRen
                         y = startY;
                         break;
                     }
-                    else if (!double.TryParse(currentCmd, out n))
+                    else if (!double.TryParse(currentCmd, NumberStyles.Float, CultureInfo.InvariantCulture, out n))
                     {
                         break;
                     }
@@ -914,51 +914,49 @@ namespace MiriRen
         }
 
         /// <summary>
-        /// Styles are applied from the nearest enclosing group outward, and then from the element
-        /// itself. An attribute set at a later step overrides the same attribute from an earlier
-        /// one, so the element's own attributes take priority over all groups.
+        /// Styles start from SVG's black fill without an outline, then are applied from the
+        /// outermost enclosing group inward, and then from the element itself. An attribute set at
+        /// a later step overrides the same attribute from an earlier one, so a nearer group takes
+        /// priority over an outer one and the element's own attributes over all groups.
         /// </summary>
         public static void SetFillAndLine(Shape shape, XElement element)
         {
             if (shape != null)
             {
-                XElement parent = element.Parent;
-                // This walk expects every element to have a parent. It stops at the first ancestor
-                // that is not a "g".
-                while (parent.Name.LocalName == "g")
+                shape.Fill.ForeColor.RGB = 0;
+                shape.Line.Visible = MsoTriState.msoFalse;
+                // The walk stops at the first ancestor that is not a "g".
+                foreach (XElement parent in element.Ancestors().TakeWhile(g => g.Name.LocalName == "g").Reverse())
                 {
                     XAttribute fillAtt = parent.Attribute("fill");                   
-                    // A group without a fill sets the fill colour to 0, which is black, until an
-                    // outer group or the element sets a colour.
-                    shape.Fill.ForeColor.RGB = fillAtt != null ? MyConvert.HtmlColor2Rgb(fillAtt.Value ) : 0;
+                    // A group without a fill leaves the fill as it is; "none" hides it.
+                    if (fillAtt != null)
+                    {
+                        shape.Fill.Visible = fillAtt.Value.ToLower().Equals("none") ? MsoTriState.msoFalse : MsoTriState.msoTrue;
+                        if (shape.Fill.Visible == MsoTriState.msoTrue)
+                            shape.Fill.ForeColor.RGB = MyConvert.HtmlColor2Rgb(fillAtt.Value);
+                    }
 
                     XAttribute strokeAtt = parent.Attribute("stroke");
                     if (strokeAtt != null)
                     {
-                        shape.Line.Visible =MsoTriState.msoTrue ;
-                        shape.Line.ForeColor.RGB = MyConvert.HtmlColor2Rgb(strokeAtt.Value);
-                    }
-                    else
-                    {
-                        shape.Line.Visible = MsoTriState.msoFalse;
+                        shape.Line.Visible = strokeAtt.Value.ToLower().Equals("none") ? MsoTriState.msoFalse : MsoTriState.msoTrue;
+                        if (shape.Line.Visible == MsoTriState.msoTrue)
+                            shape.Line.ForeColor.RGB = MyConvert.HtmlColor2Rgb(strokeAtt.Value);
                     }
                     XAttribute strokeWidthAtt = parent.Attribute("stroke-width");
                     if (strokeWidthAtt != null)
                     {
-                        // A stroke width turns the outline on even when the group has no stroke
-                        // colour.
-                        shape.Line.Visible = MsoTriState.msoTrue;
-                        shape.Line.Weight = (float)Convert.ToDouble(strokeWidthAtt.Value);
+                        shape.Line.Weight = strokeWidthAtt.Value.ToFloat();
                     }
 
                     XAttribute opacityAtt = parent.Attribute("opacity");
                     if (opacityAtt != null)
                     {
-                        double opacity = Double.Parse(opacityAtt.Value);
+                        double opacity = opacityAtt.Value.ToFloat();
                         // Opacity is turned into transparency. For example, opacity 0.3 gives 0.7.
                         shape.Fill.Transparency = 1- (float)opacity;
                     }
-                    parent = parent.Parent;
                 }
 
 
@@ -975,37 +973,34 @@ namespace MiriRen
                         try
                         {
                             shape.Fill.ForeColor.RGB = MyConvert.HtmlColor2Rgb(fill.Value);
+                            shape.Fill.Visible = MsoTriState.msoTrue;
                         }
                         catch { }
                     }
                 }
-                else shape.Fill.ForeColor.RGB = 0;
 
 
                 XAttribute stroke = element.Attribute("stroke");
+                // With no stroke attribute on the element, the outline stays as the groups left it;
+                // "none" hides it.
                 if (stroke != null)
                 {
-                    shape.Line.Visible =MsoTriState.msoTrue ;
-                    shape.Line.ForeColor.RGB = MyConvert.HtmlColor2Rgb(stroke.Value);
-                }
-                else
-                {
-                    // With no stroke attribute on the element, the outline is hidden, even if a
-                    // group turned it on.
-                    shape.Line.Visible = MsoTriState.msoFalse;
+                    shape.Line.Visible = stroke.Value.ToLower().Equals("none") ? MsoTriState.msoFalse : MsoTriState.msoTrue;
+                    if (shape.Line.Visible == MsoTriState.msoTrue)
+                        shape.Line.ForeColor.RGB = MyConvert.HtmlColor2Rgb(stroke.Value);
                 }
                 XAttribute strokeWidth = element.Attribute("stroke-width");
                 if (strokeWidth != null)
                 {
                     // A stroke width alone does not make the outline visible here. Visibility
                     // comes only from the stroke attribute above.
-                    shape.Line.Weight = (float)Convert.ToDouble(strokeWidth.Value);
+                    shape.Line.Weight = strokeWidth.Value.ToFloat();
                 }
 
                 XAttribute opacity1 = element.Attribute("opacity");
                 if (opacity1 != null)
                 {
-                    double opacity = double.Parse(opacity1.Value);
+                    double opacity = opacity1.Value.ToFloat();
                     shape.Fill.Transparency = 1 - (float)opacity;
                 }
             }
@@ -1019,19 +1014,19 @@ namespace MiriRen
         {
             if (ele.Attributes("x").Count() > 0)
             {
-                shape.Left = (float)Convert.ToDouble(ele.Attribute("x").Value);
+                shape.Left = ele.Attribute("x").Value.ToFloat();
             }
             if (ele.Attributes("y").Count() > 0)
             {
-                shape.Top = (float)Convert.ToDouble(ele.Attribute("y").Value);
+                shape.Top = ele.Attribute("y").Value.ToFloat();
             }
             if (ele.Attributes("width").Count() > 0)
             {
-                shape.Width = (float)Convert.ToDouble(ele.Attribute("width").Value);
+                shape.Width = ele.Attribute("width").Value.ToFloat();
             }
             if (ele.Attributes("height").Count() > 0)
             {
-                shape.Height = (float)Convert.ToDouble(ele.Attribute("height").Value);
+                shape.Height = ele.Attribute("height").Value.ToFloat();
             }
         }
 
@@ -1149,11 +1144,12 @@ namespace MiriRen
                 string path = GetSvgPath(nodes);
                 XElement newShape = new XElement(ns + "path");
                 newShape.Add(new XAttribute("d", path));
-                // A hidden fill writes no fill attribute, and in SVG a missing fill means black.
+                // A hidden fill is written as "none", since in SVG a missing fill means black.
                 if (shape.Fill.Visible == MsoTriState.msoTrue)
                 {
                     newShape.Add(new XAttribute("fill", MyConvert.RGB2HTML(shape.Fill.ForeColor.RGB , true)));
                 }
+                else newShape.Add(new XAttribute("fill", "none"));
                 // The stroke is written only when the outline is visible. A line, by contrast,
                 // always gets a stroke below.
                 if (shape.Line.Visible == MsoTriState.msoTrue)

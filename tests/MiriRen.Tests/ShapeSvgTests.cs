@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -364,6 +365,69 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void ImportSVG_ReadsPathDataAsSvgDoes()
+        {
+            string file = Svg("<path d=\"M 10 10 40 10 40 40 z\"/><path d=\"M 100 100 Q 130 40 160 100 t 60 0\"/>"
+                + "<path d=\"M 200 100 A 10 10 0 0 1 260 100 a 5 5 0 0 1 0 0\"/><polygon points=\"300,10 350,10 325,50\"/><path d=\"M 10 150 l.5.5 20 0 0 20 z\"/>");
+
+            WithFile(() => Other("btnImportSVG"), file);
+
+            Assert.Equal(5, h.Shapes.Count);
+            // The pairs after M are lines of the same shape.
+            Assert.Equal(4, h.Shapes[1].Nodes.Count);
+            Assert.Equal(new[] { 40f, 40f }, Node(h.Shapes[1], 3));
+            // Q's cubic control points lie two thirds of the way to 130,40; the relative t mirrors it to 190,160.
+            Assert.Equal(new[] { 120f, 60f, 140f, 60f, 180f, 140f, 200f, 140f, 220f, 100f },
+                new[] { 2, 3, 5, 6, 7 }.SelectMany(i => Node(h.Shapes[2], i)).ToArray());
+            // Radii too small for the chord grow to half of it, so the arc tops out at 230,70; the arc back to its
+            // own start is left out.
+            Assert.Equal(7, h.Shapes[3].Nodes.Count);
+            Assert.Equal(new[] { 230f, 70f }, Node(h.Shapes[3], 4));
+            // The open polygon closes back to its first point.
+            Assert.Equal(new[] { 300f, 10f }, Node(h.Shapes[4], 4));
+            // ".5.5" is two numbers.
+            Assert.Equal(new[] { 10.5f, 150.5f }, Node(h.Shapes[5], 2));
+        }
+
+        [Fact]
+        public void ImportSVG_ReadsDotDecimalsOnCommaCulture()
+        {
+            string file = Svg("<path d=\"M 10.5 10 A 20.5 20.5 0 0 1 51.5 10\" stroke=\"#000000\" stroke-width=\"1.5\"/>");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                WithFile(() => Other("btnImportSVG"), file);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Shape arc = h.Shapes[1];
+            Assert.Equal(new[] { 10.5f, 10f }, Node(arc, 1));
+            Assert.Equal(-10.5f, Node(arc, 4)[1], 1);
+            Assert.Equal(1.5f, arc.Line.Weight);
+        }
+
+        [Fact]
+        public void ImportSVG_TakesFillAndStrokeFromNearestGroup()
+        {
+            string file = Svg("<g fill=\"#00ff00\" stroke=\"#0000ff\"><rect width=\"10\" height=\"10\"/></g>"
+                + "<g fill=\"none\"><g fill=\"#ff0000\"><rect width=\"10\" height=\"10\" stroke=\"none\"/></g></g>");
+
+            WithFile(() => Other("btnImportSVG"), file);
+
+            Shape a = h.Shapes[1], b = h.Shapes[2];
+            Assert.Equal(0x00FF00, a.Fill.ForeColor.RGB);
+            Assert.Equal(MsoTriState.msoTrue, a.Line.Visible);
+            Assert.Equal(0xFF0000, a.Line.ForeColor.RGB);
+            Assert.Equal(MsoTriState.msoTrue, b.Fill.Visible);
+            Assert.Equal(0x0000FF, b.Fill.ForeColor.RGB);
+            Assert.Equal(MsoTriState.msoFalse, b.Line.Visible);
+        }
+
+        [Fact]
         public void EnditableSvg_GroupsImportedShapesAndSelectsThem()
         {
             string file = Svg("<rect x=\"10\" y=\"20\" width=\"100\" height=\"50\"/><polygon points=\"0,0 50,0 25,40\"/>");
@@ -400,9 +464,11 @@ namespace MiriRen.Tests
             Shape a = h.Rect(100, 100, 80, 40);
             a.Line.Visible = MsoTriState.msoFalse;
             a.Fill.ForeColor.RGB = 0x0000FF;
+            Shape hollow = h.Rect(120, 110, 10, 10);
+            hollow.Fill.Visible = MsoTriState.msoFalse;
             Shape line = h.Shapes.AddLine(100, 200, 300, 200);
             line.Line.Weight = 2;
-            h.Select(a, line);
+            h.Select(a, hollow, line);
             string file = Path.Combine(folder, "export.svg");
 
             WithFile(() => Other("btnExportSVG"), file);
@@ -412,8 +478,9 @@ namespace MiriRen.Tests
             // The line's half weight widens the bounds.
             Assert.Equal((202 + 2 * margin).ToString(), svg.Attribute("width").Value);
             Assert.Equal((101 + 2 * margin).ToString(), svg.Attribute("height").Value);
-            Assert.Equal(new[] { "path", "line" }, svg.Elements().Select(e => e.Name.LocalName).ToArray());
+            Assert.Equal(new[] { "path", "path", "line" }, svg.Elements().Select(e => e.Name.LocalName).ToArray());
             Assert.Equal("#FF0000", svg.Elements().First().Attribute("fill").Value.ToUpper());
+            Assert.Equal("none", svg.Elements().ElementAt(1).Attribute("fill").Value);
             Assert.Equal((100 + margin).ToString(), svg.Elements().Last().Attribute("y1").Value);
         }
 

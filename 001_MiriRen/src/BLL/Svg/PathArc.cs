@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using System.Drawing;
@@ -71,31 +72,31 @@ namespace MiriRen.BLL.Svg
             double clockDirection = 0;
             double p1 = 0, p2 = 0;
 
-            ra = double.Parse(args[0]);
-            rb = double.Parse(args[1]);
-            rotation = double.Parse(args[2]);
+            ra = double.Parse(args[0], CultureInfo.InvariantCulture);
+            rb = double.Parse(args[1], CultureInfo.InvariantCulture);
+            rotation = double.Parse(args[2], CultureInfo.InvariantCulture);
             // Five tokens means the two flags and the end X are packed in one token, e.g. "104.5"
             // gives largeArc 1, sweep 0, X 4.5.
             if (args.Count == 5)
             {
                 largeArc = double.Parse(args[3].Substring(0, 1));
                 clockDirection = double.Parse(args[3].Substring(1, 1));
-                p1 = double.Parse(args[3].Substring(2));
-                p2 = double.Parse(args[4]);
+                p1 = double.Parse(args[3].Substring(2), CultureInfo.InvariantCulture);
+                p2 = double.Parse(args[4], CultureInfo.InvariantCulture);
             }
             else if (args.Count == 6)
             {
                 largeArc = double.Parse(args[3].Substring(0, 1));
                 clockDirection = double.Parse(args[3].Substring(1, 1));
-                p1 = double.Parse(args[4]);
-                p2 = double.Parse(args[5]);
+                p1 = double.Parse(args[4], CultureInfo.InvariantCulture);
+                p2 = double.Parse(args[5], CultureInfo.InvariantCulture);
             }
             else if (args.Count == 7)
             {
                 largeArc = double.Parse(args[3]);
                 clockDirection = double.Parse(args[4]);
-                p1 = double.Parse(args[5]);
-                p2 = double.Parse(args[6]);
+                p1 = double.Parse(args[5], CultureInfo.InvariantCulture);
+                p2 = double.Parse(args[6], CultureInfo.InvariantCulture);
             }
 
             Ra = ra;
@@ -163,13 +164,22 @@ namespace MiriRen.BLL.Svg
                 throw new Exception("未处理SVG中旋转椭圆部分的模拟。");
             }
             List<BezierCurve> result = new List<BezierCurve>();
-
-            List<PointF> points = CaculateArcCenter(a, b, startPoint, endPoint);
-            // No centre exists when the radii are too small to reach both points, and an empty
-            // list is returned rather than scaling the radii up.
-            if (points.Count == 0)
+            // An arc that ends where it starts is left out, as SVG does.
+            if (startPoint == endPoint)
             {
                 return result;
+            }
+
+            List<PointF> points = CaculateArcCenter(a, b, startPoint, endPoint);
+            // No centre exists when the radii are too small to reach both points (or just reach
+            // them and rounding loses the centre): as SVG does, the radii are scaled up until
+            // the chord runs through the centre.
+            if (points.Count == 0)
+            {
+                double scale = Math.Sqrt(Math.Pow((endPoint.X - startPoint.X) / (2 * a), 2) + Math.Pow((endPoint.Y - startPoint.Y) / (2 * b), 2));
+                a *= scale;
+                b *= scale;
+                points.Add(new PointF((startPoint.X + endPoint.X) / 2, (startPoint.Y + endPoint.Y) / 2));
             }
 
             if (points.Count == 1 || points.Count == 2)
@@ -403,7 +413,7 @@ namespace MiriRen.BLL.Svg
                             {
                                 orderedCurves.Add(ellipseCurves[j].ReverseNodes());
                             }
-                            for (int j = ellipseCurves.Count - 1; j > i; j--)
+                            for (int j = ellipseCurves.Count - 1; j >= i; j--)
                             {
                                 orderedCurves.Add(ellipseCurves[j].ReverseNodes());
                             }
