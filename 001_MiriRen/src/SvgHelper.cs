@@ -494,7 +494,7 @@ namespace MiriRen
                         }
                         if(builder != null)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      x1, y1, x2, y2, x, y);
                         }
                         lastCmd = currentCmd;
@@ -531,7 +531,7 @@ namespace MiriRen
                         }
                         if (builder != null)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      x1, y1, x2, y2, x, y);
                         }
                         lastCmd = currentCmd;
@@ -560,7 +560,7 @@ namespace MiriRen
                         }
                         if (builder != null)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      currentX + (x1 - currentX) * 2f / 3f, currentY + (y1 - currentY) * 2f / 3f, x + (x2 - x) * 2f / 3f, y + (y2 - y) * 2f / 3f, x, y);
                         }
                         lastCmd = currentCmd;
@@ -597,7 +597,7 @@ namespace MiriRen
                                 x = x + currentX;
                                 y = y + currentY;
                             }
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      currentX + (x1 - currentX) * 2f / 3f, currentY + (y1 - currentY) * 2f / 3f, x + (x2 - x) * 2f / 3f, y + (y2 - y) * 2f / 3f, x, y);
                         }
                         lastCmd = currentCmd;
@@ -648,7 +648,7 @@ namespace MiriRen
                             x = bc.EndPoint.X;
                             y = bc.EndPoint.Y;
 
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      x1, y1, x2, y2, x, y);
                         }
 
@@ -828,7 +828,7 @@ namespace MiriRen
                         }
                         if(builder != null)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      x1, y1, x2, y2, x, y);
                         }
                         lastCmd = currentCmd;
@@ -852,7 +852,7 @@ namespace MiriRen
                         }
                         if (builder != null)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      x1, y1, x2, y2, x, y);
                         }
                         lastCmd = currentCmd;
@@ -878,7 +878,7 @@ namespace MiriRen
                         }
                         if (builder != null)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto,
+                            builder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
                                                      x1, y1, x2, y2, x, y);
                         }
                         lastCmd = currentCmd;

@@ -245,15 +245,15 @@ namespace NetOffice.PowerPointApi
 
         /// <summary>
         /// The nodes of a new segment that starts at prev: a line is its end point (x1, y1); a curve is its two
-        /// control points and end point when x2..y3 are given, else it ends at (x1, y1) with control points a third
-        /// of the way from each end, as PowerPoint's automatic curve.
+        /// control points and end point when x2..y3 are given and its editing is not automatic, else it ends at
+        /// (x1, y1) with control points a third of the way from each end, as PowerPoint's automatic curve.
         /// </summary>
         internal static PathNode[] SegmentNodes(PathNode prev, MsoSegmentType segmentType, MsoEditingType editingType,
             float x1, float y1, object x2, object y2, object x3, object y3)
         {
             if (segmentType == MsoSegmentType.msoSegmentCurve)
             {
-                if (Given(x2) && Given(y2) && Given(x3) && Given(y3))
+                if (editingType != MsoEditingType.msoEditingAuto && Given(x2) && Given(y2) && Given(x3) && Given(y3))
                 {
                     return CurveNodes(x1, y1, Convert.ToDouble(x2), Convert.ToDouble(y2), Convert.ToDouble(x3), Convert.ToDouble(y3), editingType);
                 }

@@ -136,6 +136,19 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void ShapeFirstNode_KeepsCurveSegmentsOfRebuiltShape()
+        {
+            h.Select(CurveThenLines(100, 100, 0, 100, 0, 0));
+            using (FrmShapeFirstNode form = new FrmShapeFirstNode(new List<Shape>()))
+            {
+                form.Show();
+                Get<TextBox>(form, "textBox1").Text = "2";
+                TestHost.Messages(() => Click(form, "btnChange"));
+            }
+            Assert.Equal(new[] { "210,0", "210,100", "110,100", "110,0", "140,-30", "180,-30", "210,0" }, Points(h.Shapes[2]));
+        }
+
+        [Fact]
         public void ShapeFirstNode_RefusesMissingNonPositiveOrTooLargeNumber()
         {
             h.Select(h.Polyline(0, 0, 100, 0, 100, 100, 0, 0));
