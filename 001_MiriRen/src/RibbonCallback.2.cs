@@ -142,6 +142,7 @@ namespace MiriRen
 				for(int i = list.Count - 1;i >= 0;i--) {
 					list[i].Delete();
 				}
+				return;
 			}
 			// The working copies are removed, which leaves only the dashed pieces and the
 			// untouched originals.

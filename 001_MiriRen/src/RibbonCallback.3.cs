@@ -547,8 +547,11 @@ namespace MiriRen
                             else
                             {
 
+                                // The corner ends this run and starts the next one.
+                                ShapeNode corner = l[l.Count - 1];
                                 UniformSegmentLineNodes(s, i - l.Count, l);
 
+                                l.Add(corner);
                                 l.Add(s.Nodes[i]);
 
                             }

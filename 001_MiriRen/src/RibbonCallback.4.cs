@@ -490,7 +490,8 @@ namespace MiriRen
         public void CreatLowPoly()
         {
             var sr = Addin.app.ActiveWindow.Selection;
-            if (sr.Type != PpSelectionType.ppSelectionShapes)
+            if (sr.Type != PpSelectionType.ppSelectionShapes
+                || (sr.ShapeRange.Count == 1 && sr.ShapeRange[1].Type != MsoShapeType.msoGroup))
             {
                 MessageBox.Show("请选择三个以上的对象");
                 return;
@@ -546,6 +547,11 @@ namespace MiriRen
 
             DelaunayTriangulation2d tr = new DelaunayTriangulation2d();
             List<Triangle> triangles = tr.Triangulate(lstLP);
+            if (triangles.Count == 0)
+            {
+                MessageBox.Show("请选择三个以上的对象");
+                return;
+            }
 
             Slide slide = Addin.app.ActiveWindow.View.Slide as Slide;
 

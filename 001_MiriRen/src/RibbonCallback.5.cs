@@ -632,6 +632,11 @@ namespace MiriRen
             // shape takes its place as the common operand.
             if(shape.Type != MsoShapeType.msoFreeform && shape.Type != MsoShapeType.msoAutoShape && shape.Type!= MsoShapeType.msoPicture)
             {
+                if (shapes.Count < 2)
+                {
+                    MessageBox.Show("请选择多个形状，前 N-1 个形状作为经典布尔运算中的第一个形状");
+                    return;
+                }
                 shape = shapes[shapes.Count - 1];
                 shapes.RemoveAt(shapes.Count - 1);
             }
@@ -704,9 +709,9 @@ namespace MiriRen
                 {
                     
                     Shape item = shapeList[i - 1];
-                    // Anything other than a freeform or autoshape goes to the cropping path, which
-                    // uses PictureFormat.
-                    if (item.Type != MsoShapeType.msoFreeform && item.Type != MsoShapeType.msoAutoShape)
+                    // Anything other than a freeform, autoshape or text box goes to the cropping path,
+                    // which uses PictureFormat.
+                    if (item.Type != MsoShapeType.msoFreeform && item.Type != MsoShapeType.msoAutoShape && item.Type != MsoShapeType.msoTextBox)
                     {
                         resultList.AddRange(CutPicture(item, sld, rCount, cCount));
                     }

@@ -298,7 +298,8 @@ namespace MiriRen
             }
             if (deleteSource) pTextbox.Delete();
 
-            if (textbox.TextFrame.HasText == MsoTriState.msoTrue)
+            // 删除有文字的占位符后，页面上会补回一个空的占位符，也要删除
+            if (deleteSource && textbox.TextFrame.HasText == MsoTriState.msoTrue)
             {
                 slide.Shapes[slide.Shapes.Count].Delete();
             }

@@ -95,13 +95,13 @@ namespace MiriRen.Tests
         [Fact]
         public void UniformLinenode_SpacesNodesOfStraightRunEvenly()
         {
-            // Two straight runs: one ended by the turn, one by the last node.
+            // Two straight runs: one ended by the turn, one from the turn to the last node.
             Shape shape = h.Polyline(0, 0, 10, 0, 100, 0, 100, 100, 100, 110, 100, 130);
             h.Select(shape);
 
             Assert.Equal(new[] { "完成" }, Nodes("btnUniformLinenode"));
 
-            Assert.Equal(new[] { "0,0", "50,0", "100,0", "100,100", "100,115", "100,130" }, Points(shape));
+            Assert.Equal(new[] { "0,0", "50,0", "100,0", "100,43.3", "100,86.7", "100,130" }, Points(shape));
         }
 
         [Fact]

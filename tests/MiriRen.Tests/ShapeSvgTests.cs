@@ -291,6 +291,11 @@ namespace MiriRen.Tests
             Assert.Equal(new[] { "请选择文本框" }, Edit("btnSplitWords"));
             h.Select(h.Rect(0, 0, 10, 10));
             Assert.Equal(new[] { "请选择一个文本框" }, Edit("btnSplitWords"));
+            // One shape, or two, give no triangle.
+            Assert.Equal(new[] { "请选择三个以上的对象" }, Edit("btnLowPoly"));
+            h.Select(h.Shapes[1], h.Rect(50, 0, 10, 10));
+            Assert.Equal(new[] { "请选择三个以上的对象" }, Edit("btnLowPoly"));
+            Assert.Equal(2, h.Shapes.Count);
         }
 
         [Fact]

@@ -61,6 +61,18 @@ namespace MiriRen.Tests
         }
 
         [Fact]
+        public void Intersect_TextBoxesAloneAreRefused()
+        {
+            Shape a = Text(100, 100, 100, 40, "AB"), b = Text(300, 100, 100, 40, "CD");
+            h.Select(a, b);
+
+            List<string> texts = TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnIntersect")));
+
+            Assert.Equal(new[] { "请选择多个形状，前 N-1 个形状作为经典布尔运算中的第一个形状" }, texts);
+            Assert.Equal(2, h.Shapes.Count);
+        }
+
+        [Fact]
         public void Subtract_CutsLastShapeOutOfEachOther()
         {
             Shape a = h.Rect(100, 100, 100, 100);
@@ -100,6 +112,30 @@ namespace MiriRen.Tests
             // Each cell is the quarter of the oval inside its 100 x 50 rectangle.
             AssertBox(cells.OrderBy(c => c.Top).ThenBy(c => c.Left).First(), 100, 100, 100, 50);
             Assert.Equal(4, h.App.ActiveWindow.Selection.ShapeRange.Count);
+        }
+
+        [Fact]
+        public void CutShape_CutsTextBoxGlyphsLikeAShape()
+        {
+            int rows = CustomSettings.Default.CutShapeRowsCount, columns = CustomSettings.Default.CutShapeColumnsCount;
+            CustomSettings.Default.CutShapeRowsCount = 2;
+            CustomSettings.Default.CutShapeColumnsCount = 2;
+            h.Select(Text(100, 100, 200, 40, "ABCD"));
+
+            try
+            {
+                Assert.Empty(TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnCutShape"))));
+            }
+            finally
+            {
+                CustomSettings.Default.CutShapeRowsCount = rows;
+                CustomSettings.Default.CutShapeColumnsCount = columns;
+                CustomSettings.Default.Save();
+            }
+
+            // The glyphs' pieces in their cells; the text box and its working copy are gone.
+            Assert.NotEmpty(h.Shapes);
+            Assert.All(h.Shapes.ToList(), c => Assert.Equal(MsoShapeType.msoFreeform, c.Type));
         }
 
         [Fact]
