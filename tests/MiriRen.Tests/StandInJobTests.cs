@@ -86,18 +86,16 @@ namespace MiriRen.Tests
             Assert.Same(b, h.Shapes[2]);
         }
 
-        [Fact]
-        public void CutShape_SplitsShapeIntoGridOfCells()
+        /// <summary>Cuts the shape into 2 x 2 cells with btnCutShape, the saved grid put back afterwards; the messages shown.</summary>
+        private List<string> CutIntoFour(Shape shape)
         {
             int rows = CustomSettings.Default.CutShapeRowsCount, columns = CustomSettings.Default.CutShapeColumnsCount;
             CustomSettings.Default.CutShapeRowsCount = 2;
             CustomSettings.Default.CutShapeColumnsCount = 2;
-            Shape oval = h.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 100, 200, 100);
-            h.Select(oval);
-
+            h.Select(shape);
             try
             {
-                h.Addin.BtnOther_Click(TestHost.Id("btnCutShape"));
+                return TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnCutShape")));
             }
             finally
             {
@@ -105,6 +103,12 @@ namespace MiriRen.Tests
                 CustomSettings.Default.CutShapeColumnsCount = columns;
                 CustomSettings.Default.Save();
             }
+        }
+
+        [Fact]
+        public void CutShape_SplitsShapeIntoGridOfCells()
+        {
+            CutIntoFour(h.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 100, 200, 100));
 
             List<Shape> cells = h.Shapes.ToList();
             Assert.Equal(4, cells.Count);
@@ -117,21 +121,7 @@ namespace MiriRen.Tests
         [Fact]
         public void CutShape_CutsTextBoxGlyphsLikeAShape()
         {
-            int rows = CustomSettings.Default.CutShapeRowsCount, columns = CustomSettings.Default.CutShapeColumnsCount;
-            CustomSettings.Default.CutShapeRowsCount = 2;
-            CustomSettings.Default.CutShapeColumnsCount = 2;
-            h.Select(Text(100, 100, 200, 40, "ABCD"));
-
-            try
-            {
-                Assert.Empty(TestHost.Messages(() => h.Addin.BtnOther_Click(TestHost.Id("btnCutShape"))));
-            }
-            finally
-            {
-                CustomSettings.Default.CutShapeRowsCount = rows;
-                CustomSettings.Default.CutShapeColumnsCount = columns;
-                CustomSettings.Default.Save();
-            }
+            Assert.Empty(CutIntoFour(Text(100, 100, 200, 40, "ABCD")));
 
             // The glyphs' pieces in their cells; the text box and its working copy are gone.
             Assert.NotEmpty(h.Shapes);
