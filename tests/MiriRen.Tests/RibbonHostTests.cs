@@ -102,7 +102,7 @@ namespace MiriRen.Tests
             // Each id a callback of Addin.cs switches on is a control whose XML names that callback; each id it
             // invalidates has a callback Office re-reads.
             string method = null;
-            foreach (string line in File.ReadAllLines(Path.Combine(RepoRoot(), "001_MiriRen", "src", "Addin.cs")))
+            foreach (string line in File.ReadAllLines(Path.Combine(RepoRoot(), "MiriRen", "src", "Addin.cs")))
             {
                 Match m = Regex.Match(line, @"public \w+ (\w+)\(IRibbonControl");
                 if (m.Success) method = m.Groups[1].Value;
