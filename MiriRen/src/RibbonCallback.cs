@@ -56,7 +56,7 @@ namespace MiriRen
         /// </summary>
         public void MoveShape2Layout()
         {
-            List<Shape> list0 = new List<Shape>();
+            List<Shape> shapesToMove = new List<Shape>();
             Selection sel = App.ActiveWindow.Selection;
             if (sel.Type != PpSelectionType.ppSelectionShapes)
             {
@@ -68,10 +68,10 @@ namespace MiriRen
                 // Placeholders are left out. Only ordinary shapes are moved into the layout.
                 if (shape.Type != NetOffice.OfficeApi.Enums.MsoShapeType.msoPlaceholder)
                 {
-                    list0.Add(shape);
+                    shapesToMove.Add(shape);
                 }
             }
-            if (list0.Count == 0)
+            if (shapesToMove.Count == 0)
             {
                 MessageBox.Show("请选择对象");
                 return;
@@ -79,7 +79,7 @@ namespace MiriRen
             Slide slide = App.ActiveWindow.View.Slide as Slide;
             CustomLayout layout = slide.CustomLayout;
             // 将选中的非占位符类型的对象移动到版式中用于使用选择窗格进行调整
-            foreach (Shape shape in list0)
+            foreach (Shape shape in shapesToMove)
             {
                 shape.Copy();
                 // Paste returns a range, and item 1 is the pasted shape. Position is copied from
@@ -91,7 +91,7 @@ namespace MiriRen
             // 向版式添加对象之后，要用自身的版式属性赋予当前页，这样才可以看到对象出现
             slide.CustomLayout = layout;
             // 原先选中的非占位符对象从页面中删除
-            list0.Delete();
+            shapesToMove.Delete();
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace MiriRen
         /// </summary>
         public void ConvertPlaceholder()
         {
-            List<Shape> list0 = new List<Shape>();
+            List<Shape> selectedShapes = new List<Shape>();
             Selection sel = App.ActiveWindow.Selection;
             if (sel.Type != PpSelectionType.ppSelectionShapes)
             {
@@ -111,9 +111,9 @@ namespace MiriRen
             }
             foreach (Shape shape in sel.ShapeRange)
             {
-                list0.Add(shape);
+                selectedShapes.Add(shape);
             }
-            if (list0.Count == 0)
+            if (selectedShapes.Count == 0)
             {
                 MessageBox.Show("请选择对象");
                 return;
@@ -122,21 +122,21 @@ namespace MiriRen
             Slide slide = App.ActiveWindow.View.Slide as Slide;
             CustomLayout layout = (slide as _Slide).CustomLayout;
 
-            for (int i = 0; i < list0.Count; i++)
+            for (int i = 0; i < selectedShapes.Count; i++)
             {
-                Shape shape0 = list0[i];
+                Shape shape = selectedShapes[i];
 
-                if (shape0.Type == MsoShapeType.msoTextBox)
+                if (shape.Type == MsoShapeType.msoTextBox)
                 {
-                    ConvertTextboxToPlaceholder(slide, shape0);
+                    ConvertTextboxToPlaceholder(slide, shape);
                 }
-                else if (shape0.Type == MsoShapeType.msoPicture)
+                else if (shape.Type == MsoShapeType.msoPicture)
                 {
-                    ConvertPictureToPlaceholder(slide, shape0);
+                    ConvertPictureToPlaceholder(slide, shape);
                 }
-                else if (shape0.Type == MsoShapeType.msoPlaceholder)
+                else if (shape.Type == MsoShapeType.msoPlaceholder)
                 {
-                    switch (shape0.PlaceholderFormat.Type)
+                    switch (shape.PlaceholderFormat.Type)
                     {
                         case PpPlaceholderType.ppPlaceholderTitle:
                         case PpPlaceholderType.ppPlaceholderBody:
@@ -145,10 +145,10 @@ namespace MiriRen
                         case PpPlaceholderType.ppPlaceholderVerticalTitle:
                         case PpPlaceholderType.ppPlaceholderVerticalBody:
                         case PpPlaceholderType.ppPlaceholderSlideNumber:
-                            ConvertPlaceholderTextToNormal(slide, slide.CustomLayout, shape0);
+                            ConvertPlaceholderTextToNormal(slide, slide.CustomLayout, shape);
                             break;
                         case PpPlaceholderType.ppPlaceholderPicture:
-                            ConvertPlaceholderPictureToNormal(shape0, slide);
+                            ConvertPlaceholderPictureToNormal(shape, slide);
                             break;
                         default:
                             countNoChange++;
@@ -162,7 +162,7 @@ namespace MiriRen
             }
             if (countNoChange > 0)
                 MessageBox.Show("此功能只支持文本框和图片，其他对象将忽略");
-            if (countNoChange == list0.Count)
+            if (countNoChange == selectedShapes.Count)
             {
                 MessageBox.Show("没有对象进行转换");
                 return;
@@ -491,27 +491,27 @@ namespace MiriRen
             }
             Shape s1 = sel.ShapeRange[1];
             Shape s2 = sel.ShapeRange[2];
-            int index0 = 0;
-            int index1 = 0;
-            List<Shape> list0 = new List<Shape>();
+            int lowerZOrder = 0;
+            int upperZOrder = 0;
+            List<Shape> shapesBetween = new List<Shape>();
             // 要求s1的位置在s2的下方
             if (s1.ZOrderPosition < s2.ZOrderPosition)
             {
-                index0 = s1.ZOrderPosition;
-                index1 = s2.ZOrderPosition;
+                lowerZOrder = s1.ZOrderPosition;
+                upperZOrder = s2.ZOrderPosition;
             }
             else
             {
-                index0 = s2.ZOrderPosition;
-                index1 = s1.ZOrderPosition;
+                lowerZOrder = s2.ZOrderPosition;
+                upperZOrder = s1.ZOrderPosition;
             }
             Slide slide = App.ActiveWindow.View.Slide as Slide;
             foreach(Shape item in slide.Shapes)
             {
                 // 应当位于两个形状的位置之间 SlideShow 上可见
-                if (item != s1 && item != s2 && item.ZOrderPosition > index0  && item.ZOrderPosition < index1 && item.Visible == MsoTriState.msoTrue)
+                if (item != s1 && item != s2 && item.ZOrderPosition > lowerZOrder  && item.ZOrderPosition < upperZOrder && item.Visible == MsoTriState.msoTrue)
                 {
-                    list0.Add(item);
+                    shapesBetween.Add(item);
                 }
             }
             // s1 is selected first and s2 last, so the selection order runs from s1 to s2 through
@@ -519,18 +519,18 @@ namespace MiriRen
             s1.Select();
             if (s1.ZOrderPosition < s2.ZOrderPosition)
             {
-                for (int i = 0; i < list0.Count; i++)
+                for (int i = 0; i < shapesBetween.Count; i++)
                 {
-                    list0[i].Select(MsoTriState.msoFalse);
+                    shapesBetween[i].Select(MsoTriState.msoFalse);
                 }
             }
             else
             {
-                // list0 follows the slide's z order from bottom to top. When s1 is the upper shape
+                // shapesBetween follows the slide's z order from bottom to top. When s1 is the upper shape
                 // it is walked in reverse, so the order still runs from s1 toward s2.
-                for (int i = list0.Count - 1; i >= 0; i--)
+                for (int i = shapesBetween.Count - 1; i >= 0; i--)
                 {
-                    list0[i].Select(MsoTriState.msoFalse);
+                    shapesBetween[i].Select(MsoTriState.msoFalse);
                 }
             }
             s2.Select(MsoTriState.msoFalse);
@@ -552,39 +552,39 @@ namespace MiriRen
                 return;
             }
 
-            Shape shape0 = sel.ShapeRange[1];
-            List<Shape> list0 = new List<Shape>();
+            Shape regionShape = sel.ShapeRange[1];
+            List<Shape> otherShapes = new List<Shape>();
 
             Slide slide = App.ActiveWindow.View.Slide as Slide;
-            // 选择当前页面所有形状中每个不是 shape 的形状放在 list0 中
+            // 选择当前页面所有形状中每个不是 shape 的形状放在 otherShapes 中
             for (int i = 1; i <= slide.Shapes.Count; i++)
-                if (slide.Shapes[i].Visible == MsoTriState.msoTrue && slide.Shapes[i] != shape0)
-                    list0.Add(slide.Shapes[i]);
+                if (slide.Shapes[i].Visible == MsoTriState.msoTrue && slide.Shapes[i] != regionShape)
+                    otherShapes.Add(slide.Shapes[i]);
 
             // 求所有形状的中心点，用于判断它们与 shape 的包含关系
             List<PointF> centerPoints = new List<PointF>();
             float x = 0;
             float y = 0;
-            for (int i = 0; i < list0.Count; i++)
+            for (int i = 0; i < otherShapes.Count; i++)
             {
                 // A shape counts as inside the region when its bounding-box center is inside, even
                 // if parts of it stick out.
-                x = list0[i].Left + list0[i].Width / 2;
-                y = list0[i].Top + list0[i].Height / 2;
+                x = otherShapes[i].Left + otherShapes[i].Width / 2;
+                y = otherShapes[i].Top + otherShapes[i].Height / 2;
                 centerPoints.Add(new PointF(x, y));
             }
 
-            // The returned flags line up by index with centerPoints, and therefore with list0.
-            bool[] indexs = shape0.IsPointsInShape(centerPoints);
+            // The returned flags line up by index with centerPoints, and therefore with otherShapes.
+            bool[] isInside = regionShape.IsPointsInShape(centerPoints);
 
             App.ActiveWindow.Selection.Unselect();
-            for (int i = 0; i < list0.Count; i++)
-                if (indexs[i])
-                    list0[i].Select(MsoTriState.msoFalse);
+            for (int i = 0; i < otherShapes.Count; i++)
+                if (isInside[i])
+                    otherShapes[i].Select(MsoTriState.msoFalse);
 
             // The region shape is hidden after selecting, so it does not cover the selected
             // shapes. It stays on the slide.
-            shape0.Visible = MsoTriState.msoFalse;
+            regionShape.Visible = MsoTriState.msoFalse;
         }
 
         /// <summary>
@@ -599,21 +599,21 @@ namespace MiriRen
                 ShapeRange selRange = sel.ShapeRange;
                 if (sel.HasChildShapeRange)
                     selRange = sel.ChildShapeRange;
-                Shape shape0 = null;
-                List<Shape> list0 = new List<Shape>();
+                Shape boundary = null;
+                List<Shape> shapesToTest = new List<Shape>();
                 // 如果选择了多个形状，将最后的一个区域作为 shape 进行处理，找到“中心点”不在这个 shape 内的形状
                 // 如果只选择了一个形状，将这个形状尺寸作为边界进行处理
                 if (selRange.Count < 2)
                 {
                     // With one shape selected, every other shape on the current slide is tested
                     // against that shape.
-                    shape0 = sel.ShapeRange[1];
+                    boundary = sel.ShapeRange[1];
                     Slide slide = App.ActiveWindow.View.Slide as Slide;
                     for (int i = 1; i <= slide.Shapes.Count; i++)
                     {
-                        if (slide.Shapes[i] != shape0)
+                        if (slide.Shapes[i] != boundary)
                         {
-                            list0.Add(slide.Shapes[i]);
+                            shapesToTest.Add(slide.Shapes[i]);
                         }
                     }
                 }
@@ -622,14 +622,14 @@ namespace MiriRen
                     // With several selected, the last one is the boundary and only the other
                     // selected shapes are tested. When a group's children are selected, the child
                     // range is used.
-                    shape0 = selRange[selRange.Count];
+                    boundary = selRange[selRange.Count];
                     for (int i = 1; i < selRange.Count; i++)
                     {
-                        list0.Add(selRange[i]);
+                        shapesToTest.Add(selRange[i]);
                     }
                 }
-                if (shape0.Type != MsoShapeType.msoAutoShape
-                    && shape0.Type != MsoShapeType.msoFreeform)
+                if (boundary.Type != MsoShapeType.msoAutoShape
+                    && boundary.Type != MsoShapeType.msoFreeform)
                 {
                     MessageBox.Show("错误：【边界形状不是矢量图形】\n请至少选择两个形状\n要求最后一个为矢量形状，\n将中心在最后一个形状外部的形状删除。");
                     return;
@@ -638,22 +638,22 @@ namespace MiriRen
                 List<PointF> centerPoints = new List<PointF>();
                 float x = 0;
                 float y = 0;
-                for (int i = 0; i < list0.Count; i++)
+                for (int i = 0; i < shapesToTest.Count; i++)
                 {
-                    x = list0[i].Left + list0[i].Width / 2;
-                    y = list0[i].Top + list0[i].Height / 2;
+                    x = shapesToTest[i].Left + shapesToTest[i].Width / 2;
+                    y = shapesToTest[i].Top + shapesToTest[i].Height / 2;
                     centerPoints.Add(new PointF(x, y));
                 }
 
-                bool[] indexs = shape0.IsPointsInShape(centerPoints);
+                bool[] isInside = boundary.IsPointsInShape(centerPoints);
 
-                // indexs lines up with list0. Shapes whose center lies outside the boundary are
+                // isInside lines up with shapesToTest. Shapes whose center lies outside the boundary are
                 // deleted.
-                for (int i = list0.Count - 1; i >= 0; i--)
+                for (int i = shapesToTest.Count - 1; i >= 0; i--)
                 {
-                    if (!indexs[i])
+                    if (!isInside[i])
                     {
-                        list0[i].Delete();
+                        shapesToTest[i].Delete();
                     }
                 }
             }
