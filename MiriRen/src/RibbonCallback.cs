@@ -120,7 +120,7 @@ namespace MiriRen
             }
             int countNoChange = 0;// 此次转换不被处理的对象的计数器
             Slide slide = App.ActiveWindow.View.Slide as Slide;
-            CustomLayout layout = (slide as _Slide).CustomLayout;
+            CustomLayout layout = slide.CustomLayout;
 
             for (int i = 0; i < selectedShapes.Count; i++)
             {
