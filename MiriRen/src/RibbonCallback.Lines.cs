@@ -419,19 +419,19 @@ namespace MiriRen
 
 				var freeformBuilder = activeSlide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, lastX, lastY);
 				//打开之后将每个形状的顶点追加到新形状里
-				Shape newLine = null;
+				Shape source = null;
 				for(int f = 0;f < shapes.Count;f++) {
-					newLine = shapes[f];
-					newLine.Nodes[1].PointF(ref pathStartX, ref pathStartY);
-					newLine.Nodes[newLine.Nodes.Count].PointF(ref pathEndX, ref pathEndY);
+					source = shapes[f];
+					source.Nodes[1].PointF(ref pathStartX, ref pathStartY);
+					source.Nodes[source.Nodes.Count].PointF(ref pathEndX, ref pathEndY);
 					if(Math.Abs(pathStartX - lastX) < 0.1 && Math.Abs(pathStartY - lastY) < 0.1) {
-						for(int i = 1;i < newLine.Nodes.Count;i++) {
-							if(newLine.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine) {
-								PpSegmentLine.Points(newLine, i, ref px1, ref py1, ref px2, ref py2);
+						for(int i = 1;i < source.Nodes.Count;i++) {
+							if(source.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine) {
+								PpSegmentLine.Points(source, i, ref px1, ref py1, ref px2, ref py2);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine,
 								  MsoEditingType.msoEditingCorner, px2, py2);
 							} else {
-								PpBezierCurve.Points(newLine, i, ref px1, ref py1, ref px2, ref py2, ref px3, ref py3, ref px4, ref py4);
+								PpBezierCurve.Points(source, i, ref px1, ref py1, ref px2, ref py2, ref px3, ref py3, ref px4, ref py4);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve,
 								   MsoEditingType.msoEditingCorner, px2, py2, px3, py3, px4, py4);
 								i += 2;
@@ -440,9 +440,9 @@ namespace MiriRen
 						lastX = pathEndX;
 						lastY = pathEndY;
 					} else if(Math.Abs(pathEndX - lastX) < 0.1 && Math.Abs(pathEndY - lastY) < 0.1) {
-						for(int i = newLine.Nodes.Count;i > 1;i--) {
-							if(newLine.Nodes[i].SegmentType == MsoSegmentType.msoSegmentLine) {
-								PpSegmentLine.Points(newLine, i - 1, ref px1, ref py1, ref px2, ref py2);
+						for(int i = source.Nodes.Count;i > 1;i--) {
+							if(source.Nodes[i].SegmentType == MsoSegmentType.msoSegmentLine) {
+								PpSegmentLine.Points(source, i - 1, ref px1, ref py1, ref px2, ref py2);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine,
 								 MsoEditingType.msoEditingCorner, px1, py1);
 							} else {
@@ -450,7 +450,7 @@ namespace MiriRen
 								// its control points swapped and its start anchor as the target,
 								// which reverses the curve's direction. The loop's decrement after
 								// i -= 2 moves to that start anchor.
-								PpBezierCurve.Points(newLine, i - 3, ref px1, ref py1, ref px2, ref py2, ref px3, ref py3, ref px4, ref py4);
+								PpBezierCurve.Points(source, i - 3, ref px1, ref py1, ref px2, ref py2, ref px3, ref py3, ref px4, ref py4);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve,
 								   MsoEditingType.msoEditingCorner, px3, py3, px2, py2, px1, py1);
 								i -= 2;
@@ -463,13 +463,13 @@ namespace MiriRen
 						// this shape's start, and its nodes are then appended forwards.
 						freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine,
 											MsoEditingType.msoEditingCorner, pathStartX, pathStartY);
-						for(int i = 1;i < newLine.Nodes.Count;i++) {
-							if(newLine.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine) {
-								PpSegmentLine.Points(newLine, i, ref px1, ref py1, ref px2, ref py2);
+						for(int i = 1;i < source.Nodes.Count;i++) {
+							if(source.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine) {
+								PpSegmentLine.Points(source, i, ref px1, ref py1, ref px2, ref py2);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine,
 								  MsoEditingType.msoEditingCorner, px2, py2);
 							} else {
-								PpBezierCurve.Points(newLine, i, ref px1, ref py1, ref px2, ref py2, ref px3, ref py3, ref px4, ref py4);
+								PpBezierCurve.Points(source, i, ref px1, ref py1, ref px2, ref py2, ref px3, ref py3, ref px4, ref py4);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve,
 								   MsoEditingType.msoEditingCorner, px2, py2, px3, py3, px4, py4);
 								i += 2;
@@ -482,7 +482,7 @@ namespace MiriRen
 				var target = freeformBuilder.ConvertToShape();
 				// The joined shape takes its formatting from the last shape in the list. It gets
 				// no fill because the result is a path, not a filled area.
-				newLine.PickUp();
+				source.PickUp();
 				target.Apply();
 				target.Fill.Visible = MsoTriState.msoFalse;
 				shapes.Delete();
