@@ -24,7 +24,7 @@ namespace MiriRen
 				return;
 			}
 
-			var list = new List<Shape>();
+			var copies = new List<Shape>();
 			var selectedShapes = selection.ShapeRange;
 			// Inside a group, ChildShapeRange holds the shapes actually selected rather than the
 			// group.
@@ -43,17 +43,17 @@ namespace MiriRen
 						newShape.ConvertToFreeform(true, false);
 					}
 
-					list.Add(newShape);
+					copies.Add(newShape);
 				}
 			}
 			var slide = App.ActiveWindow.View.Slide as Slide;
 			try {
-				foreach(var s in list) {
-					var segs = PpXml.MelviniaSegmentTypeList(s);
+				foreach(var copy in copies) {
+					var segs = PpXml.MelviniaSegmentTypeList(copy);
 					if(segs.Count > 0) {
 						float startx = 0;
 						float starty = 0;
-						s.Nodes[1].PointF(ref startx, ref starty);
+						copy.Nodes[1].PointF(ref startx, ref starty);
 						float x = 0;
 						float y = 0;
 						float p3x = 0;
@@ -62,7 +62,7 @@ namespace MiriRen
 						p4x = p4y = c1x = c1y = c2x = c2y = p1x = p1y = p2x = p2y = p3x = p3y = 0;
 						var freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, startx, starty);
 						var shapeList = new List<Shape>();
-						for(int i = 2;i <= s.Nodes.Count;i++) {
+						for(int i = 2;i <= copy.Nodes.Count;i++) {
 							if(segs[i] == PpSegmentType.MoveTo) {
 								// A MoveTo straight after a Close needs nothing emitted, because
 								// the closed piece was already converted. Otherwise the open piece
@@ -72,10 +72,10 @@ namespace MiriRen
 									var newShape = freeformBuilder.ConvertToShape();
 									shapeList.Add(newShape);
 								}
-								s.Nodes[i].PointF(ref startx, ref starty);
+								copy.Nodes[i].PointF(ref startx, ref starty);
 								freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, startx, starty);
 							} else if(segs[i] == PpSegmentType.Line || segs[i] == PpSegmentType.Close) {
-								s.Nodes[i].PointF(ref p4x, ref p4y);
+								copy.Nodes[i].PointF(ref p4x, ref p4y);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine,
 									   MsoEditingType.msoEditingCorner, p4x, p4y);
 								if(segs[i] == PpSegmentType.Close) {
@@ -90,12 +90,12 @@ namespace MiriRen
 									shapeList.Add(newShape);
 								}
 							} else if(segs[i] == PpSegmentType.Control) {
-								PpBezierCurve.Points(s, i - 1, ref p1x, ref p1y, ref c1x, ref c1y, ref c2x,
+								PpBezierCurve.Points(copy, i - 1, ref p1x, ref p1y, ref c1x, ref c1y, ref c2x,
 								ref c2y, ref p4x, ref p4y);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner
 									, c1x, c1y, c2x, c2y, p4x, p4y);
 								i += 2; //跳过开始的moveto线型，控制点也不算在内
-								if(i <= s.Nodes.Count) {
+								if(i <= copy.Nodes.Count) {
 									if(segs[i] == PpSegmentType.Close) {
 										var newShape = freeformBuilder.ConvertToShape();
 										newShape.Nodes[newShape.Nodes.Count].PointF(ref x, ref y);
@@ -110,13 +110,13 @@ namespace MiriRen
 							// Close point. A following MoveTo replaces it. On the last node, the
 							// remaining open piece is finished with a line to that node and
 							// emitted.
-							if(i < s.Nodes.Count) {
+							if(i < copy.Nodes.Count) {
 								if(segs[i] == PpSegmentType.Close) {
-									s.Nodes[i].PointF(ref x, ref y);
+									copy.Nodes[i].PointF(ref x, ref y);
 									freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, x, y);
 								}
-							} else if(i == s.Nodes.Count && segs[i] != PpSegmentType.Close) {
-								s.Nodes[s.Nodes.Count].PointF(ref x, ref y);
+							} else if(i == copy.Nodes.Count && segs[i] != PpSegmentType.Close) {
+								copy.Nodes[copy.Nodes.Count].PointF(ref x, ref y);
 								freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x, y);
 								shapeList.Add(freeformBuilder.ConvertToShape());
 								break;
@@ -139,15 +139,15 @@ namespace MiriRen
 					}
 				}
 			} catch {
-				for(int i = list.Count - 1;i >= 0;i--) {
-					list[i].Delete();
+				for(int i = copies.Count - 1;i >= 0;i--) {
+					copies[i].Delete();
 				}
 				return;
 			}
 			// The working copies are removed, which leaves only the dashed pieces and the
 			// untouched originals.
-			for(int i = list.Count - 1;i >= 0;i--) {
-				list[i].Delete();
+			for(int i = copies.Count - 1;i >= 0;i--) {
+				copies[i].Delete();
 			}
 		}
 		/// <summary>
