@@ -559,14 +559,14 @@ namespace MiriRen
 				// Each shape's text sets its smoothing value. Text that does not parse resets it
 				// to 1. A shape with no text keeps the value from the previous shape, starting
 				// from 1.
-				double result = 1;
+				double smoothLevel = 1;
 				foreach(var item in outputShapes) {
 					if(item.HasTextFrame == MsoTriState.msoTrue && item.TextFrame2.HasText == MsoTriState.msoTrue) {
-						if(!double.TryParse(item.TextFrame2.TextRange.Text.Trim(), out result)) {
-							result = 1;
+						if(!double.TryParse(item.TextFrame2.TextRange.Text.Trim(), out smoothLevel)) {
+							smoothLevel = 1;
 						}
 					}
-					ShapeMethod.SmoothShape(item, result);
+					ShapeMethod.SmoothShape(item, smoothLevel);
 				}
 
 				MessageBox.Show("完成");
