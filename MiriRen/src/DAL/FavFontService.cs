@@ -101,17 +101,17 @@ namespace MiriRen.DAL
             }
             try
             {
-                string[] strARR = new string[fontLst.Count];
-                fontLst.CopyTo(strARR);
-                XDocument doc2 = new XDocument();
+                string[] fontNames = new string[fontLst.Count];
+                fontLst.CopyTo(fontNames);
+                XDocument doc = new XDocument();
                 XElement root = new XElement("FavouriteFonts");
-                foreach (string fontName in strARR)
+                foreach (string fontName in fontNames)
                 {
                     XElement xe = new XElement("name", fontName);
                     root.Add(xe);
                 }
-                doc2.Add(root);
-                doc2.Save(FontConfFile);
+                doc.Add(root);
+                doc.Save(FontConfFile);
                 // The cache and the ribbon font box are updated only after the file is written;
                 // a failure in saving is shown and leaves both as they were.
                 AppCache.FavouriteFonts = fontLst;
