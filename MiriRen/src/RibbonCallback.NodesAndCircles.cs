@@ -111,7 +111,7 @@ namespace MiriRen
                     Slide slide = App.ActiveWindow.View.Slide as Slide;
                     // The pasted shapes take the names and positions of the originals. Their sizes
                     // come from the pasted XML.
-                    ShapeRange range = ((_Slide)slide).Shapes.Paste();
+                    ShapeRange range = slide.Shapes.Paste();
                     count = 0;
                     foreach (Shape s in range)
                     {
@@ -281,7 +281,7 @@ namespace MiriRen
                 PpExtensions.PointF(s.Nodes[n], ref x, ref y);
 
 
-                FreeformBuilder fb = ((_Slide)slide).Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, x, y);
+                FreeformBuilder fb = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, x, y);
 
 
                 float x1 = 0, y1 = 0, x2 = 0, y2 = 0, x3 = 0, y3 = 0;
@@ -759,7 +759,7 @@ namespace MiriRen
 
                         WelteRo.BezierCurve bz = new WelteRo.BezierCurve(x1, y1, x2, y2, x3, y3, x, y);
 
-                        double l = ((WelteRo.YHLine)bz).Length;
+                        double l = bz.Length;
 
 
                         x0 = x1; y0 = y1;
@@ -1167,7 +1167,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = ((_Slide)slide).Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x1 - r, y1 - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x1 - r, y1 - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 
@@ -1223,7 +1223,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = ((_Slide)slide).Shapes.AddShape(MsoAutoShapeType.msoShapeOval, rx - r, ry - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, rx - r, ry - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 
@@ -1290,7 +1290,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = ((_Slide)slide).Shapes.AddShape(MsoAutoShapeType.msoShapeOval, p.X - r, p.Y - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, p.X - r, p.Y - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 

@@ -298,7 +298,7 @@ namespace MiriRen
                 else if (sts[sindex + 1] == PpSegmentType.Control)
                 {
                     PpBezierCurve.Points(shape, sindex, ref x1, ref y1, ref x2, ref y2, ref x3, ref y3, ref x4, ref y4);
-                    segmentLength = (float)((YHLine)new BezierCurve(x1, y1, x2, y2, x3, y3, x4, y4)).Length;
+                    segmentLength = (float)new BezierCurve(x1, y1, x2, y2, x3, y3, x4, y4).Length;
                     // A Bezier segment is sampled at evenly spaced parameter values, about one per
                     // unit of curve length. Spacing along the curve is therefore only
                     // approximately one unit where the curve speeds up or slows down.
@@ -664,12 +664,12 @@ namespace MiriRen
                     {
                         linesAll.AddRange(MyMethod.GetLinesFromShapeline(curslide, shp));
                     }
-                    // Only the generated lines end up selected. Passing 0 to Select adds each one
+                    // Only the generated lines end up selected. Passing msoFalse to Select adds each one
                     // to the selection rather than replacing it.
                     selection.Unselect();
                     foreach (Shape shp in linesAll)
                     {
-                        shp.Select(0);
+                        shp.Select(MsoTriState.msoFalse);
                     }
                     return linesAll.Count > 0;
                 }

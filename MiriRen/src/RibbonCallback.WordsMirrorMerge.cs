@@ -55,7 +55,7 @@ namespace MiriRen
             
             foreach (Shape item in list)
 			{
-                Slide sld = sel.SlideRange[1] as Slide;
+                Slide sld = sel.SlideRange[1];
                 // A rectangle with the text box's bounds, minus the text box, leaves the rectangle
                 // with the text cut out of it.
                 Shape shape = sld.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, item.Left, item.Top, item.Width, item.Height);
