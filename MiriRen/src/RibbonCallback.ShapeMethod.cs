@@ -113,7 +113,7 @@ namespace MiriRen
             List<Shape> shapesTemp = new List<Shape>();
             // The first selected shape is the path. Every shape after it is distributed along that
             // path.
-            List<Shape> shapesTTT = selection.ShapeRange.ToList(2, selection.ShapeRange.Count);
+            List<Shape> shapesToPlace = selection.ShapeRange.ToList(2, selection.ShapeRange.Count);
 
             if (selection.ShapeRange[1].Type != MsoShapeType.msoGroup
                 && selection.ShapeRange[1].Type != MsoShapeType.msoFreeform
@@ -207,12 +207,12 @@ namespace MiriRen
             }
 
             List<PointF> iniLefttops = new List<PointF>();
-            shapesTTT.ForEach(s => iniLefttops.Add(new PointF(s.Left, s.Top)));
+            shapesToPlace.ForEach(s => iniLefttops.Add(new PointF(s.Left, s.Top)));
             List<float> iniRotations = new List<float>();
-            shapesTTT.ForEach(s => iniRotations.Add(s.Rotation));
+            shapesToPlace.ForEach(s => iniRotations.Add(s.Rotation));
             // The preview form moves the shapes itself. The original positions and rotations are
             // passed in so it can work from them, and so a cancel can restore them below.
-            MiriRen.UI.FrmDisplayShape frmDispPreview = new UI.FrmDisplayShape(App, isClose, shapesTTT, distanceList, points, slopDegrees, iniLefttops, iniRotations);
+            MiriRen.UI.FrmDisplayShape frmDispPreview = new UI.FrmDisplayShape(App, isClose, shapesToPlace, distanceList, points, slopDegrees, iniLefttops, iniRotations);
             NativeWindow nativeWin = NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
             if (frmDispPreview.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -220,11 +220,11 @@ namespace MiriRen
             }
             else
             {
-                for (int i = 0; i < shapesTTT.Count; i++)
+                for (int i = 0; i < shapesToPlace.Count; i++)
                 {
-                    shapesTTT[i].Left = iniLefttops[i].X;
-                    shapesTTT[i].Top = iniLefttops[i].Y;
-                    shapesTTT[i].Rotation = iniRotations[i];
+                    shapesToPlace[i].Left = iniLefttops[i].X;
+                    shapesToPlace[i].Top = iniLefttops[i].Y;
+                    shapesToPlace[i].Rotation = iniRotations[i];
                 }
             }
             // The temporary freeforms made for straight lines are removed on both the accept and
@@ -631,7 +631,7 @@ namespace MiriRen
             }
             // The new lines are built from the current selection, so this must run before the
             // originals are hidden or deleted.
-            if (!btnBreakLines_Click_0()) return;
+            if (!BreakSelectionIntoLines()) return;
             switch ((BackupOption)CustomSettings.Default.BreaklineBackupOption)
             {
                 case BackupOption.Hide:
@@ -646,7 +646,7 @@ namespace MiriRen
             }
         }
 
-        private bool btnBreakLines_Click_0()
+        private bool BreakSelectionIntoLines()
         {
             try
             {
