@@ -168,12 +168,12 @@ namespace MiriRen
                     }
 
                     // Only the first path of the shape's geometry is checked for a close element.
-                    XElement xle = shp.GetShapePathLstXml(true).Elements().Where(ele => ele.Name.LocalName == "path").ToList()[0];
-                    int iclose = xle.Elements().Where(c => c.Name.LocalName == "close").Count();
+                    XElement firstPath = shp.GetShapePathLstXml(true).Elements().Where(ele => ele.Name.LocalName == "path").ToList()[0];
+                    int closeCount = firstPath.Elements().Where(c => c.Name.LocalName == "close").Count();
                     // For a closed outline, a copy of the start node is added at the end
                     // whenever the last node is more than 1 unit (squared distance) away from the
                     // first. This makes the sampled path return to its starting point.
-                    if (iclose > 0)
+                    if (closeCount > 0)
                     {
                         float x = 0, y = 0, xend = 0, yend = 0;
                         shp.Nodes[1].PointF(ref x, ref y);
@@ -200,10 +200,10 @@ namespace MiriRen
             List<float> distanceList = new List<float>();
             List<PointF> points = new List<PointF>();
             List<float> slopDegrees = new List<float>();
-            float dbConstDistance = 0;
+            float totalDistance = 0;
             foreach (Shape shp in shapes)
             {
-                dbConstDistance = GetShapeLineSplitPoint(shp, dbConstDistance, distanceList, points, isClose, slopDegrees);
+                totalDistance = GetShapeLineSplitPoint(shp, totalDistance, distanceList, points, isClose, slopDegrees);
             }
 
             List<PointF> iniLefttops = new List<PointF>();
@@ -341,38 +341,38 @@ namespace MiriRen
         public void AlongByNodes()
         {
             Selection sel = App.ActiveWindow.Selection;
-            List<Shape> slctShapes = new List<Shape>();
-            Shape frmShape = null; List<Shape> otherShapes = new List<Shape>();
+            List<Shape> selected = new List<Shape>();
+            Shape pathShape = null; List<Shape> otherShapes = new List<Shape>();
             if (sel.Type == PpSelectionType.ppSelectionShapes)
             {
-                slctShapes = sel.ShapeRange.ToList(1,0);
+                selected = sel.ShapeRange.ToList(1,0);
             }
-            if (slctShapes.Count == 0) return;
+            if (selected.Count == 0) return;
 
-            foreach (Shape shp in slctShapes)
+            foreach (Shape shp in selected)
             {
                 if (shp.Type == MsoShapeType.msoFreeform || shp.Type == MsoShapeType.msoLine
                     || shp.Type == MsoShapeType.msoAutoShape)
                 {
-                    frmShape = shp; break;
+                    pathShape = shp; break;
                 }
             }
-            if (frmShape == null) return;
+            if (pathShape == null) return;
 
-            int frmShapeIndex = slctShapes.IndexOf(frmShape);
+            int pathShapeIndex = selected.IndexOf(pathShape);
             // Only the shapes selected after the first vector shape are placed. Shapes selected
             // before it are ignored.
-            otherShapes = slctShapes.Skip(frmShapeIndex + 1).ToList();
+            otherShapes = selected.Skip(pathShapeIndex + 1).ToList();
             if (otherShapes.Count == 0) return;
             // Control points are dropped, so shapes are centred only on the path's anchor nodes.
-            List<PpShapeNode> fshpNodes = frmShape.GetShapeNodes().
+            List<PpShapeNode> pathNodes = pathShape.GetShapeNodes().
                 Where(node => node.SegmentType != PpSegmentType.Control).ToList();
             // Extra shapes or extra nodes are left unused. Pairing stops at the shorter list.
-            int count = Math.Min(fshpNodes.Count, otherShapes.Count);
+            int count = Math.Min(pathNodes.Count, otherShapes.Count);
             for (int i = 0; i < count; i++)
             {
-                otherShapes[i].Left = fshpNodes[i].X - otherShapes[i].Width / 2;
-                otherShapes[i].Top = fshpNodes[i].Y - otherShapes[i].Height / 2;
+                otherShapes[i].Left = pathNodes[i].X - otherShapes[i].Width / 2;
+                otherShapes[i].Top = pathNodes[i].Y - otherShapes[i].Height / 2;
             }
         }
 
@@ -385,8 +385,8 @@ namespace MiriRen
                 shapes = sel.ShapeRange.ToList(1, 0);
             }
             if (shapes.Count == 0) return;
-            Shape spgen = shapes[shapes.Count - 1];
-            if (spgen.Type != MsoShapeType.msoFreeform && spgen.Type != MsoShapeType.msoAutoShape)
+            Shape boundary = shapes[shapes.Count - 1];
+            if (boundary.Type != MsoShapeType.msoFreeform && boundary.Type != MsoShapeType.msoAutoShape)
             {
                 MessageBox.Show("错误：【边界形状不是矢量图形】\n" +
                     "请至少选择两个形状\n要求最后一个为矢量形状，\n将其他形状随机分布在最后一个形状的内部");
@@ -400,21 +400,21 @@ namespace MiriRen
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
                 for (int i = 1; i <= slide.Shapes.Count; i++)
                 {
-                    if (slide.Shapes[i] != spgen)
+                    if (slide.Shapes[i] != boundary)
                     {
                         otherShapes.Add(slide.Shapes[i]);
                     }
                 }
             }
 
-            float width = spgen.Width, height = spgen.Height;
-            float xCenter = spgen.Left + spgen.Width / 2, yCenter = spgen.Top + spgen.Height / 2;
+            float width = boundary.Width, height = boundary.Height;
+            float xCenter = boundary.Left + boundary.Width / 2, yCenter = boundary.Top + boundary.Height / 2;
             // This value is computed but not used below.
             float radius = (float)Math.Sqrt(width * width + height * height) / 2;
             Random rndm = new Random(DateTime.Now.Millisecond);
 
             int k = 0;
-            List<Shape> newshps = new List<Shape>();
+            List<Shape> outside = new List<Shape>();
             do
             {
                 k++;
@@ -427,26 +427,26 @@ namespace MiriRen
                     shp.Left = xCenter + xr - shp.Width / 2;
                     shp.Top = yCenter + yr - shp.Height / 2;
                 }
-                List<PointF> possss = otherShapes.Select(shp => new PointF(shp.Left + shp.Width / 2,
+                List<PointF> centers = otherShapes.Select(shp => new PointF(shp.Left + shp.Width / 2,
                     shp.Top + shp.Height / 2)).ToList();
-                bool[] isposs = MyMethod.IsPointsInShape(spgen, possss);
-                newshps.Clear();
+                bool[] isInside = MyMethod.IsPointsInShape(boundary, centers);
+                outside.Clear();
                 for (int i = otherShapes.Count - 1; i >= 0; i--)
                 {
-                    if (!isposs[i])
+                    if (!isInside[i])
                     {
-                        newshps.Add(otherShapes[i]);
+                        outside.Add(otherShapes[i]);
                     }
                 }
                 // k is always at least 1 here, so only the shapes whose centres fell outside are
                 // retried on the next pass.
-                if (k >= 1) otherShapes = newshps.ToList();
+                if (k >= 1) otherShapes = outside.ToList();
                 // The sampling box shrinks by 10% each pass so that retries move towards the
                 // centre. After at most 11 passes, any remaining shapes are left where they last
                 // landed.
                 width *= 0.9f;
                 height *= 0.9f;
-            } while (newshps.Count > 0 && k <= 10);
+            } while (outside.Count > 0 && k <= 10);
         }
 
         public void RemoveOverShapes()
