@@ -49,8 +49,7 @@ namespace MiriRen
             oShapes.ForEach(s => s.Select(MsoTriState.msoFalse));
             App.ActiveWindow.Selection.Copy();
 
-            object r = Clipboard.GetData(PpXml.ShapeClipboardFormat);
-            using (MemoryStream ms = r as MemoryStream)
+            using (MemoryStream ms = Clipboard.GetData(PpXml.ShapeClipboardFormat) as MemoryStream)
             {
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Flush();
@@ -68,9 +67,9 @@ namespace MiriRen
                     // Names are taken in document order from each sp's cNvPr. They are reapplied
                     // by position after pasting, so the paste must return shapes in the same order
                     // they were copied.
-                    List<XElement> l = xdoc.Descendants().Where(n => n.Name.LocalName == "sp").ToList();
-                    List<XElement> l2 = l.Descendants().Where(n => n.Name.LocalName == "cNvPr").ToList();
-                    foreach (XElement x in l2)
+                    List<XElement> spElements = xdoc.Descendants().Where(n => n.Name.LocalName == "sp").ToList();
+                    List<XElement> cNvPrElements = spElements.Descendants().Where(n => n.Name.LocalName == "cNvPr").ToList();
+                    foreach (XElement x in cNvPrElements)
                     {
                         foreach (XAttribute a in x.Attributes())
                         {
@@ -84,8 +83,8 @@ namespace MiriRen
 
                     // Removing every close element from every path makes each subpath open. That
                     // is the one change this round trip makes to the geometry.
-                    List<XElement> l3 = xdoc.Descendants().Where(n => n.Name.LocalName == "path").ToList();
-                    foreach (XElement item in l3)
+                    List<XElement> paths = xdoc.Descendants().Where(n => n.Name.LocalName == "path").ToList();
+                    foreach (XElement item in paths)
                     {
                         item.Elements().Where(n => n.Name.LocalName == "close").Remove();
                     }
@@ -490,34 +489,34 @@ namespace MiriRen
 
                 // The segment-type list is read through index i from 1 to Nodes.Count, so it is
                 // expected to have an entry at each node index, with index 0 unused.
-                List<PpSegmentType> ts = PpXml.MelviniaSegmentTypeList(s);
+                List<PpSegmentType> segmentTypes = PpXml.MelviniaSegmentTypeList(s);
 
-                List<ShapeNode> l = new List<ShapeNode>();
+                List<ShapeNode> runNodes = new List<ShapeNode>();
 
 
-                // l collects a run of consecutive line endpoints that lie roughly on one straight
-                // line. Whenever the run ends, its inner points are spread evenly and l is
-                // cleared.
+                // runNodes collects a run of consecutive line endpoints that lie roughly on one
+                // straight line. Whenever the run ends, its inner points are spread evenly and
+                // runNodes is cleared.
                 for (int i = 1; i <= s.Nodes.Count; i++)
                 {
 
-                    if (ts[i] == PpSegmentType.MoveTo || ts[i] == PpSegmentType.Control)
+                    if (segmentTypes[i] == PpSegmentType.MoveTo || segmentTypes[i] == PpSegmentType.Control)
                     {
 
-                        // startIndex is the node index of l[0]. Because l holds the l.Count nodes
-                        // just before i, that index is i - l.Count.
-                        UniformSegmentLineNodes(s, i - l.Count, l);
+                        // startIndex is the node index of runNodes[0]. Because runNodes holds the
+                        // runNodes.Count nodes just before i, that index is i - runNodes.Count.
+                        UniformSegmentLineNodes(s, i - runNodes.Count, runNodes);
 
-                        if (ts[i] == PpSegmentType.MoveTo) l.Add(s.Nodes[i]);
+                        if (segmentTypes[i] == PpSegmentType.MoveTo) runNodes.Add(s.Nodes[i]);
 
-                        else if (ts[i] == PpSegmentType.Control)
+                        else if (segmentTypes[i] == PpSegmentType.Control)
                         {
 
                             // For a curve segment, the control points are skipped, and the curve's
                             // end node starts the next run.
                             i += 2;
 
-                            l.Add(s.Nodes[i]);
+                            runNodes.Add(s.Nodes[i]);
 
                         }
 
@@ -526,14 +525,14 @@ namespace MiriRen
                     else
                     {
 
-                        if (l.Count <= 1) l.Add(s.Nodes[i]);
+                        if (runNodes.Count <= 1) runNodes.Add(s.Nodes[i]);
 
                         else
                         {
 
                             float x1 = 0, y1 = 0, x2 = 0, y2 = 0, x3 = 0, y3 = 0;
-                            PpExtensions.PointF(l[l.Count - 2], ref x1, ref y1);
-                            PpExtensions.PointF(l[l.Count - 1], ref x2, ref y2);
+                            PpExtensions.PointF(runNodes[runNodes.Count - 2], ref x1, ref y1);
+                            PpExtensions.PointF(runNodes[runNodes.Count - 1], ref x2, ref y2);
                             PpExtensions.PointF(s.Nodes[i], ref x3, ref y3);
                             double a1 = WelteRo.YHMath.Angle(x1, y1, x2, y2);
                             double a2 = WelteRo.YHMath.Angle(x2, y2, x3, y3);
@@ -542,17 +541,17 @@ namespace MiriRen
                             // A point stays in the run when its direction is within 5 degrees of
                             // the previous step's direction. The test against 355 handles angles
                             // that wrap around 0/360, for example 2 and 358.
-                            if (Math.Abs(a1 - a2) < 5 || Math.Abs(a1 - a2) > 355) l.Add(s.Nodes[i]);
+                            if (Math.Abs(a1 - a2) < 5 || Math.Abs(a1 - a2) > 355) runNodes.Add(s.Nodes[i]);
 
                             else
                             {
 
                                 // The corner ends this run and starts the next one.
-                                ShapeNode corner = l[l.Count - 1];
-                                UniformSegmentLineNodes(s, i - l.Count, l);
+                                ShapeNode corner = runNodes[runNodes.Count - 1];
+                                UniformSegmentLineNodes(s, i - runNodes.Count, runNodes);
 
-                                l.Add(corner);
-                                l.Add(s.Nodes[i]);
+                                runNodes.Add(corner);
+                                runNodes.Add(s.Nodes[i]);
 
                             }
 
@@ -563,7 +562,7 @@ namespace MiriRen
 
                 }
                 // The run still open at the last node is spread as well.
-                UniformSegmentLineNodes(s, s.Nodes.Count + 1 - l.Count, l);
+                UniformSegmentLineNodes(s, s.Nodes.Count + 1 - runNodes.Count, runNodes);
 
 
             }
