@@ -740,12 +740,12 @@ namespace MiriRen
 
                         PpSegmentLine.Points(s, n, ref x1, ref y1, ref x2, ref y2);
 
-                        float x_ = (x1 + x2) / 2f;
+                        float midX = (x1 + x2) / 2f;
 
-                        float y_ = (y1 + y2) / 2f;
+                        float midY = (y1 + y2) / 2f;
 
                         // The line's midpoint is inserted, and n is advanced past it.
-                        s.Nodes.Insert(n, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x_, y_);
+                        s.Nodes.Insert(n, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, midX, midY);
 
                         n++;
 
@@ -758,7 +758,7 @@ namespace MiriRen
 
                         WelteRo.BezierCurve bz = new WelteRo.BezierCurve(x1, y1, x2, y2, x3, y3, x, y);
 
-                        double l = bz.Length;
+                        double length = bz.Length;
 
 
                         x0 = x1; y0 = y1;
@@ -772,10 +772,10 @@ namespace MiriRen
                         // The loop stops at the first t where the sum reaches half of the curve
                         // length, which gives an approximate arc-length midpoint. The result
                         // depends on Length and the chord sum measuring the curve in the same way.
-                        while (sum < l / 2d)
+                        while (sum < length / 2d)
                         {
 
-                            double z0 = x0, y0_ = y0;
+                            double prevX = x0, prevY = y0;
 
                             t += 0.001f;
 
@@ -783,7 +783,7 @@ namespace MiriRen
 
                             y0 = WelteRo.BezierCurve.Bezier3(y1, y2, y3, y, t);
 
-                            double dx = x0 - z0, dy = y0 - y0_;
+                            double dx = x0 - prevX, dy = y0 - prevY;
 
                             double d = Math.Sqrt(dx * dx + dy * dy);
 
@@ -882,7 +882,7 @@ namespace MiriRen
 
 
         private void DeleteNodes(double accuracy = 0.5d
-            , bool disOption = false, double dis = 15d, double angle2 = 60d
+            , bool disOption = false, double dis = 15d, double angle = 60d
             , string angleOption = "corner")
         {
 
@@ -896,21 +896,21 @@ namespace MiriRen
                 // A simplified copy is built. The original is replaced only if the copy really has
                 // fewer nodes; otherwise the copy is thrown away, so the selection is never left
                 // with two shapes.
-                Shape o = ShapeMethod.DeleteNodesOnSameStraightLine(s, accuracy, disOption, dis, angle2, angleOption);
+                Shape simplified = ShapeMethod.DeleteNodesOnSameStraightLine(s, accuracy, disOption, dis, angle, angleOption);
 
-                if (o != null)
+                if (simplified != null)
                 {
 
                     int oldCount = s.Nodes.Count;
 
-                    int newCount = o.Nodes.Count;
+                    int newCount = simplified.Nodes.Count;
 
                     if (oldCount > newCount)
                     {
 
                         s.Delete();
 
-                        o.Select();
+                        simplified.Select();
 
                         MessageBox.Show(string.Format("完成！ 共删除 {0} 个顶点", oldCount - newCount));
 
@@ -920,7 +920,7 @@ namespace MiriRen
                     {
 
 
-                        o.Delete();
+                        simplified.Delete();
 
                         MessageBox.Show("没有减少顶点");
 
@@ -1213,7 +1213,7 @@ namespace MiriRen
 
                 float x2 = s2.Left + s2.Width / 2;
 
-                float rx = (x1 + x2) / 2, ry = (y1 + y2) / 2;
+                float cx = (x1 + x2) / 2, cy = (y1 + y2) / 2;
 
                 // The circle is centred on the midpoint of the two centres with half their
                 // distance as radius, so the two centres lie at the ends of a diameter.
@@ -1222,7 +1222,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, rx - r, ry - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, cx - r, cy - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 
@@ -1273,15 +1273,15 @@ namespace MiriRen
                 WelteRo.YHMath.MidPerpendicularLine(p1, p2, out a, out b, out c);
 
 
-                double a1, a2, c1;
+                double a1, b1, c1;
 
-                WelteRo.YHMath.MidPerpendicularLine(p1, p3, out a1, out a2, out c1);
+                WelteRo.YHMath.MidPerpendicularLine(p1, p3, out a1, out b1, out c1);
 
 
                 // The circumcentre is where the perpendicular bisectors of p1p2 and p1p3 meet. If
                 // the three centres lie on one line, the bisectors are parallel and there is no
                 // such point.
-                PointF p = WelteRo.YHMath.SolveLinearEquation(a, b, c, a1, a2, c1);
+                PointF p = WelteRo.YHMath.SolveLinearEquation(a, b, c, a1, b1, c1);
 
 
                 float r = (float)WelteRo.YHMath.Distance(p1, p);
