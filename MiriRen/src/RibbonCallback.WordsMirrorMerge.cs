@@ -82,8 +82,6 @@ namespace MiriRen
         {
             Selection sel = App.ActiveWindow.Selection;
             Slide sld = App.ActiveWindow.View.Slide as Slide;
-            string gvml = "Art::GVML ClipFormat";
-            string formatString = "clipboard/drawings/drawing1.xml";
             string lockString = "spLocks";
             if (sel.Type != PpSelectionType.ppSelectionShapes)
             {
@@ -92,12 +90,12 @@ namespace MiriRen
             }
             
             List<Shape> shapes = new List<Shape>();
-            ShapeRange shapes2 = sel.ShapeRange;
+            ShapeRange selected = sel.ShapeRange;
             if (sel.HasChildShapeRange)
             {
-                shapes2 = sel.ChildShapeRange;
+                selected = sel.ChildShapeRange;
             }
-            foreach (Shape item in shapes2)
+            foreach (Shape item in selected)
 			{
                 if(item.Type == MsoShapeType.msoTextBox)
                 {
@@ -121,11 +119,11 @@ namespace MiriRen
                 // Pasting the text box as an enhanced metafile gives a picture whose ungrouped
                 // contents are separate drawing shapes. Text boxes later in the loop come first
                 // here, so if ungrouping fails, the ones already converted stay converted.
-                Shape temp = sld.Shapes.PasteSpecial(NetOffice.PowerPointApi.Enums.PpPasteDataType.ppPasteEnhancedMetafile)[1];
+                Shape metafile = sld.Shapes.PasteSpecial(NetOffice.PowerPointApi.Enums.PpPasteDataType.ppPasteEnhancedMetafile)[1];
                 Shape shpParent = null;
                 try
                 {
-                    shpParent= temp.Ungroup()[1];
+                    shpParent= metafile.Ungroup()[1];
                 }
                 catch
                 {
@@ -168,19 +166,17 @@ namespace MiriRen
                     item.Copy();
                     // The GVML clipboard format holds a zip package of DrawingML parts, and the
                     // copied shape's drawing is the clipboard/drawings/drawing1.xml entry.
-                    object d = Clipboard.GetData(gvml);
-
-                    MemoryStream ms = d as MemoryStream;
+                    MemoryStream ms = Clipboard.GetData(PpXml.ShapeClipboardFormat) as MemoryStream;
 
 
                     var zip = ZipFile.Read(ms);
                     if (zip != null)
                     {
-                        ZipEntry item2 = zip[formatString];
-                        if (item2 != null && !item2.IsDirectory)
+                        ZipEntry drawingEntry = zip[PpXml.ShapeFilename];
+                        if (drawingEntry != null && !drawingEntry.IsDirectory)
                         {
                             MemoryStream ms3 = new MemoryStream();
-                            item2.Extract(ms3);
+                            drawingEntry.Extract(ms3);
                             // Extract leaves the stream at its end, so it must be rewound or
                             // XDocument.Load reads nothing. The same applies to ms2 before
                             // UpdateEntry.
@@ -189,9 +185,9 @@ namespace MiriRen
                             // Only the first element whose local name is spLocks is removed.
                             // DrawingML keeps shape locks there, so the re-pasted copy carries
                             // none of the locks the metafile piece had.
-                            foreach (XElement item3 in xml.Descendants().Where(s => s.Name.LocalName == lockString))
+                            foreach (XElement locks in xml.Descendants().Where(s => s.Name.LocalName == lockString))
                             {
-                                item3.Remove();
+                                locks.Remove();
                                 break;
                             }
                             MemoryStream ms2= new MemoryStream();
@@ -200,7 +196,7 @@ namespace MiriRen
                          
                             ms2.Flush();
                             ms2.Seek(0, SeekOrigin.Begin);
-                            zip.UpdateEntry(formatString,ms2);
+                            zip.UpdateEntry(PpXml.ShapeFilename,ms2);
 
                             
                             MemoryStream ms4 = new MemoryStream();
@@ -210,7 +206,7 @@ namespace MiriRen
                             // The rebuilt package replaces the clipboard content, so the Paste
                             // below creates the shape from the edited XML rather than from the
                             // original copy.
-                            Clipboard.SetData(gvml, ms4);
+                            Clipboard.SetData(PpXml.ShapeClipboardFormat, ms4);
                             ShapeRange range = sld.Shapes.Paste();
                             Shape pasted = range[1];
                             pasted.Left = item.Left;
@@ -256,14 +252,14 @@ namespace MiriRen
 
         public void DotGrid2()
         {
-            FrmDotGridMultThread 点格Mode = new FrmDotGridMultThread(App);
-            点格Mode.Show(AppCache.NativeWindow);
+            FrmDotGridMultThread form = new FrmDotGridMultThread(App);
+            form.Show(AppCache.NativeWindow);
         }
 
         public void DotGrid1()
         {
-            FrmDotGridSingleThread point1 = new FrmDotGridSingleThread();
-            point1.Show(AppCache.NativeWindow);
+            FrmDotGridSingleThread form = new FrmDotGridSingleThread();
+            form.Show(AppCache.NativeWindow);
         }
 
         /// <summary>
@@ -753,18 +749,18 @@ namespace MiriRen
             string preName = shape.Name;
             List<Shape> resultList = new List<Shape>();
             
-            int flag = 0;
+            int pieceNumber = 0;
             for (int i = 1; i <= rowsCount; i++)
             {
                 for (int j = 1; j <= columnCount; j++)
                 {
-                    flag++;
+                    pieceNumber++;
  
                     Shape temp = item.Duplicate()[1];
 
                     // Pieces are numbered row by row from 1. With 2 columns, row 2 column 1 is
                     // number 3.
-                    temp.Name = $"{preName}_裁图{flag}";
+                    temp.Name = $"{preName}_裁图{pieceNumber}";
                     temp.Left = item.Left;
                     temp.Top = item.Top;
                     // Crop amounts are in points of the current size. With width 300, 3 columns
