@@ -291,7 +291,7 @@ namespace MiriRen
 
             //首先分离直线和曲线形状
             var lstShape = new List<Shape>();   //存储最终所有多边形形状
-            var lstL = new List<Shape>();       //内部变量，存储所有直线
+            var lineShapes = new List<Shape>(); //内部变量，存储所有直线
             foreach (Shape s in ss.ShapeRange)
             {
                 if (s.Type == MsoShapeType.msoAutoShape)        //自选图形，先转为矢量
@@ -308,7 +308,7 @@ namespace MiriRen
                     fb.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, p[1, 0], p[1, 1]);
                     Shape newS = fb.ConvertToShape();
                     lstShape.Add(newS);
-                    lstL.Add(newS);
+                    lineShapes.Add(newS);
                 }
                 else if (s.Type == MsoShapeType.msoFreeform)
                 {
@@ -379,12 +379,12 @@ namespace MiriRen
                                 // Neighbouring segments of one outline always meet at their shared
                                 // node, so that meeting point is dropped and not reported as a
                                 // crossing.
-                                bool p1 = lstLine[i].EndIndex == lstLine[j].StartIndex;
-                                bool p2 = lstLine[i].StartIndex == lstLine[j].EndIndex;
+                                bool endMeetsStart = lstLine[i].EndIndex == lstLine[j].StartIndex;
+                                bool startMeetsEnd = lstLine[i].StartIndex == lstLine[j].EndIndex;
                                 // The closing segment runs from the last node back to node 1, so
                                 // the first and last segments also count as neighbours.
-                                bool p3 = lstLine[i].StartIndex == 1 && lstLine[j].EndIndex == lstLine[i].PpShape.Nodes.Count;
-                                if (p1 || p2 || p3) cpoints.RemoveAt(k);
+                                bool firstMeetsLast = lstLine[i].StartIndex == 1 && lstLine[j].EndIndex == lstLine[i].PpShape.Nodes.Count;
+                                if (endMeetsStart || startMeetsEnd || firstMeetsLast) cpoints.RemoveAt(k);
                             }
 
                         }
@@ -400,19 +400,19 @@ namespace MiriRen
                 for (int j = 0; j < lstCurve.Count; j++)
                 {
                     cpoints = YHMath.CalculateCrossPoint(lstLine[i], lstCurve[j]);
-                    bool p1 = lstLine[i].PpShape != lstCurve[j].PpShape;
-                    bool p2 = (lstLine[i].StartIndex == lstCurve[j].EndIndex)
-                              || (lstLine[i].EndIndex == lstCurve[j].StartIndex);
+                    bool differentShapes = lstLine[i].PpShape != lstCurve[j].PpShape;
+                    bool adjacent = (lstLine[i].StartIndex == lstCurve[j].EndIndex)
+                                    || (lstLine[i].EndIndex == lstCurve[j].StartIndex);
                     // A line and a curve that follow each other in the same shape share their end
                     // node; that pair is skipped entirely.
-                    if (!p1 && p2) continue;
+                    if (!differentShapes && adjacent) continue;
                     for (int k = cpoints.Count - 1; k >= 0; k--)
                     {
                         //去除为线段端点的交点
-                        var p0 = YHMath.PointIsInList(cpoints[k],
-                                                      lstLine[i].StartPoint, lstLine[i].EndPoint,
-                                                      lstCurve[j].StartPoint, lstCurve[j].EndPoint);
-                        if (p0)
+                        var isEndPoint = YHMath.PointIsInList(cpoints[k],
+                                                              lstLine[i].StartPoint, lstLine[i].EndPoint,
+                                                              lstCurve[j].StartPoint, lstCurve[j].EndPoint);
+                        if (isEndPoint)
                             cpoints.RemoveAt(k);
                     }
 
@@ -422,15 +422,15 @@ namespace MiriRen
 
             // Curve against curve is handled in a single call over all curves, whatever shape they
             // come from.
-            var lc = lstCurve.Select(c => new BezierCurve(c.StartPoint, c.ControlPoint1, c.ControlPoint2, c.EndPoint)).ToList();
-            cpoints = YHMath.CalculateCrossPoint(lc);
+            var curves = lstCurve.Select(c => new BezierCurve(c.StartPoint, c.ControlPoint1, c.ControlPoint2, c.EndPoint)).ToList();
+            cpoints = YHMath.CalculateCrossPoint(curves);
 
             lstCPoint.AddRange(cpoints);
 
             //去除直线
-            for (int i = lstL.Count - 1; i >= 0; i--)
+            for (int i = lineShapes.Count - 1; i >= 0; i--)
             {
-                lstL[i].Delete();
+                lineShapes[i].Delete();
             }
 
             List<Shape> csBox = new List<Shape>();
