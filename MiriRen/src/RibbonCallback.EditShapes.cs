@@ -215,7 +215,7 @@ namespace MiriRen
 
                 if (ss.Type == PpSelectionType.ppSelectionShapes)
                 {
-                    List<Shape> l = new List<Shape>();
+                    List<Shape> freeforms = new List<Shape>();
                     foreach (Shape s in ss.ShapeRange)
                     {
                         // After conversion the shape reports as a freeform, so the following check
@@ -227,21 +227,21 @@ namespace MiriRen
                         }
                         if (s.Type == MsoShapeType.msoFreeform)
                         {
-                            l.Add(s);
+                            freeforms.Add(s);
                         }
                     }
 
                     List<Shape> newS = new List<Shape>();
-                    foreach (Shape s in l)
+                    foreach (Shape s in freeforms)
                     {
-                        var res = ShapeMethod.RoundCorner(slide, s, roundCorner);
+                        var rounded = ShapeMethod.RoundCorner(slide, s, roundCorner);
                         // The new rounded shape takes over the original's formatting; the
                         // originals are then deleted.
                         s.PickUp();
-                        res.Apply();
-                        newS.Add(res);
+                        rounded.Apply();
+                        newS.Add(rounded);
                     }
-                    l.Delete();
+                    freeforms.Delete();
 
                 }
 
@@ -253,15 +253,15 @@ namespace MiriRen
         /// </summary>
         public void RoundCornerTool2()
         {
-            var v = new FrmRoundCornerTool2();
-            v.FormClosing += (sender, e) =>
+            var form = new FrmRoundCornerTool2();
+            form.FormClosing += (sender, e) =>
                              {
                                  // When the form closes, the application is brought back to the
                                  // front and made visible again.
                                  Addin.app.Activate();
                                  Addin.app.Visible = MsoTriState.msoTrue;
                              };
-            v.Show(AppCache.NativeWindow);
+            form.Show(AppCache.NativeWindow);
         }
 
 
@@ -489,9 +489,9 @@ namespace MiriRen
         /// </summary>
         public void CreatLowPoly()
         {
-            var sr = Addin.app.ActiveWindow.Selection;
-            if (sr.Type != PpSelectionType.ppSelectionShapes
-                || (sr.ShapeRange.Count == 1 && sr.ShapeRange[1].Type != MsoShapeType.msoGroup))
+            var sel = Addin.app.ActiveWindow.Selection;
+            if (sel.Type != PpSelectionType.ppSelectionShapes
+                || (sel.ShapeRange.Count == 1 && sel.ShapeRange[1].Type != MsoShapeType.msoGroup))
             {
                 MessageBox.Show("请选择三个以上的对象");
                 return;
@@ -502,18 +502,18 @@ namespace MiriRen
             List<Shape> shapes = new List<Shape>();
             bool isHasMask = false;
 
-            ShapeRange srr = sr.ShapeRange;
-            if (srr.Count == 1 && srr[1].Type == MsoShapeType.msoGroup)
+            ShapeRange range = sel.ShapeRange;
+            if (range.Count == 1 && range[1].Type == MsoShapeType.msoGroup)
             {
-                for (int i = 1; i <= srr[1].GroupItems.Count; i++)
+                for (int i = 1; i <= range[1].GroupItems.Count; i++)
                 {
-                    shapes.Add(srr[1].GroupItems[i]);
+                    shapes.Add(range[1].GroupItems[i]);
                 }
             }
             else
             {
-                baseShape = srr[1];
-                maskShape = srr[2];
+                baseShape = range[1];
+                maskShape = range[2];
                 // A mask counts only if the second shape lies strictly inside the first; the first
                 // shape is then used as the picture the colours are sampled from.
                 isHasMask = (maskShape.Left > baseShape.Left && maskShape.Top > baseShape.Top
@@ -521,9 +521,9 @@ namespace MiriRen
                 // With a mask the first shape is left out of the point set.
                 var start = isHasMask ? 2 : 1;
 
-                for (int i = start; i <= srr.Count; i++)
+                for (int i = start; i <= range.Count; i++)
                 {
-                    shapes.Add(srr[i]);
+                    shapes.Add(range[i]);
                 }
 
                 // A single group after the first shape is replaced by its members.
