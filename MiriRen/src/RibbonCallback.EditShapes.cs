@@ -110,11 +110,11 @@ namespace MiriRen
                 var y1 = shapes[0].Top + shapes[0].Height / 2;
                 // The first centre is snapped onto a node of the base outline if one matches, and
                 // the shape is moved to keep its centre there.
-                var ni = PpShapeNode.IndexOf(lstNodes, x1, y1);
-                if (ni >= 0)
+                var prevNodeIndex = PpShapeNode.IndexOf(lstNodes, x1, y1);
+                if (prevNodeIndex >= 0)
                 {
-                    x1 = lstNodes[ni].X;
-                    y1 = lstNodes[ni].Y;
+                    x1 = lstNodes[prevNodeIndex].X;
+                    y1 = lstNodes[prevNodeIndex].Y;
                     shapes[0].Left = x1 - shapes[0].Width / 2;
                     shapes[0].Top = y1 - shapes[0].Height / 2;
                 }
@@ -130,28 +130,28 @@ namespace MiriRen
                     var y2 = shapes[i].Top + shapes[i].Height / 2;        //点2
                     // Each later centre is matched against the base's nodes; on a match the shape
                     // is moved so its centre sits exactly on that node.
-                    var i2 = PpShapeNode.IndexOf(lstNodes, x2, y2, catchSelf: false);
+                    var nodeIndex = PpShapeNode.IndexOf(lstNodes, x2, y2, catchSelf: false);
 
                     //如果点1在此形状的节点上
-                    if (ni >= 0)
+                    if (prevNodeIndex >= 0)
                     {
                         //如果点2也在节点上
-                        if (i2 >= 0)
+                        if (nodeIndex >= 0)
                         {
-                            x2 = lstNodes[i2].X;
-                            y2 = lstNodes[i2].Y;
+                            x2 = lstNodes[nodeIndex].X;
+                            y2 = lstNodes[nodeIndex].Y;
                             shapes[i].Left = x2 - shapes[i].Width / 2;
                             shapes[i].Top = y2 - shapes[i].Height / 2;
 
                             //处理连接类型
-                            if (i2 - ni == 3)   //曲线连接
+                            if (nodeIndex - prevNodeIndex == 3)   //曲线连接
                             {
-                                var x22 = lstNodes[i2 - 2].X;
-                                var y22 = lstNodes[i2 - 2].Y;
-                                var x23 = lstNodes[i2 - 1].X;
-                                var y23 = lstNodes[i2 - 1].Y;
+                                var cx1 = lstNodes[nodeIndex - 2].X;
+                                var cy1 = lstNodes[nodeIndex - 2].Y;
+                                var cx2 = lstNodes[nodeIndex - 1].X;
+                                var cy2 = lstNodes[nodeIndex - 1].Y;
                                 fb.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner
-                                            , x22, y22, x23, y23, x2, y2);
+                                            , cx1, cy1, cx2, cy2, x2, y2);
                             }
                             else //直线连接
                             {
@@ -169,7 +169,7 @@ namespace MiriRen
                     {
                         fb.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x2, y2);
                     }
-                    ni = i2;
+                    prevNodeIndex = nodeIndex;
                 }
 
                 //生成自由线
