@@ -113,7 +113,7 @@ namespace MiriRen
             List<Shape> shapesTemp = new List<Shape>();
             // The first selected shape is the path. Every shape after it is distributed along that
             // path.
-            List<Shape> shapesTTT = selection.ShapeRange.ToList(2, selection.ShapeRange.Count);
+            List<Shape> shapesToPlace = selection.ShapeRange.ToList(2, selection.ShapeRange.Count);
 
             if (selection.ShapeRange[1].Type != MsoShapeType.msoGroup
                 && selection.ShapeRange[1].Type != MsoShapeType.msoFreeform
@@ -168,12 +168,12 @@ namespace MiriRen
                     }
 
                     // Only the first path of the shape's geometry is checked for a close element.
-                    XElement xle = shp.GetShapePathLstXml(true).Elements().Where(ele => ele.Name.LocalName == "path").ToList()[0];
-                    int iclose = xle.Elements().Where(c => c.Name.LocalName == "close").Count();
+                    XElement firstPath = shp.GetShapePathLstXml(true).Elements().Where(ele => ele.Name.LocalName == "path").ToList()[0];
+                    int closeCount = firstPath.Elements().Where(c => c.Name.LocalName == "close").Count();
                     // For a closed outline, a copy of the start node is added at the end
                     // whenever the last node is more than 1 unit (squared distance) away from the
                     // first. This makes the sampled path return to its starting point.
-                    if (iclose > 0)
+                    if (closeCount > 0)
                     {
                         float x = 0, y = 0, xend = 0, yend = 0;
                         shp.Nodes[1].PointF(ref x, ref y);
@@ -200,19 +200,19 @@ namespace MiriRen
             List<float> distanceList = new List<float>();
             List<PointF> points = new List<PointF>();
             List<float> slopDegrees = new List<float>();
-            float dbConstDistance = 0;
+            float totalDistance = 0;
             foreach (Shape shp in shapes)
             {
-                dbConstDistance = GetShapeLineSplitPoint(shp, dbConstDistance, distanceList, points, isClose, slopDegrees);
+                totalDistance = GetShapeLineSplitPoint(shp, totalDistance, distanceList, points, isClose, slopDegrees);
             }
 
             List<PointF> iniLefttops = new List<PointF>();
-            shapesTTT.ForEach(s => iniLefttops.Add(new PointF(s.Left, s.Top)));
+            shapesToPlace.ForEach(s => iniLefttops.Add(new PointF(s.Left, s.Top)));
             List<float> iniRotations = new List<float>();
-            shapesTTT.ForEach(s => iniRotations.Add(s.Rotation));
+            shapesToPlace.ForEach(s => iniRotations.Add(s.Rotation));
             // The preview form moves the shapes itself. The original positions and rotations are
             // passed in so it can work from them, and so a cancel can restore them below.
-            MiriRen.UI.FrmDisplayShape frmDispPreview = new UI.FrmDisplayShape(App, isClose, shapesTTT, distanceList, points, slopDegrees, iniLefttops, iniRotations);
+            MiriRen.UI.FrmDisplayShape frmDispPreview = new UI.FrmDisplayShape(App, isClose, shapesToPlace, distanceList, points, slopDegrees, iniLefttops, iniRotations);
             NativeWindow nativeWin = NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
             if (frmDispPreview.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -220,11 +220,11 @@ namespace MiriRen
             }
             else
             {
-                for (int i = 0; i < shapesTTT.Count; i++)
+                for (int i = 0; i < shapesToPlace.Count; i++)
                 {
-                    shapesTTT[i].Left = iniLefttops[i].X;
-                    shapesTTT[i].Top = iniLefttops[i].Y;
-                    shapesTTT[i].Rotation = iniRotations[i];
+                    shapesToPlace[i].Left = iniLefttops[i].X;
+                    shapesToPlace[i].Top = iniLefttops[i].Y;
+                    shapesToPlace[i].Rotation = iniRotations[i];
                 }
             }
             // The temporary freeforms made for straight lines are removed on both the accept and
@@ -298,7 +298,7 @@ namespace MiriRen
                 else if (sts[sindex + 1] == PpSegmentType.Control)
                 {
                     PpBezierCurve.Points(shape, sindex, ref x1, ref y1, ref x2, ref y2, ref x3, ref y3, ref x4, ref y4);
-                    segmentLength = (float)((YHLine)new BezierCurve(x1, y1, x2, y2, x3, y3, x4, y4)).Length;
+                    segmentLength = (float)new BezierCurve(x1, y1, x2, y2, x3, y3, x4, y4).Length;
                     // A Bezier segment is sampled at evenly spaced parameter values, about one per
                     // unit of curve length. Spacing along the curve is therefore only
                     // approximately one unit where the curve speeds up or slows down.
@@ -341,38 +341,38 @@ namespace MiriRen
         public void AlongByNodes()
         {
             Selection sel = App.ActiveWindow.Selection;
-            List<Shape> slctShapes = new List<Shape>();
-            Shape frmShape = null; List<Shape> otherShapes = new List<Shape>();
+            List<Shape> selected = new List<Shape>();
+            Shape pathShape = null; List<Shape> otherShapes = new List<Shape>();
             if (sel.Type == PpSelectionType.ppSelectionShapes)
             {
-                slctShapes = sel.ShapeRange.ToList(1,0);
+                selected = sel.ShapeRange.ToList(1,0);
             }
-            if (slctShapes.Count == 0) return;
+            if (selected.Count == 0) return;
 
-            foreach (Shape shp in slctShapes)
+            foreach (Shape shp in selected)
             {
                 if (shp.Type == MsoShapeType.msoFreeform || shp.Type == MsoShapeType.msoLine
                     || shp.Type == MsoShapeType.msoAutoShape)
                 {
-                    frmShape = shp; break;
+                    pathShape = shp; break;
                 }
             }
-            if (frmShape == null) return;
+            if (pathShape == null) return;
 
-            int frmShapeIndex = slctShapes.IndexOf(frmShape);
+            int pathShapeIndex = selected.IndexOf(pathShape);
             // Only the shapes selected after the first vector shape are placed. Shapes selected
             // before it are ignored.
-            otherShapes = slctShapes.Skip(frmShapeIndex + 1).ToList();
+            otherShapes = selected.Skip(pathShapeIndex + 1).ToList();
             if (otherShapes.Count == 0) return;
             // Control points are dropped, so shapes are centred only on the path's anchor nodes.
-            List<PpShapeNode> fshpNodes = frmShape.GetShapeNodes().
+            List<PpShapeNode> pathNodes = pathShape.GetShapeNodes().
                 Where(node => node.SegmentType != PpSegmentType.Control).ToList();
             // Extra shapes or extra nodes are left unused. Pairing stops at the shorter list.
-            int count = Math.Min(fshpNodes.Count, otherShapes.Count);
+            int count = Math.Min(pathNodes.Count, otherShapes.Count);
             for (int i = 0; i < count; i++)
             {
-                otherShapes[i].Left = fshpNodes[i].X - otherShapes[i].Width / 2;
-                otherShapes[i].Top = fshpNodes[i].Y - otherShapes[i].Height / 2;
+                otherShapes[i].Left = pathNodes[i].X - otherShapes[i].Width / 2;
+                otherShapes[i].Top = pathNodes[i].Y - otherShapes[i].Height / 2;
             }
         }
 
@@ -385,8 +385,8 @@ namespace MiriRen
                 shapes = sel.ShapeRange.ToList(1, 0);
             }
             if (shapes.Count == 0) return;
-            Shape spgen = shapes[shapes.Count - 1];
-            if (spgen.Type != MsoShapeType.msoFreeform && spgen.Type != MsoShapeType.msoAutoShape)
+            Shape boundary = shapes[shapes.Count - 1];
+            if (boundary.Type != MsoShapeType.msoFreeform && boundary.Type != MsoShapeType.msoAutoShape)
             {
                 MessageBox.Show("错误：【边界形状不是矢量图形】\n" +
                     "请至少选择两个形状\n要求最后一个为矢量形状，\n将其他形状随机分布在最后一个形状的内部");
@@ -400,21 +400,21 @@ namespace MiriRen
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
                 for (int i = 1; i <= slide.Shapes.Count; i++)
                 {
-                    if (slide.Shapes[i] != spgen)
+                    if (slide.Shapes[i] != boundary)
                     {
                         otherShapes.Add(slide.Shapes[i]);
                     }
                 }
             }
 
-            float width = spgen.Width, height = spgen.Height;
-            float xCenter = spgen.Left + spgen.Width / 2, yCenter = spgen.Top + spgen.Height / 2;
+            float width = boundary.Width, height = boundary.Height;
+            float xCenter = boundary.Left + boundary.Width / 2, yCenter = boundary.Top + boundary.Height / 2;
             // This value is computed but not used below.
             float radius = (float)Math.Sqrt(width * width + height * height) / 2;
             Random rndm = new Random(DateTime.Now.Millisecond);
 
             int k = 0;
-            List<Shape> newshps = new List<Shape>();
+            List<Shape> outside = new List<Shape>();
             do
             {
                 k++;
@@ -427,26 +427,26 @@ namespace MiriRen
                     shp.Left = xCenter + xr - shp.Width / 2;
                     shp.Top = yCenter + yr - shp.Height / 2;
                 }
-                List<PointF> possss = otherShapes.Select(shp => new PointF(shp.Left + shp.Width / 2,
+                List<PointF> centers = otherShapes.Select(shp => new PointF(shp.Left + shp.Width / 2,
                     shp.Top + shp.Height / 2)).ToList();
-                bool[] isposs = MyMethod.IsPointsInShape(spgen, possss);
-                newshps.Clear();
+                bool[] isInside = MyMethod.IsPointsInShape(boundary, centers);
+                outside.Clear();
                 for (int i = otherShapes.Count - 1; i >= 0; i--)
                 {
-                    if (!isposs[i])
+                    if (!isInside[i])
                     {
-                        newshps.Add(otherShapes[i]);
+                        outside.Add(otherShapes[i]);
                     }
                 }
                 // k is always at least 1 here, so only the shapes whose centres fell outside are
                 // retried on the next pass.
-                if (k >= 1) otherShapes = newshps.ToList();
+                if (k >= 1) otherShapes = outside.ToList();
                 // The sampling box shrinks by 10% each pass so that retries move towards the
                 // centre. After at most 11 passes, any remaining shapes are left where they last
                 // landed.
                 width *= 0.9f;
                 height *= 0.9f;
-            } while (newshps.Count > 0 && k <= 10);
+            } while (outside.Count > 0 && k <= 10);
         }
 
         public void RemoveOverShapes()
@@ -631,7 +631,7 @@ namespace MiriRen
             }
             // The new lines are built from the current selection, so this must run before the
             // originals are hidden or deleted.
-            if (!btnBreakLines_Click_0()) return;
+            if (!BreakSelectionIntoLines()) return;
             switch ((BackupOption)CustomSettings.Default.BreaklineBackupOption)
             {
                 case BackupOption.Hide:
@@ -646,7 +646,7 @@ namespace MiriRen
             }
         }
 
-        private bool btnBreakLines_Click_0()
+        private bool BreakSelectionIntoLines()
         {
             try
             {
@@ -664,12 +664,12 @@ namespace MiriRen
                     {
                         linesAll.AddRange(MyMethod.GetLinesFromShapeline(curslide, shp));
                     }
-                    // Only the generated lines end up selected. Passing 0 to Select adds each one
+                    // Only the generated lines end up selected. Passing msoFalse to Select adds each one
                     // to the selection rather than replacing it.
                     selection.Unselect();
                     foreach (Shape shp in linesAll)
                     {
-                        shp.Select(0);
+                        shp.Select(MsoTriState.msoFalse);
                     }
                     return linesAll.Count > 0;
                 }

@@ -49,8 +49,7 @@ namespace MiriRen
             oShapes.ForEach(s => s.Select(MsoTriState.msoFalse));
             App.ActiveWindow.Selection.Copy();
 
-            object r = Clipboard.GetData(PpXml.ShapeClipboardFormat);
-            using (MemoryStream ms = r as MemoryStream)
+            using (MemoryStream ms = Clipboard.GetData(PpXml.ShapeClipboardFormat) as MemoryStream)
             {
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Flush();
@@ -68,9 +67,9 @@ namespace MiriRen
                     // Names are taken in document order from each sp's cNvPr. They are reapplied
                     // by position after pasting, so the paste must return shapes in the same order
                     // they were copied.
-                    List<XElement> l = xdoc.Descendants().Where(n => n.Name.LocalName == "sp").ToList();
-                    List<XElement> l2 = l.Descendants().Where(n => n.Name.LocalName == "cNvPr").ToList();
-                    foreach (XElement x in l2)
+                    List<XElement> spElements = xdoc.Descendants().Where(n => n.Name.LocalName == "sp").ToList();
+                    List<XElement> cNvPrElements = spElements.Descendants().Where(n => n.Name.LocalName == "cNvPr").ToList();
+                    foreach (XElement x in cNvPrElements)
                     {
                         foreach (XAttribute a in x.Attributes())
                         {
@@ -84,8 +83,8 @@ namespace MiriRen
 
                     // Removing every close element from every path makes each subpath open. That
                     // is the one change this round trip makes to the geometry.
-                    List<XElement> l3 = xdoc.Descendants().Where(n => n.Name.LocalName == "path").ToList();
-                    foreach (XElement item in l3)
+                    List<XElement> paths = xdoc.Descendants().Where(n => n.Name.LocalName == "path").ToList();
+                    foreach (XElement item in paths)
                     {
                         item.Elements().Where(n => n.Name.LocalName == "close").Remove();
                     }
@@ -111,7 +110,7 @@ namespace MiriRen
                     Slide slide = App.ActiveWindow.View.Slide as Slide;
                     // The pasted shapes take the names and positions of the originals. Their sizes
                     // come from the pasted XML.
-                    ShapeRange range = ((_Slide)slide).Shapes.Paste();
+                    ShapeRange range = slide.Shapes.Paste();
                     count = 0;
                     foreach (Shape s in range)
                     {
@@ -281,7 +280,7 @@ namespace MiriRen
                 PpExtensions.PointF(s.Nodes[n], ref x, ref y);
 
 
-                FreeformBuilder fb = ((_Slide)slide).Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, x, y);
+                FreeformBuilder fb = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, x, y);
 
 
                 float x1 = 0, y1 = 0, x2 = 0, y2 = 0, x3 = 0, y3 = 0;
@@ -490,34 +489,34 @@ namespace MiriRen
 
                 // The segment-type list is read through index i from 1 to Nodes.Count, so it is
                 // expected to have an entry at each node index, with index 0 unused.
-                List<PpSegmentType> ts = PpXml.MelviniaSegmentTypeList(s);
+                List<PpSegmentType> segmentTypes = PpXml.MelviniaSegmentTypeList(s);
 
-                List<ShapeNode> l = new List<ShapeNode>();
+                List<ShapeNode> runNodes = new List<ShapeNode>();
 
 
-                // l collects a run of consecutive line endpoints that lie roughly on one straight
-                // line. Whenever the run ends, its inner points are spread evenly and l is
-                // cleared.
+                // runNodes collects a run of consecutive line endpoints that lie roughly on one
+                // straight line. Whenever the run ends, its inner points are spread evenly and
+                // runNodes is cleared.
                 for (int i = 1; i <= s.Nodes.Count; i++)
                 {
 
-                    if (ts[i] == PpSegmentType.MoveTo || ts[i] == PpSegmentType.Control)
+                    if (segmentTypes[i] == PpSegmentType.MoveTo || segmentTypes[i] == PpSegmentType.Control)
                     {
 
-                        // startIndex is the node index of l[0]. Because l holds the l.Count nodes
-                        // just before i, that index is i - l.Count.
-                        UniformSegmentLineNodes(s, i - l.Count, l);
+                        // startIndex is the node index of runNodes[0]. Because runNodes holds the
+                        // runNodes.Count nodes just before i, that index is i - runNodes.Count.
+                        UniformSegmentLineNodes(s, i - runNodes.Count, runNodes);
 
-                        if (ts[i] == PpSegmentType.MoveTo) l.Add(s.Nodes[i]);
+                        if (segmentTypes[i] == PpSegmentType.MoveTo) runNodes.Add(s.Nodes[i]);
 
-                        else if (ts[i] == PpSegmentType.Control)
+                        else if (segmentTypes[i] == PpSegmentType.Control)
                         {
 
                             // For a curve segment, the control points are skipped, and the curve's
                             // end node starts the next run.
                             i += 2;
 
-                            l.Add(s.Nodes[i]);
+                            runNodes.Add(s.Nodes[i]);
 
                         }
 
@@ -526,14 +525,14 @@ namespace MiriRen
                     else
                     {
 
-                        if (l.Count <= 1) l.Add(s.Nodes[i]);
+                        if (runNodes.Count <= 1) runNodes.Add(s.Nodes[i]);
 
                         else
                         {
 
                             float x1 = 0, y1 = 0, x2 = 0, y2 = 0, x3 = 0, y3 = 0;
-                            PpExtensions.PointF(l[l.Count - 2], ref x1, ref y1);
-                            PpExtensions.PointF(l[l.Count - 1], ref x2, ref y2);
+                            PpExtensions.PointF(runNodes[runNodes.Count - 2], ref x1, ref y1);
+                            PpExtensions.PointF(runNodes[runNodes.Count - 1], ref x2, ref y2);
                             PpExtensions.PointF(s.Nodes[i], ref x3, ref y3);
                             double a1 = WelteRo.YHMath.Angle(x1, y1, x2, y2);
                             double a2 = WelteRo.YHMath.Angle(x2, y2, x3, y3);
@@ -542,17 +541,17 @@ namespace MiriRen
                             // A point stays in the run when its direction is within 5 degrees of
                             // the previous step's direction. The test against 355 handles angles
                             // that wrap around 0/360, for example 2 and 358.
-                            if (Math.Abs(a1 - a2) < 5 || Math.Abs(a1 - a2) > 355) l.Add(s.Nodes[i]);
+                            if (Math.Abs(a1 - a2) < 5 || Math.Abs(a1 - a2) > 355) runNodes.Add(s.Nodes[i]);
 
                             else
                             {
 
                                 // The corner ends this run and starts the next one.
-                                ShapeNode corner = l[l.Count - 1];
-                                UniformSegmentLineNodes(s, i - l.Count, l);
+                                ShapeNode corner = runNodes[runNodes.Count - 1];
+                                UniformSegmentLineNodes(s, i - runNodes.Count, runNodes);
 
-                                l.Add(corner);
-                                l.Add(s.Nodes[i]);
+                                runNodes.Add(corner);
+                                runNodes.Add(s.Nodes[i]);
 
                             }
 
@@ -563,7 +562,7 @@ namespace MiriRen
 
                 }
                 // The run still open at the last node is spread as well.
-                UniformSegmentLineNodes(s, s.Nodes.Count + 1 - l.Count, l);
+                UniformSegmentLineNodes(s, s.Nodes.Count + 1 - runNodes.Count, runNodes);
 
 
             }
@@ -741,12 +740,12 @@ namespace MiriRen
 
                         PpSegmentLine.Points(s, n, ref x1, ref y1, ref x2, ref y2);
 
-                        float x_ = (x1 + x2) / 2f;
+                        float midX = (x1 + x2) / 2f;
 
-                        float y_ = (y1 + y2) / 2f;
+                        float midY = (y1 + y2) / 2f;
 
                         // The line's midpoint is inserted, and n is advanced past it.
-                        s.Nodes.Insert(n, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x_, y_);
+                        s.Nodes.Insert(n, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, midX, midY);
 
                         n++;
 
@@ -759,7 +758,7 @@ namespace MiriRen
 
                         WelteRo.BezierCurve bz = new WelteRo.BezierCurve(x1, y1, x2, y2, x3, y3, x, y);
 
-                        double l = ((WelteRo.YHLine)bz).Length;
+                        double length = bz.Length;
 
 
                         x0 = x1; y0 = y1;
@@ -773,10 +772,10 @@ namespace MiriRen
                         // The loop stops at the first t where the sum reaches half of the curve
                         // length, which gives an approximate arc-length midpoint. The result
                         // depends on Length and the chord sum measuring the curve in the same way.
-                        while (sum < l / 2d)
+                        while (sum < length / 2d)
                         {
 
-                            double z0 = x0, y0_ = y0;
+                            double prevX = x0, prevY = y0;
 
                             t += 0.001f;
 
@@ -784,7 +783,7 @@ namespace MiriRen
 
                             y0 = WelteRo.BezierCurve.Bezier3(y1, y2, y3, y, t);
 
-                            double dx = x0 - z0, dy = y0 - y0_;
+                            double dx = x0 - prevX, dy = y0 - prevY;
 
                             double d = Math.Sqrt(dx * dx + dy * dy);
 
@@ -883,7 +882,7 @@ namespace MiriRen
 
 
         private void DeleteNodes(double accuracy = 0.5d
-            , bool disOption = false, double dis = 15d, double angle2 = 60d
+            , bool disOption = false, double dis = 15d, double angle = 60d
             , string angleOption = "corner")
         {
 
@@ -897,21 +896,21 @@ namespace MiriRen
                 // A simplified copy is built. The original is replaced only if the copy really has
                 // fewer nodes; otherwise the copy is thrown away, so the selection is never left
                 // with two shapes.
-                Shape o = ShapeMethod.DeleteNodesOnSameStraightLine(s, accuracy, disOption, dis, angle2, angleOption);
+                Shape simplified = ShapeMethod.DeleteNodesOnSameStraightLine(s, accuracy, disOption, dis, angle, angleOption);
 
-                if (o != null)
+                if (simplified != null)
                 {
 
                     int oldCount = s.Nodes.Count;
 
-                    int newCount = o.Nodes.Count;
+                    int newCount = simplified.Nodes.Count;
 
                     if (oldCount > newCount)
                     {
 
                         s.Delete();
 
-                        o.Select();
+                        simplified.Select();
 
                         MessageBox.Show(string.Format("完成！ 共删除 {0} 个顶点", oldCount - newCount));
 
@@ -921,7 +920,7 @@ namespace MiriRen
                     {
 
 
-                        o.Delete();
+                        simplified.Delete();
 
                         MessageBox.Show("没有减少顶点");
 
@@ -1167,7 +1166,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = ((_Slide)slide).Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x1 - r, y1 - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x1 - r, y1 - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 
@@ -1214,7 +1213,7 @@ namespace MiriRen
 
                 float x2 = s2.Left + s2.Width / 2;
 
-                float rx = (x1 + x2) / 2, ry = (y1 + y2) / 2;
+                float cx = (x1 + x2) / 2, cy = (y1 + y2) / 2;
 
                 // The circle is centred on the midpoint of the two centres with half their
                 // distance as radius, so the two centres lie at the ends of a diameter.
@@ -1223,7 +1222,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = ((_Slide)slide).Shapes.AddShape(MsoAutoShapeType.msoShapeOval, rx - r, ry - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, cx - r, cy - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 
@@ -1274,15 +1273,15 @@ namespace MiriRen
                 WelteRo.YHMath.MidPerpendicularLine(p1, p2, out a, out b, out c);
 
 
-                double a1, a2, c1;
+                double a1, b1, c1;
 
-                WelteRo.YHMath.MidPerpendicularLine(p1, p3, out a1, out a2, out c1);
+                WelteRo.YHMath.MidPerpendicularLine(p1, p3, out a1, out b1, out c1);
 
 
                 // The circumcentre is where the perpendicular bisectors of p1p2 and p1p3 meet. If
                 // the three centres lie on one line, the bisectors are parallel and there is no
                 // such point.
-                PointF p = WelteRo.YHMath.SolveLinearEquation(a, b, c, a1, a2, c1);
+                PointF p = WelteRo.YHMath.SolveLinearEquation(a, b, c, a1, b1, c1);
 
 
                 float r = (float)WelteRo.YHMath.Distance(p1, p);
@@ -1290,7 +1289,7 @@ namespace MiriRen
 
                 Slide slide = App.ActiveWindow.View.Slide as Slide;
 
-                Shape oval = ((_Slide)slide).Shapes.AddShape(MsoAutoShapeType.msoShapeOval, p.X - r, p.Y - r, r * 2, r * 2);
+                Shape oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, p.X - r, p.Y - r, r * 2, r * 2);
 
                 oval.Fill.Visible = MsoTriState.msoFalse;
 

@@ -110,11 +110,11 @@ namespace MiriRen
                 var y1 = shapes[0].Top + shapes[0].Height / 2;
                 // The first centre is snapped onto a node of the base outline if one matches, and
                 // the shape is moved to keep its centre there.
-                var ni = PpShapeNode.IndexOf(lstNodes, x1, y1);
-                if (ni >= 0)
+                var prevNodeIndex = PpShapeNode.IndexOf(lstNodes, x1, y1);
+                if (prevNodeIndex >= 0)
                 {
-                    x1 = lstNodes[ni].X;
-                    y1 = lstNodes[ni].Y;
+                    x1 = lstNodes[prevNodeIndex].X;
+                    y1 = lstNodes[prevNodeIndex].Y;
                     shapes[0].Left = x1 - shapes[0].Width / 2;
                     shapes[0].Top = y1 - shapes[0].Height / 2;
                 }
@@ -130,28 +130,28 @@ namespace MiriRen
                     var y2 = shapes[i].Top + shapes[i].Height / 2;        //点2
                     // Each later centre is matched against the base's nodes; on a match the shape
                     // is moved so its centre sits exactly on that node.
-                    var i2 = PpShapeNode.IndexOf(lstNodes, x2, y2, catchSelf: false);
+                    var nodeIndex = PpShapeNode.IndexOf(lstNodes, x2, y2, catchSelf: false);
 
                     //如果点1在此形状的节点上
-                    if (ni >= 0)
+                    if (prevNodeIndex >= 0)
                     {
                         //如果点2也在节点上
-                        if (i2 >= 0)
+                        if (nodeIndex >= 0)
                         {
-                            x2 = lstNodes[i2].X;
-                            y2 = lstNodes[i2].Y;
+                            x2 = lstNodes[nodeIndex].X;
+                            y2 = lstNodes[nodeIndex].Y;
                             shapes[i].Left = x2 - shapes[i].Width / 2;
                             shapes[i].Top = y2 - shapes[i].Height / 2;
 
                             //处理连接类型
-                            if (i2 - ni == 3)   //曲线连接
+                            if (nodeIndex - prevNodeIndex == 3)   //曲线连接
                             {
-                                var x22 = lstNodes[i2 - 2].X;
-                                var y22 = lstNodes[i2 - 2].Y;
-                                var x23 = lstNodes[i2 - 1].X;
-                                var y23 = lstNodes[i2 - 1].Y;
+                                var cx1 = lstNodes[nodeIndex - 2].X;
+                                var cy1 = lstNodes[nodeIndex - 2].Y;
+                                var cx2 = lstNodes[nodeIndex - 1].X;
+                                var cy2 = lstNodes[nodeIndex - 1].Y;
                                 fb.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner
-                                            , x22, y22, x23, y23, x2, y2);
+                                            , cx1, cy1, cx2, cy2, x2, y2);
                             }
                             else //直线连接
                             {
@@ -169,7 +169,7 @@ namespace MiriRen
                     {
                         fb.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, x2, y2);
                     }
-                    ni = i2;
+                    prevNodeIndex = nodeIndex;
                 }
 
                 //生成自由线
@@ -215,7 +215,7 @@ namespace MiriRen
 
                 if (ss.Type == PpSelectionType.ppSelectionShapes)
                 {
-                    List<Shape> l = new List<Shape>();
+                    List<Shape> freeforms = new List<Shape>();
                     foreach (Shape s in ss.ShapeRange)
                     {
                         // After conversion the shape reports as a freeform, so the following check
@@ -227,21 +227,21 @@ namespace MiriRen
                         }
                         if (s.Type == MsoShapeType.msoFreeform)
                         {
-                            l.Add(s);
+                            freeforms.Add(s);
                         }
                     }
 
                     List<Shape> newS = new List<Shape>();
-                    foreach (Shape s in l)
+                    foreach (Shape s in freeforms)
                     {
-                        var res = ShapeMethod.RoundCorner(slide, s, roundCorner);
+                        var rounded = ShapeMethod.RoundCorner(slide, s, roundCorner);
                         // The new rounded shape takes over the original's formatting; the
                         // originals are then deleted.
                         s.PickUp();
-                        res.Apply();
-                        newS.Add(res);
+                        rounded.Apply();
+                        newS.Add(rounded);
                     }
-                    l.Delete();
+                    freeforms.Delete();
 
                 }
 
@@ -253,15 +253,15 @@ namespace MiriRen
         /// </summary>
         public void RoundCornerTool2()
         {
-            var v = new FrmRoundCornerTool2();
-            v.FormClosing += (sender, e) =>
+            var form = new FrmRoundCornerTool2();
+            form.FormClosing += (sender, e) =>
                              {
                                  // When the form closes, the application is brought back to the
                                  // front and made visible again.
                                  Addin.app.Activate();
                                  Addin.app.Visible = MsoTriState.msoTrue;
                              };
-            v.Show(AppCache.NativeWindow);
+            form.Show(AppCache.NativeWindow);
         }
 
 
@@ -291,7 +291,7 @@ namespace MiriRen
 
             //首先分离直线和曲线形状
             var lstShape = new List<Shape>();   //存储最终所有多边形形状
-            var lstL = new List<Shape>();       //内部变量，存储所有直线
+            var lineShapes = new List<Shape>(); //内部变量，存储所有直线
             foreach (Shape s in ss.ShapeRange)
             {
                 if (s.Type == MsoShapeType.msoAutoShape)        //自选图形，先转为矢量
@@ -308,7 +308,7 @@ namespace MiriRen
                     fb.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, p[1, 0], p[1, 1]);
                     Shape newS = fb.ConvertToShape();
                     lstShape.Add(newS);
-                    lstL.Add(newS);
+                    lineShapes.Add(newS);
                 }
                 else if (s.Type == MsoShapeType.msoFreeform)
                 {
@@ -379,12 +379,12 @@ namespace MiriRen
                                 // Neighbouring segments of one outline always meet at their shared
                                 // node, so that meeting point is dropped and not reported as a
                                 // crossing.
-                                bool p1 = lstLine[i].EndIndex == lstLine[j].StartIndex;
-                                bool p2 = lstLine[i].StartIndex == lstLine[j].EndIndex;
+                                bool endMeetsStart = lstLine[i].EndIndex == lstLine[j].StartIndex;
+                                bool startMeetsEnd = lstLine[i].StartIndex == lstLine[j].EndIndex;
                                 // The closing segment runs from the last node back to node 1, so
                                 // the first and last segments also count as neighbours.
-                                bool p3 = lstLine[i].StartIndex == 1 && lstLine[j].EndIndex == lstLine[i].PpShape.Nodes.Count;
-                                if (p1 || p2 || p3) cpoints.RemoveAt(k);
+                                bool firstMeetsLast = lstLine[i].StartIndex == 1 && lstLine[j].EndIndex == lstLine[i].PpShape.Nodes.Count;
+                                if (endMeetsStart || startMeetsEnd || firstMeetsLast) cpoints.RemoveAt(k);
                             }
 
                         }
@@ -400,19 +400,19 @@ namespace MiriRen
                 for (int j = 0; j < lstCurve.Count; j++)
                 {
                     cpoints = YHMath.CalculateCrossPoint(lstLine[i], lstCurve[j]);
-                    bool p1 = lstLine[i].PpShape != lstCurve[j].PpShape;
-                    bool p2 = (lstLine[i].StartIndex == lstCurve[j].EndIndex)
-                              || (lstLine[i].EndIndex == lstCurve[j].StartIndex);
+                    bool differentShapes = lstLine[i].PpShape != lstCurve[j].PpShape;
+                    bool adjacent = (lstLine[i].StartIndex == lstCurve[j].EndIndex)
+                                    || (lstLine[i].EndIndex == lstCurve[j].StartIndex);
                     // A line and a curve that follow each other in the same shape share their end
                     // node; that pair is skipped entirely.
-                    if (!p1 && p2) continue;
+                    if (!differentShapes && adjacent) continue;
                     for (int k = cpoints.Count - 1; k >= 0; k--)
                     {
                         //去除为线段端点的交点
-                        var p0 = YHMath.PointIsInList(cpoints[k],
-                                                      lstLine[i].StartPoint, lstLine[i].EndPoint,
-                                                      lstCurve[j].StartPoint, lstCurve[j].EndPoint);
-                        if (p0)
+                        var isEndPoint = YHMath.PointIsInList(cpoints[k],
+                                                              lstLine[i].StartPoint, lstLine[i].EndPoint,
+                                                              lstCurve[j].StartPoint, lstCurve[j].EndPoint);
+                        if (isEndPoint)
                             cpoints.RemoveAt(k);
                     }
 
@@ -422,15 +422,15 @@ namespace MiriRen
 
             // Curve against curve is handled in a single call over all curves, whatever shape they
             // come from.
-            var lc = lstCurve.Select(c => new BezierCurve(c.StartPoint, c.ControlPoint1, c.ControlPoint2, c.EndPoint)).ToList();
-            cpoints = YHMath.CalculateCrossPoint(lc);
+            var curves = lstCurve.Select(c => new BezierCurve(c.StartPoint, c.ControlPoint1, c.ControlPoint2, c.EndPoint)).ToList();
+            cpoints = YHMath.CalculateCrossPoint(curves);
 
             lstCPoint.AddRange(cpoints);
 
             //去除直线
-            for (int i = lstL.Count - 1; i >= 0; i--)
+            for (int i = lineShapes.Count - 1; i >= 0; i--)
             {
-                lstL[i].Delete();
+                lineShapes[i].Delete();
             }
 
             List<Shape> csBox = new List<Shape>();
@@ -489,9 +489,9 @@ namespace MiriRen
         /// </summary>
         public void CreatLowPoly()
         {
-            var sr = Addin.app.ActiveWindow.Selection;
-            if (sr.Type != PpSelectionType.ppSelectionShapes
-                || (sr.ShapeRange.Count == 1 && sr.ShapeRange[1].Type != MsoShapeType.msoGroup))
+            var sel = Addin.app.ActiveWindow.Selection;
+            if (sel.Type != PpSelectionType.ppSelectionShapes
+                || (sel.ShapeRange.Count == 1 && sel.ShapeRange[1].Type != MsoShapeType.msoGroup))
             {
                 MessageBox.Show("请选择三个以上的对象");
                 return;
@@ -502,18 +502,18 @@ namespace MiriRen
             List<Shape> shapes = new List<Shape>();
             bool isHasMask = false;
 
-            ShapeRange srr = sr.ShapeRange;
-            if (srr.Count == 1 && srr[1].Type == MsoShapeType.msoGroup)
+            ShapeRange range = sel.ShapeRange;
+            if (range.Count == 1 && range[1].Type == MsoShapeType.msoGroup)
             {
-                for (int i = 1; i <= srr[1].GroupItems.Count; i++)
+                for (int i = 1; i <= range[1].GroupItems.Count; i++)
                 {
-                    shapes.Add(srr[1].GroupItems[i]);
+                    shapes.Add(range[1].GroupItems[i]);
                 }
             }
             else
             {
-                baseShape = srr[1];
-                maskShape = srr[2];
+                baseShape = range[1];
+                maskShape = range[2];
                 // A mask counts only if the second shape lies strictly inside the first; the first
                 // shape is then used as the picture the colours are sampled from.
                 isHasMask = (maskShape.Left > baseShape.Left && maskShape.Top > baseShape.Top
@@ -521,9 +521,9 @@ namespace MiriRen
                 // With a mask the first shape is left out of the point set.
                 var start = isHasMask ? 2 : 1;
 
-                for (int i = start; i <= srr.Count; i++)
+                for (int i = start; i <= range.Count; i++)
                 {
-                    shapes.Add(srr[i]);
+                    shapes.Add(range[i]);
                 }
 
                 // A single group after the first shape is replaced by its members.
