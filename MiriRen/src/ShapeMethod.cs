@@ -240,7 +240,7 @@ namespace MiriRen
 					// length, rounded to nearest. For example, lengths 30 and 70 with 10 shapes
 					// give 3 and 7. The last line takes whatever is left, so rounding never loses
 					// or adds a shape.
-					int curCount = Math.Min((int)(((double)len[i] / totalLen) * shapes.Count + 0.5), shapes.Count - subCount);//计算当前那根线条上所能分配的形状的数量
+					int curCount = Math.Min((int)((len[i] / totalLen) * shapes.Count + 0.5), shapes.Count - subCount);//计算当前那根线条上所能分配的形状的数量
 					if (i == shape1s.Count - 1)//如果是最后一根线条
 					{
 						curCount = shapes.Count - subCount;
@@ -356,8 +356,8 @@ namespace MiriRen
 
 					}
 
-					float previousX = (float)startX;
-					float previousY = (float)startY;
+					float previousX = startX;
+					float previousY = startY;
 
 					const double dt = 0.001;    // 每个细分划段的长度，dt越小，计算结果越精确
 					t = dt;
@@ -387,8 +387,8 @@ namespace MiriRen
 								case "center":
 									if (iShape == 0)
 									{
-										shapes[iShape].Left = (float)(previousX - shapes[iShape].Width / 2);
-										shapes[iShape].Top = (float)(previousY - shapes[iShape].Height / 2);
+										shapes[iShape].Left = previousX - shapes[iShape].Width / 2;
+										shapes[iShape].Top = previousY - shapes[iShape].Height / 2;
 									}
 									else
 									{
@@ -397,13 +397,13 @@ namespace MiriRen
 									}
 									break;
 								case "lefttop":
-									shapes[iShape].Left = (float)previousX;
-									shapes[iShape].Top = (float)previousY;
+									shapes[iShape].Left = previousX;
+									shapes[iShape].Top = previousY;
 									break;
 							}
 							if (autoRotate)
 							{
-								dblAngle = YHMath.Angle((float)previousX, (float)previousY, (float)x, (float)y);
+								dblAngle = YHMath.Angle(previousX, previousY, (float)x, (float)y);
 								shapes[iShape].Rotation += (float)dblAngle;
 							}
 
@@ -961,9 +961,9 @@ namespace MiriRen
 				XElement pathLstEle = spEle.Descendants().Where(n => n.Name.LocalName == "pathLst").ToList()[0];
 				List<XElement> pathEles = pathLstEle.Elements().Where(n => n.Name.LocalName == "path").ToList();
 
-				// Fill.Visible of -1 means the fill is shown (tristate true). A filled arc reads
-				// its first path, while an unfilled arc reads its second path.
-				if ((int)twinShape.Fill.Visible == -1)
+				// A filled arc reads its first path, while an unfilled arc reads its second
+				// path.
+				if (twinShape.Fill.Visible == MsoTriState.msoTrue)
 					path = GetShapePathFromMsoArcFill(pathEles, twinShape);
 				else
 					path = GetShapePathFromMsoArcLine(pathEles, twinShape);
@@ -1260,14 +1260,14 @@ namespace MiriRen
 
 
 					arcPoints = YHMath.FindArcRelativePoints(new PointF(x1, y1), itorVb, itorVa, radius);
-					x2_ = (float)arcPoints[0].X;//直线缺口开始点
-					y2_ = (float)arcPoints[0].Y;
-					controlX1 = (float)arcPoints[1].X;
-					controlY1 = (float)arcPoints[1].Y;
-					controlX2 = (float)arcPoints[2].X;
-					controlY2 = (float)arcPoints[2].Y;
-					x1_ = (float)arcPoints[3].X;  //直线缺口结束点
-					y1_ = (float)arcPoints[3].Y;
+					x2_ = arcPoints[0].X;//直线缺口开始点
+					y2_ = arcPoints[0].Y;
+					controlX1 = arcPoints[1].X;
+					controlY1 = arcPoints[1].Y;
+					controlX2 = arcPoints[2].X;
+					controlY2 = arcPoints[2].Y;
+					x1_ = arcPoints[3].X;  //直线缺口结束点
+					y1_ = arcPoints[3].Y;
 
 					// When the arc starts within 2 pt of the current pen point, no separate line
 					// segment is added before the arc.
