@@ -37,8 +37,7 @@ namespace MiriRen
 			Shape shape = shapeNodes.Parent as Shape;
 			if (shape != null)
 			{
-				List<PpShapeNode> nodes = PpXml.GetShapeNodes(shape);
-				return nodes.Count;
+				return PpXml.GetShapeNodes(shape).Count;
 			}
 			else return 0;
 		}
@@ -554,8 +553,7 @@ namespace MiriRen
 			{
 				name = name.Substring(0, dotIndex);
 			}
-			DateTime dtNow = System.DateTime.Now;
-			string nowStr = dtNow.ToString("yyyy-MM-dd HH-mm-ss");
+			string nowStr = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
 			string folder = LPath.SubAppFolder(@"cache\longImage");
 			string path = Path.Combine(folder, name + " 长图 " + nowStr);
 			Directory.CreateDirectory(path);
@@ -1340,8 +1338,7 @@ namespace MiriRen
 				// Only paths where RoundCorner reports a positive result are turned into shapes.
 				if (flag > 0)
 				{
-					Shape thShape = PpXml.ConvertToShape(path.Nodes, slide);
-					retShapes.Add(thShape);
+					retShapes.Add(PpXml.ConvertToShape(path.Nodes, slide));
 				}
 			}
 
