@@ -187,85 +187,85 @@ namespace MiriRen
 			ShapeRange sr = selection.ShapeRange;
 			if (selection.HasChildShapeRange) sr = selection.ChildShapeRange;
 
-			Shape shape1 = sr[1];
-			if (!(shape1.Type == MsoShapeType.msoFreeform ||
-				shape1.Type == MsoShapeType.msoLine ||
-				shape1.Type == MsoShapeType.msoAutoShape ||
-				shape1.Type == MsoShapeType.msoGroup))
+			Shape pathShape = sr[1];
+			if (!(pathShape.Type == MsoShapeType.msoFreeform ||
+				pathShape.Type == MsoShapeType.msoLine ||
+				pathShape.Type == MsoShapeType.msoAutoShape ||
+				pathShape.Type == MsoShapeType.msoGroup))
 			{
 				MessageBox.Show("要求选择的第一个对象为矢量形状或者一个组合，其他的形状将沿着第一个形状的线条均匀分布");
 				return;
 			}
 
-			if (shape1.Type != MsoShapeType.msoGroup)
+			if (pathShape.Type != MsoShapeType.msoGroup)
 			{
 				List<Shape> shapes = new List<Shape>();
 				for (int i = 2; i <= sr.Count; i++)
 				{
 					shapes.Add(sr[i]);
 				}
-				UniformlyDistribution(shape1, shapes, autoRotate, center);
+				UniformlyDistribution(pathShape, shapes, autoRotate, center);
 			}
 			else//选中的第一个对象是组合
 			{
-				List<Shape> shape1s = new List<Shape>();
+				List<Shape> pathShapes = new List<Shape>();
 				List<Shape> shapes = new List<Shape>();
-				foreach (Shape s in shape1.GroupItems)
+				foreach (Shape s in pathShape.GroupItems)
 				{
 					if (s.Type == MsoShapeType.msoLine ||
 						s.Type == MsoShapeType.msoAutoShape ||
 						s.Type == MsoShapeType.msoFreeform)
 					{
-						shape1s.Add(s);
+						pathShapes.Add(s);
 					}
 				}
 				for (int i = 2; i <= sr.Count; i++)
 					shapes.Add(sr[i]);
 
-				int count = shape1s.Count;//剖面上的矢量线条数量
+				int count = pathShapes.Count;//剖面上的矢量线条数量
 				double[] len = new double[count];//记录每根线条长度的数组
 				double totalLen = 0;
 
 				for (int i = 0; i < count; i++)//求轨道上每段线条的长度
 				{
-					len[i] = shape1s[i].Line.Length();
+					len[i] = pathShapes[i].Line.Length();
 					totalLen += len[i];
 				}
 
 				int subCount = 0;//统计已分配的形状的数量
-				for (int i = 0; i < shape1s.Count; i++)
+				for (int i = 0; i < pathShapes.Count; i++)
 				{
 					// Shapes are shared out in proportion to each line's share of the total
 					// length, rounded to nearest. For example, lengths 30 and 70 with 10 shapes
 					// give 3 and 7. The last line takes whatever is left, so rounding never loses
 					// or adds a shape.
 					int curCount = Math.Min((int)((len[i] / totalLen) * shapes.Count + 0.5), shapes.Count - subCount);//计算当前那根线条上所能分配的形状的数量
-					if (i == shape1s.Count - 1)//如果是最后一根线条
+					if (i == pathShapes.Count - 1)//如果是最后一根线条
 					{
 						curCount = shapes.Count - subCount;
 					}
 					List<Shape> list = new List<Shape>();
 					for (int j = subCount; j < subCount + curCount; j++) list.Add(shapes[j]);
-					UniformlyDistribution(shape1s[i], list, autoRotate, center);
+					UniformlyDistribution(pathShapes[i], list, autoRotate, center);
 					subCount += curCount;
 				}
 			}
-			shape1.Select();
+			pathShape.Select();
 		}
 		/// <summary>
 		/// 将指定的形状均匀排列到指定的路径上
 		/// </summary>
-		/// <param name="shape1">用做路径的形状，直线、折线或者曲线</param>
+		/// <param name="pathShape">用做路径的形状，直线、折线或者曲线</param>
 		/// <param name="shapes">需要均匀分布的形状列表</param>
-		private static void UniformlyDistribution(Shape shape1, List<Shape> shapes, bool autoRotate, string center)
+		private static void UniformlyDistribution(Shape pathShape, List<Shape> shapes, bool autoRotate, string center)
 		{
 			int iShape = 0;//用于已分配形状的计数
 			int shapeCount = shapes.Count;//需要均分的形状数量
 			if (shapeCount == 0) return;
 
-			if (shape1.Type == MsoShapeType.msoLine)//当点1为直线时
+			if (pathShape.Type == MsoShapeType.msoLine)//当点1为直线时
 			{
-				float[,] linePoints = shape1.GetMsoLinePoints();
+				float[,] linePoints = pathShape.GetMsoLinePoints();
 				float x = linePoints[0, 0];
 				float y = linePoints[0, 1];
 				float x2 = linePoints[1, 0];
@@ -297,12 +297,12 @@ namespace MiriRen
 			}
 			else//点1不是直线，是曲线
 			{
-				if (shape1.Type == MsoShapeType.msoAutoShape)
+				if (pathShape.Type == MsoShapeType.msoAutoShape)
 				{
 					// Inserting and then deleting a node forces an AutoShape to take on editable
 					// freeform nodes, so that Nodes can be walked below.
-					shape1.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0, 0, 0);
-					shape1.Nodes.Delete(2);
+					pathShape.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0, 0, 0);
+					pathShape.Nodes.Delete(2);
 				}
 
 				float startX = 0;
@@ -323,21 +323,21 @@ namespace MiriRen
 				double curLength = 0;//记录当前总的线条长度，用于分配形状
 				double averLen = 0;
 
-				float[,] firstPoints = shape1.Nodes[1].Points as float[,];
-				float[,] lastPoints = shape1.Nodes[shape1.Nodes.Count].Points as float[,];
+				float[,] firstPoints = pathShape.Nodes[1].Points as float[,];
+				float[,] lastPoints = pathShape.Nodes[pathShape.Nodes.Count].Points as float[,];
 				double lineLen = YHMath.Distance(firstPoints[1, 1], firstPoints[1, 2], lastPoints[1, 1], lastPoints[1, 2]);
-				double totalLen = MyMethod.GetCurvelineLength(shape1);
+				double totalLen = MyMethod.GetCurvelineLength(pathShape);
 				// If the start and end nodes are more than 0.5 pt apart, the path is treated as
 				// open and both ends get a shape. Otherwise it is treated as closed, and the
 				// length is divided by count so the first and last shapes do not land on the same
 				// spot.
 				double step = lineLen > 0.5 ? totalLen / (shapeCount - 1) : totalLen / shapeCount; ;
 
-				for (int i = 1; i < shape1.Nodes.Count; i++)
+				for (int i = 1; i < pathShape.Nodes.Count; i++)
 				{
-					if (shape1.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine)
+					if (pathShape.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine)
 					{
-						PpSegmentLine.Points(shape1, i, ref startX, ref startY, ref endX, ref endY);
+						PpSegmentLine.Points(pathShape, i, ref startX, ref startY, ref endX, ref endY);
 						// A straight segment is expressed as a cubic with control points at the
 						// 1/3 and 2/3 marks. This lets one Bezier formula walk both kinds of
 						// segment at a uniform parameter.
@@ -348,7 +348,7 @@ namespace MiriRen
 					}
 					else
 					{
-						PpBezierCurve.Points(shape1, i, ref startX, ref startY, ref controX, ref controY, ref controX2, ref controY2, ref endX, ref endY);
+						PpBezierCurve.Points(pathShape, i, ref startX, ref startY, ref controX, ref controY, ref controX2, ref controY2, ref endX, ref endY);
 						// A curve segment spans three nodes; together with the loop increment,
 						// this moves to the segment's end node.
 						i = i + 2;
