@@ -166,11 +166,11 @@ namespace MiriRen
 			}
 			freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, startX + length, startY);
 
-			NetOffice.PowerPointApi.Shape rect = freeformBuilder.ConvertToShape();
+			NetOffice.PowerPointApi.Shape polygon = freeformBuilder.ConvertToShape();
 			// The first vertex is inserted again at the closing position.
-			rect.Nodes.Insert(count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, startX + length, startY);
+			polygon.Nodes.Insert(count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, startX + length, startY);
 
-			return rect;
+			return polygon;
 		}
 
 		/// <summary>
@@ -484,14 +484,14 @@ namespace MiriRen
 							// The angle difference is folded into 0 to 180, so 350 and 10 degrees
 							// count as 20 apart.
 							if (detlaAngle > 180) detlaAngle = 360 - detlaAngle;
-							double distance = Math.Abs(previousAngle - YHMath.Angle(startX, startY, cX2, cY2));
+							double deviation = Math.Abs(previousAngle - YHMath.Angle(startX, startY, cX2, cY2));
 
-							if (angleOption == "corner") distance = detlaAngle;
+							if (angleOption == "corner") deviation = detlaAngle;
 
 							// Consecutive line segments are merged while their direction changes
 							// by less than accuracy. When distanceOption is set, short runs under
 							// distance2 are also merged if their deviation is under accuracy2.
-							if (detlaAngle < accuracy || (distanceOption && YHMath.Distance(startX, startY, cX2, cY2) < distance2 && distance < accuracy2))
+							if (detlaAngle < accuracy || (distanceOption && YHMath.Distance(startX, startY, cX2, cY2) < distance2 && deviation < accuracy2))
 							{
 								endX = cX2;
 								endY = cY2;
@@ -627,20 +627,20 @@ namespace MiriRen
 		/// <returns>合并得到的矢量形状</returns>
 		public static Shape MergeShapesByXml(Slide slide, List<List<PpShapeNode>> nodesList)
 		{
-			List<PpShapeNode> temp = new List<PpShapeNode>();
+			List<PpShapeNode> nonControlNodes = new List<PpShapeNode>();
 			foreach (List<PpShapeNode> list in nodesList)
 			{
 				list.ForEach(n =>
 				 {
-					 if (n.SegmentType != PpSegmentType.Control) temp.Add(n);
+					 if (n.SegmentType != PpSegmentType.Control) nonControlNodes.Add(n);
 				 });
 			}
 			// Control points are left out of the bounding box. Min/Max throw on an empty sequence,
 			// so at least one non-control node is required.
-			float minX = temp.Select(n => n.X).Min();
-			float minY = temp.Select(n => n.Y).Min();
-			float maxX = temp.Select(n => n.X).Max();
-			float maxY = temp.Select(n => n.Y).Max();
+			float minX = nonControlNodes.Select(n => n.X).Min();
+			float minY = nonControlNodes.Select(n => n.Y).Min();
+			float maxX = nonControlNodes.Select(n => n.X).Max();
+			float maxY = nonControlNodes.Select(n => n.Y).Max();
 
 			float width = maxX - minX;
 			float height = maxY - minY;
@@ -1334,9 +1334,9 @@ namespace MiriRen
 			List<Shape> retShapes = new List<Shape>();
 			foreach (PpShapePath path in paths.Paths)
 			{
-				int flag = path.RoundCorner(radiusPt);
+				int roundedCorners = path.RoundCorner(radiusPt);
 				// Only paths where RoundCorner reports a positive result are turned into shapes.
-				if (flag > 0)
+				if (roundedCorners > 0)
 				{
 					retShapes.Add(PpXml.ConvertToShape(path.Nodes, slide));
 				}
