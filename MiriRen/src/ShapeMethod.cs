@@ -527,13 +527,13 @@ namespace MiriRen
 			{
 				shape.PickupAnimation();
 				returnShape.ApplyAnimation();
-				List<Effect> effects1 = MyMethod.GetShapeEffects(shape);
-				List<Effect> effect2 = MyMethod.GetShapeEffects(returnShape);
+				List<Effect> srcEffects = MyMethod.GetShapeEffects(shape);
+				List<Effect> dstEffects = MyMethod.GetShapeEffects(returnShape);
 				// The copied animation effects are reordered so each new effect sits right after
 				// the matching original, pairing them by index.
-				for(int i= effect2.Count-1; i >=0;i--)
+				for(int i= dstEffects.Count-1; i >=0;i--)
 				{
-					effect2[i].MoveAfter(effects1[i]);
+					dstEffects[i].MoveAfter(srcEffects[i]);
 				}
 			}
 			return returnShape;
@@ -542,12 +542,12 @@ namespace MiriRen
 		/// <summary>
 		/// 合并多个幻灯片为长图
 		/// </summary>
-		/// <param name="pre">要合并的幻灯片所属的演示文稿</param>
+		/// <param name="presentation">要合并的幻灯片所属的演示文稿</param>
 		/// <param name="slides">需要合并的幻灯片</param>
 		/// <returns>合并完成的图片的路径</returns>
-		public static string ExportLongPictureBySlides(Presentation pre, List<Slide> slides)
+		public static string ExportLongPictureBySlides(Presentation presentation, List<Slide> slides)
 		{
-			string name = pre.Name;
+			string name = presentation.Name;
 			int dotIndex = name.LastIndexOf('.');
 			if (dotIndex != -1)
 			{
@@ -1186,14 +1186,14 @@ namespace MiriRen
 
 			float x, y, x1, y1, x2, y2;
 			x = y = x1 = y1 = x2 = y2 = 0;
-			Vector itorVb, itorVa;
+			Vector toPrevious, toNext;
 			List<PointF> arcPoints = new List<PointF>();
 
 			float x2_, y2_, controlX1, controlY1, controlX2, controlY2, x1_, y1_;
 			x2_ = y2_ = controlX1 = controlY1 = controlX2 = controlY2 = x1_ = y1_ = 0;
 
 			bool isSpecialCase;
-			bool judger = false;
+			bool closingCornerRounded = false;
 
 
 			FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, pts[1, 1], pts[1, 2]);
@@ -1253,11 +1253,11 @@ namespace MiriRen
 					// and adds no node.
 					if (length1 < ACCURACY || length2 < ACCURACY) continue;
 
-					itorVb = new Vector(new PointF(x1, y1), new PointF(x, y));
-					itorVa = new Vector(new PointF(x1, y1), new PointF(x2, y2));
+					toPrevious = new Vector(new PointF(x1, y1), new PointF(x, y));
+					toNext = new Vector(new PointF(x1, y1), new PointF(x2, y2));
 
 
-					arcPoints = YHMath.FindArcRelativePoints(new PointF(x1, y1), itorVb, itorVa, radius);
+					arcPoints = YHMath.FindArcRelativePoints(new PointF(x1, y1), toPrevious, toNext, radius);
 					x2_ = arcPoints[0].X;//直线缺口开始点
 					y2_ = arcPoints[0].Y;
 					controlX1 = arcPoints[1].X;
@@ -1285,7 +1285,7 @@ namespace MiriRen
 					yOrigin = y1_;
 
 					if (isLastSpecialCase)
-						judger = true;
+						closingCornerRounded = true;
 				}
 				else
 				{
@@ -1306,7 +1306,7 @@ namespace MiriRen
 			}
 
 			newShape = freeformBuilder.ConvertToShape();
-			if (judger)
+			if (closingCornerRounded)
 			{
 				// When the closing corner was rounded, the start node is moved to the end of the
 				// final arc so that the outline meets itself.
