@@ -756,32 +756,31 @@ namespace MiriRen
             if (shape.Type == MsoShapeType.msoLine)
             {
                 float[,] linePoints = shape.GetMsoLinePoints();
-                float X1 = linePoints[0, 0];
-                float Y1 = linePoints[0, 1];
-                float X2 = linePoints[1, 0];
-                float Y2 = linePoints[1, 1];
-                float deltaX = X2 - X1;
-                float deltaY = Y2 - Y1;
-                double v = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
-                return v;
+                float x1 = linePoints[0, 0];
+                float y1 = linePoints[0, 1];
+                float x2 = linePoints[1, 0];
+                float y2 = linePoints[1, 1];
+                float deltaX = x2 - x1;
+                float deltaY = y2 - y1;
+                return Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
             }
             else
             {
                 // Autoshapes are measured on a temporary freeform copy, because only freeforms
                 // expose editable segment nodes.
                 Shape freeform = shape.CloneFreeformFrom();
-                float X1 = 0;
-                float Y1 = 0;
+                float x1 = 0;
+                float y1 = 0;
                 float x2 = 0;
-                float Y2 = 0;
-                float X3 = 0;
+                float y2 = 0;
+                float x3 = 0;
                 float y3 = 0;
                 float x4 = 0;
-                float Y4 = 0;
+                float y4 = 0;
                 float xC = 0;
                 float yC = 0;
                 double lC = 0;
-                double len1 = 0;
+                double length = 0;
                 for (int i = 1; i < freeform.Nodes.Count; i++) //index 下标从1开始，是ShapeNode在Microsoft PowerPoint 16.0 Object Library中标准定义
                 {
                     // A segment's type is stored on the node that ends it, so node i+1 decides how
@@ -790,27 +789,27 @@ namespace MiriRen
                     {
                         // A straight segment adds its chord length. For example, from (0,0) to
                         // (3,4) it adds 5.
-                        PpSegmentLine.Points(freeform, i, ref X1, ref Y1, ref x2, ref Y2);
-                        xC = x2 - X1;
-                        yC = Y2 - Y1;
+                        PpSegmentLine.Points(freeform, i, ref x1, ref y1, ref x2, ref y2);
+                        xC = x2 - x1;
+                        yC = y2 - y1;
                         lC = Math.Sqrt(xC * xC + yC * yC);
-                        len1 += lC;
+                        length += lC;
                     }
                     else
                     {
                         // A Bezier segment uses three nodes after its start (two control points
                         // and an end point). Skipping two more indices makes the loop resume at
                         // the curve's end node.
-                        PpBezierCurve.Points(freeform, i, ref X1, ref Y1, ref x2, ref Y2, ref X3, ref y3, ref x4, ref Y4);
-                        BezierCurve bc = new BezierCurve(new PointF(X1, Y1), new PointF(x2, Y2), new PointF(X3, y3), new PointF(x4, Y4));
-                        len1 += bc.Length;
+                        PpBezierCurve.Points(freeform, i, ref x1, ref y1, ref x2, ref y2, ref x3, ref y3, ref x4, ref y4);
+                        BezierCurve bc = new BezierCurve(new PointF(x1, y1), new PointF(x2, y2), new PointF(x3, y3), new PointF(x4, y4));
+                        length += bc.Length;
                         i += 2;
                     }
                 }
                 // Only the temporary copy is removed. The measured shape itself is never deleted
                 // here.
                 if (freeform != shape) freeform.Delete(); //freeform 在最开始使用了自由曲线克隆后，此处进行简单清理工作（如果和对象本身不是一个）
-                return len1;
+                return length;
             }
         }
 
