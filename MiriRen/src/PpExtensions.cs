@@ -369,10 +369,10 @@ namespace MiriRen
                         // Merging replaces the selected shapes with a new one. Recording the IDs
                         // that exist before the merge lets the result be found as the only shape
                         // with an unseen ID.
-                        List<int> list = new List<int>();
+                        List<int> existingIds = new List<int>();
                         foreach (Shape sp in s1.Shapes)
                         {
-                            list.Add(sp.Id);
+                            existingIds.Add(sp.Id);
                         }
                         #endregion
                         #region 合并并返回
@@ -381,7 +381,7 @@ namespace MiriRen
                         app.ActiveWindow.Selection.ShapeRange.MergeShapes(mergeCmd, shape1);
                         foreach (Shape sp in s1.Shapes)
                         {
-                            if (!list.Contains(sp.Id))
+                            if (!existingIds.Contains(sp.Id))
                             {
                                 return sp;
                             }
@@ -665,7 +665,7 @@ namespace MiriRen
             // is moved to this slide first.
             Addin.app.ActiveWindow.View.GotoSlide(slide.SlideIndex);
             List<Shape> shapes = new List<Shape>();      //包含文本框的形状列表
-            List<Shape> visibleFreeform = new List<Shape>();   //导出时辅助使用的透明边框
+            List<Shape> frames = new List<Shape>();   //导出时辅助使用的透明边框
             // A group is collected as a whole as soon as one of its items has a visible text
             // frame.
             foreach (Shape s in slide.Shapes)
@@ -709,14 +709,14 @@ namespace MiriRen
                     shape.Width * 3, shape.Height * 3);
                 frame.Fill.Visible = MsoTriState.msoFalse;
                 frame.Line.Visible = MsoTriState.msoFalse;
-                visibleFreeform.Add(frame);
+                frames.Add(frame);
                 shape.Select();
                 frame.Select(MsoTriState.msoFalse);
-                string filename1 = Guid.NewGuid().ToString();
+                string pngFile = Guid.NewGuid().ToString();
                 // The temporary PNG is written under a fresh GUID name, so concurrent files do not
                 // collide. The file is deleted once it has been placed as a picture.
-                app.ActiveWindow.Selection.ShapeRange.Export(filename1, PpShapeFormat.ppShapeFormatPNG);
-                Shape result = slide.Shapes.AddPicture(filename1, MsoTriState.msoFalse, MsoTriState.msoTrue, frame.Left, frame.Top, frame.Width, frame.Height);
+                app.ActiveWindow.Selection.ShapeRange.Export(pngFile, PpShapeFormat.ppShapeFormatPNG);
+                Shape result = slide.Shapes.AddPicture(pngFile, MsoTriState.msoFalse, MsoTriState.msoTrue, frame.Left, frame.Top, frame.Width, frame.Height);
                 if (rot > 0) result.Rotation = rot;
                 // Cropping one shape width from the left and right and one height from the top and
                 // bottom removes that margin again. In the example above, 100 is cropped on each
@@ -725,13 +725,13 @@ namespace MiriRen
                 result.PictureFormat.CropRight = shapes[i].Width;
                 result.PictureFormat.CropTop = shapes[i].Height;
                 result.PictureFormat.CropBottom = shapes[i].Height;
-                File.Delete(filename1);
+                File.Delete(pngFile);
             }
             // The helper frames and the original text shapes are removed from the slide. The slide
             // keeps the picture copies, and the slide image is exported after that.
             for (int i = shapes.Count - 1; i >= 0; i--)
             {
-                visibleFreeform[i].Delete();
+                frames[i].Delete();
                 shapes[i].Delete();
             }
             slide.Export(filename, filter, ScaleWidth, ScaleHeight);
