@@ -1019,7 +1019,7 @@ namespace MiriRen
                     result = YHLineJoinStyle.Round;
                 }
             }
-            catch (Exception ex) { string msg = ex.Message + Environment.NewLine + ex.StackTrace; Logger.Instance.Error(msg); }
+            catch (Exception ex) { Logger.Instance.Error(ex.Message + Environment.NewLine + ex.StackTrace); }
             return result;
         }
 
@@ -1042,8 +1042,7 @@ namespace MiriRen
                     // Only the first ln element in the shape's XML is read. A missing cap
                     // attribute or an unknown value leaves the default, flat.
                     XElement ln = shape_element.Descendants().Where(n => n.Name.LocalName.ToLower() == "ln").ToList()[0];
-                    var attrs = ln.Attributes();
-                    List<string> attrNames = attrs.Select(a => a.Name.LocalName).ToList();
+                    List<string> attrNames = ln.Attributes().Select(a => a.Name.LocalName).ToList();
                     if (attrNames.Contains("cap"))
                     {
                         string cap = ln.Attribute("cap").Value;
@@ -1054,7 +1053,7 @@ namespace MiriRen
                     }
                 }
             }
-            catch (Exception ex) { string msg = ex.Message + Environment.NewLine + ex.StackTrace; Logger.Instance.Error(msg); }
+            catch (Exception ex) { Logger.Instance.Error(ex.Message + Environment.NewLine + ex.StackTrace); }
             return result;
         }
         #endregion
