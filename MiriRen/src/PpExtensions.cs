@@ -369,10 +369,10 @@ namespace MiriRen
                         // Merging replaces the selected shapes with a new one. Recording the IDs
                         // that exist before the merge lets the result be found as the only shape
                         // with an unseen ID.
-                        List<int> list = new List<int>();
+                        List<int> existingIds = new List<int>();
                         foreach (Shape sp in s1.Shapes)
                         {
-                            list.Add(sp.Id);
+                            existingIds.Add(sp.Id);
                         }
                         #endregion
                         #region 合并并返回
@@ -381,7 +381,7 @@ namespace MiriRen
                         app.ActiveWindow.Selection.ShapeRange.MergeShapes(mergeCmd, shape1);
                         foreach (Shape sp in s1.Shapes)
                         {
-                            if (!list.Contains(sp.Id))
+                            if (!existingIds.Contains(sp.Id))
                             {
                                 return sp;
                             }
@@ -665,7 +665,7 @@ namespace MiriRen
             // is moved to this slide first.
             Addin.app.ActiveWindow.View.GotoSlide(slide.SlideIndex);
             List<Shape> shapes = new List<Shape>();      //包含文本框的形状列表
-            List<Shape> visibleFreeform = new List<Shape>();   //导出时辅助使用的透明边框
+            List<Shape> frames = new List<Shape>();   //导出时辅助使用的透明边框
             // A group is collected as a whole as soon as one of its items has a visible text
             // frame.
             foreach (Shape s in slide.Shapes)
@@ -709,14 +709,14 @@ namespace MiriRen
                     shape.Width * 3, shape.Height * 3);
                 frame.Fill.Visible = MsoTriState.msoFalse;
                 frame.Line.Visible = MsoTriState.msoFalse;
-                visibleFreeform.Add(frame);
+                frames.Add(frame);
                 shape.Select();
                 frame.Select(MsoTriState.msoFalse);
-                string filename1 = Guid.NewGuid().ToString();
+                string pngFile = Guid.NewGuid().ToString();
                 // The temporary PNG is written under a fresh GUID name, so concurrent files do not
                 // collide. The file is deleted once it has been placed as a picture.
-                app.ActiveWindow.Selection.ShapeRange.Export(filename1, PpShapeFormat.ppShapeFormatPNG);
-                Shape result = slide.Shapes.AddPicture(filename1, MsoTriState.msoFalse, MsoTriState.msoTrue, frame.Left, frame.Top, frame.Width, frame.Height);
+                app.ActiveWindow.Selection.ShapeRange.Export(pngFile, PpShapeFormat.ppShapeFormatPNG);
+                Shape result = slide.Shapes.AddPicture(pngFile, MsoTriState.msoFalse, MsoTriState.msoTrue, frame.Left, frame.Top, frame.Width, frame.Height);
                 if (rot > 0) result.Rotation = rot;
                 // Cropping one shape width from the left and right and one height from the top and
                 // bottom removes that margin again. In the example above, 100 is cropped on each
@@ -725,13 +725,13 @@ namespace MiriRen
                 result.PictureFormat.CropRight = shapes[i].Width;
                 result.PictureFormat.CropTop = shapes[i].Height;
                 result.PictureFormat.CropBottom = shapes[i].Height;
-                File.Delete(filename1);
+                File.Delete(pngFile);
             }
             // The helper frames and the original text shapes are removed from the slide. The slide
             // keeps the picture copies, and the slide image is exported after that.
             for (int i = shapes.Count - 1; i >= 0; i--)
             {
-                visibleFreeform[i].Delete();
+                frames[i].Delete();
                 shapes[i].Delete();
             }
             slide.Export(filename, filter, ScaleWidth, ScaleHeight);
@@ -756,32 +756,31 @@ namespace MiriRen
             if (shape.Type == MsoShapeType.msoLine)
             {
                 float[,] linePoints = shape.GetMsoLinePoints();
-                float X1 = linePoints[0, 0];
-                float Y1 = linePoints[0, 1];
-                float X2 = linePoints[1, 0];
-                float Y2 = linePoints[1, 1];
-                float deltaX = X2 - X1;
-                float deltaY = Y2 - Y1;
-                double v = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
-                return v;
+                float x1 = linePoints[0, 0];
+                float y1 = linePoints[0, 1];
+                float x2 = linePoints[1, 0];
+                float y2 = linePoints[1, 1];
+                float deltaX = x2 - x1;
+                float deltaY = y2 - y1;
+                return Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
             }
             else
             {
                 // Autoshapes are measured on a temporary freeform copy, because only freeforms
                 // expose editable segment nodes.
                 Shape freeform = shape.CloneFreeformFrom();
-                float X1 = 0;
-                float Y1 = 0;
+                float x1 = 0;
+                float y1 = 0;
                 float x2 = 0;
-                float Y2 = 0;
-                float X3 = 0;
+                float y2 = 0;
+                float x3 = 0;
                 float y3 = 0;
                 float x4 = 0;
-                float Y4 = 0;
+                float y4 = 0;
                 float xC = 0;
                 float yC = 0;
                 double lC = 0;
-                double len1 = 0;
+                double length = 0;
                 for (int i = 1; i < freeform.Nodes.Count; i++) //index 下标从1开始，是ShapeNode在Microsoft PowerPoint 16.0 Object Library中标准定义
                 {
                     // A segment's type is stored on the node that ends it, so node i+1 decides how
@@ -790,27 +789,27 @@ namespace MiriRen
                     {
                         // A straight segment adds its chord length. For example, from (0,0) to
                         // (3,4) it adds 5.
-                        PpSegmentLine.Points(freeform, i, ref X1, ref Y1, ref x2, ref Y2);
-                        xC = x2 - X1;
-                        yC = Y2 - Y1;
+                        PpSegmentLine.Points(freeform, i, ref x1, ref y1, ref x2, ref y2);
+                        xC = x2 - x1;
+                        yC = y2 - y1;
                         lC = Math.Sqrt(xC * xC + yC * yC);
-                        len1 += lC;
+                        length += lC;
                     }
                     else
                     {
                         // A Bezier segment uses three nodes after its start (two control points
                         // and an end point). Skipping two more indices makes the loop resume at
                         // the curve's end node.
-                        PpBezierCurve.Points(freeform, i, ref X1, ref Y1, ref x2, ref Y2, ref X3, ref y3, ref x4, ref Y4);
-                        BezierCurve bc = new BezierCurve(new PointF(X1, Y1), new PointF(x2, Y2), new PointF(X3, y3), new PointF(x4, Y4));
-                        len1 += bc.Length;
+                        PpBezierCurve.Points(freeform, i, ref x1, ref y1, ref x2, ref y2, ref x3, ref y3, ref x4, ref y4);
+                        BezierCurve bc = new BezierCurve(new PointF(x1, y1), new PointF(x2, y2), new PointF(x3, y3), new PointF(x4, y4));
+                        length += bc.Length;
                         i += 2;
                     }
                 }
                 // Only the temporary copy is removed. The measured shape itself is never deleted
                 // here.
                 if (freeform != shape) freeform.Delete(); //freeform 在最开始使用了自由曲线克隆后，此处进行简单清理工作（如果和对象本身不是一个）
-                return len1;
+                return length;
             }
         }
 
@@ -1020,7 +1019,7 @@ namespace MiriRen
                     result = YHLineJoinStyle.Round;
                 }
             }
-            catch (Exception ex) { string msg = ex.Message + Environment.NewLine + ex.StackTrace; Logger.Instance.Error(msg); }
+            catch (Exception ex) { Logger.Instance.Error(ex.Message + Environment.NewLine + ex.StackTrace); }
             return result;
         }
 
@@ -1043,8 +1042,7 @@ namespace MiriRen
                     // Only the first ln element in the shape's XML is read. A missing cap
                     // attribute or an unknown value leaves the default, flat.
                     XElement ln = shape_element.Descendants().Where(n => n.Name.LocalName.ToLower() == "ln").ToList()[0];
-                    var attrs = ln.Attributes();
-                    List<string> attrNames = attrs.Select(a => a.Name.LocalName).ToList();
+                    List<string> attrNames = ln.Attributes().Select(a => a.Name.LocalName).ToList();
                     if (attrNames.Contains("cap"))
                     {
                         string cap = ln.Attribute("cap").Value;
@@ -1055,7 +1053,7 @@ namespace MiriRen
                     }
                 }
             }
-            catch (Exception ex) { string msg = ex.Message + Environment.NewLine + ex.StackTrace; Logger.Instance.Error(msg); }
+            catch (Exception ex) { Logger.Instance.Error(ex.Message + Environment.NewLine + ex.StackTrace); }
             return result;
         }
         #endregion

@@ -37,8 +37,7 @@ namespace MiriRen
 			Shape shape = shapeNodes.Parent as Shape;
 			if (shape != null)
 			{
-				List<PpShapeNode> nodes = PpXml.GetShapeNodes(shape);
-				return nodes.Count;
+				return PpXml.GetShapeNodes(shape).Count;
 			}
 			else return 0;
 		}
@@ -167,11 +166,11 @@ namespace MiriRen
 			}
 			freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, startX + length, startY);
 
-			NetOffice.PowerPointApi.Shape rect = freeformBuilder.ConvertToShape();
+			NetOffice.PowerPointApi.Shape polygon = freeformBuilder.ConvertToShape();
 			// The first vertex is inserted again at the closing position.
-			rect.Nodes.Insert(count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, startX + length, startY);
+			polygon.Nodes.Insert(count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, startX + length, startY);
 
-			return rect;
+			return polygon;
 		}
 
 		/// <summary>
@@ -188,85 +187,85 @@ namespace MiriRen
 			ShapeRange sr = selection.ShapeRange;
 			if (selection.HasChildShapeRange) sr = selection.ChildShapeRange;
 
-			Shape shape1 = sr[1];
-			if (!(shape1.Type == MsoShapeType.msoFreeform ||
-				shape1.Type == MsoShapeType.msoLine ||
-				shape1.Type == MsoShapeType.msoAutoShape ||
-				shape1.Type == MsoShapeType.msoGroup))
+			Shape pathShape = sr[1];
+			if (!(pathShape.Type == MsoShapeType.msoFreeform ||
+				pathShape.Type == MsoShapeType.msoLine ||
+				pathShape.Type == MsoShapeType.msoAutoShape ||
+				pathShape.Type == MsoShapeType.msoGroup))
 			{
 				MessageBox.Show("要求选择的第一个对象为矢量形状或者一个组合，其他的形状将沿着第一个形状的线条均匀分布");
 				return;
 			}
 
-			if (shape1.Type != MsoShapeType.msoGroup)
+			if (pathShape.Type != MsoShapeType.msoGroup)
 			{
 				List<Shape> shapes = new List<Shape>();
 				for (int i = 2; i <= sr.Count; i++)
 				{
 					shapes.Add(sr[i]);
 				}
-				UniformlyDistribution(shape1, shapes, autoRotate, center);
+				UniformlyDistribution(pathShape, shapes, autoRotate, center);
 			}
 			else//选中的第一个对象是组合
 			{
-				List<Shape> shape1s = new List<Shape>();
+				List<Shape> pathShapes = new List<Shape>();
 				List<Shape> shapes = new List<Shape>();
-				foreach (Shape s in shape1.GroupItems)
+				foreach (Shape s in pathShape.GroupItems)
 				{
 					if (s.Type == MsoShapeType.msoLine ||
 						s.Type == MsoShapeType.msoAutoShape ||
 						s.Type == MsoShapeType.msoFreeform)
 					{
-						shape1s.Add(s);
+						pathShapes.Add(s);
 					}
 				}
 				for (int i = 2; i <= sr.Count; i++)
 					shapes.Add(sr[i]);
 
-				int count = shape1s.Count;//剖面上的矢量线条数量
+				int count = pathShapes.Count;//剖面上的矢量线条数量
 				double[] len = new double[count];//记录每根线条长度的数组
 				double totalLen = 0;
 
 				for (int i = 0; i < count; i++)//求轨道上每段线条的长度
 				{
-					len[i] = shape1s[i].Line.Length();
+					len[i] = pathShapes[i].Line.Length();
 					totalLen += len[i];
 				}
 
 				int subCount = 0;//统计已分配的形状的数量
-				for (int i = 0; i < shape1s.Count; i++)
+				for (int i = 0; i < pathShapes.Count; i++)
 				{
 					// Shapes are shared out in proportion to each line's share of the total
 					// length, rounded to nearest. For example, lengths 30 and 70 with 10 shapes
 					// give 3 and 7. The last line takes whatever is left, so rounding never loses
 					// or adds a shape.
-					int curCount = Math.Min((int)(((double)len[i] / totalLen) * shapes.Count + 0.5), shapes.Count - subCount);//计算当前那根线条上所能分配的形状的数量
-					if (i == shape1s.Count - 1)//如果是最后一根线条
+					int curCount = Math.Min((int)((len[i] / totalLen) * shapes.Count + 0.5), shapes.Count - subCount);//计算当前那根线条上所能分配的形状的数量
+					if (i == pathShapes.Count - 1)//如果是最后一根线条
 					{
 						curCount = shapes.Count - subCount;
 					}
 					List<Shape> list = new List<Shape>();
 					for (int j = subCount; j < subCount + curCount; j++) list.Add(shapes[j]);
-					UniformlyDistribution(shape1s[i], list, autoRotate, center);
+					UniformlyDistribution(pathShapes[i], list, autoRotate, center);
 					subCount += curCount;
 				}
 			}
-			shape1.Select();
+			pathShape.Select();
 		}
 		/// <summary>
 		/// 将指定的形状均匀排列到指定的路径上
 		/// </summary>
-		/// <param name="shape1">用做路径的形状，直线、折线或者曲线</param>
+		/// <param name="pathShape">用做路径的形状，直线、折线或者曲线</param>
 		/// <param name="shapes">需要均匀分布的形状列表</param>
-		private static void UniformlyDistribution(Shape shape1, List<Shape> shapes, bool autoRotate, string center)
+		private static void UniformlyDistribution(Shape pathShape, List<Shape> shapes, bool autoRotate, string center)
 		{
 			int iShape = 0;//用于已分配形状的计数
 			int shapeCount = shapes.Count;//需要均分的形状数量
 			if (shapeCount == 0) return;
 
-			if (shape1.Type == MsoShapeType.msoLine)//当点1为直线时
+			if (pathShape.Type == MsoShapeType.msoLine)//当点1为直线时
 			{
-				float[,] linePoints = shape1.GetMsoLinePoints();
+				float[,] linePoints = pathShape.GetMsoLinePoints();
 				float x = linePoints[0, 0];
 				float y = linePoints[0, 1];
 				float x2 = linePoints[1, 0];
@@ -298,12 +297,12 @@ namespace MiriRen
 			}
 			else//点1不是直线，是曲线
 			{
-				if (shape1.Type == MsoShapeType.msoAutoShape)
+				if (pathShape.Type == MsoShapeType.msoAutoShape)
 				{
 					// Inserting and then deleting a node forces an AutoShape to take on editable
 					// freeform nodes, so that Nodes can be walked below.
-					shape1.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0, 0, 0);
-					shape1.Nodes.Delete(2);
+					pathShape.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0, 0, 0);
+					pathShape.Nodes.Delete(2);
 				}
 
 				float startX = 0;
@@ -324,21 +323,21 @@ namespace MiriRen
 				double curLength = 0;//记录当前总的线条长度，用于分配形状
 				double averLen = 0;
 
-				float[,] firstPoints = shape1.Nodes[1].Points as float[,];
-				float[,] lastPoints = shape1.Nodes[shape1.Nodes.Count].Points as float[,];
+				float[,] firstPoints = pathShape.Nodes[1].Points as float[,];
+				float[,] lastPoints = pathShape.Nodes[pathShape.Nodes.Count].Points as float[,];
 				double lineLen = YHMath.Distance(firstPoints[1, 1], firstPoints[1, 2], lastPoints[1, 1], lastPoints[1, 2]);
-				double totalLen = MyMethod.GetCurvelineLength(shape1);
+				double totalLen = MyMethod.GetCurvelineLength(pathShape);
 				// If the start and end nodes are more than 0.5 pt apart, the path is treated as
 				// open and both ends get a shape. Otherwise it is treated as closed, and the
 				// length is divided by count so the first and last shapes do not land on the same
 				// spot.
 				double step = lineLen > 0.5 ? totalLen / (shapeCount - 1) : totalLen / shapeCount; ;
 
-				for (int i = 1; i < shape1.Nodes.Count; i++)
+				for (int i = 1; i < pathShape.Nodes.Count; i++)
 				{
-					if (shape1.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine)
+					if (pathShape.Nodes[i + 1].SegmentType == MsoSegmentType.msoSegmentLine)
 					{
-						PpSegmentLine.Points(shape1, i, ref startX, ref startY, ref endX, ref endY);
+						PpSegmentLine.Points(pathShape, i, ref startX, ref startY, ref endX, ref endY);
 						// A straight segment is expressed as a cubic with control points at the
 						// 1/3 and 2/3 marks. This lets one Bezier formula walk both kinds of
 						// segment at a uniform parameter.
@@ -349,15 +348,15 @@ namespace MiriRen
 					}
 					else
 					{
-						PpBezierCurve.Points(shape1, i, ref startX, ref startY, ref controX, ref controY, ref controX2, ref controY2, ref endX, ref endY);
+						PpBezierCurve.Points(pathShape, i, ref startX, ref startY, ref controX, ref controY, ref controX2, ref controY2, ref endX, ref endY);
 						// A curve segment spans three nodes; together with the loop increment,
 						// this moves to the segment's end node.
 						i = i + 2;
 
 					}
 
-					float previousX = (float)startX;
-					float previousY = (float)startY;
+					float previousX = startX;
+					float previousY = startY;
 
 					const double dt = 0.001;    // 每个细分划段的长度，dt越小，计算结果越精确
 					t = dt;
@@ -387,8 +386,8 @@ namespace MiriRen
 								case "center":
 									if (iShape == 0)
 									{
-										shapes[iShape].Left = (float)(previousX - shapes[iShape].Width / 2);
-										shapes[iShape].Top = (float)(previousY - shapes[iShape].Height / 2);
+										shapes[iShape].Left = previousX - shapes[iShape].Width / 2;
+										shapes[iShape].Top = previousY - shapes[iShape].Height / 2;
 									}
 									else
 									{
@@ -397,13 +396,13 @@ namespace MiriRen
 									}
 									break;
 								case "lefttop":
-									shapes[iShape].Left = (float)previousX;
-									shapes[iShape].Top = (float)previousY;
+									shapes[iShape].Left = previousX;
+									shapes[iShape].Top = previousY;
 									break;
 							}
 							if (autoRotate)
 							{
-								dblAngle = YHMath.Angle((float)previousX, (float)previousY, (float)x, (float)y);
+								dblAngle = YHMath.Angle(previousX, previousY, (float)x, (float)y);
 								shapes[iShape].Rotation += (float)dblAngle;
 							}
 
@@ -485,14 +484,14 @@ namespace MiriRen
 							// The angle difference is folded into 0 to 180, so 350 and 10 degrees
 							// count as 20 apart.
 							if (detlaAngle > 180) detlaAngle = 360 - detlaAngle;
-							double distance = Math.Abs(previousAngle - YHMath.Angle(startX, startY, cX2, cY2));
+							double deviation = Math.Abs(previousAngle - YHMath.Angle(startX, startY, cX2, cY2));
 
-							if (angleOption == "corner") distance = detlaAngle;
+							if (angleOption == "corner") deviation = detlaAngle;
 
 							// Consecutive line segments are merged while their direction changes
 							// by less than accuracy. When distanceOption is set, short runs under
 							// distance2 are also merged if their deviation is under accuracy2.
-							if (detlaAngle < accuracy || (distanceOption && YHMath.Distance(startX, startY, cX2, cY2) < distance2 && distance < accuracy2))
+							if (detlaAngle < accuracy || (distanceOption && YHMath.Distance(startX, startY, cX2, cY2) < distance2 && deviation < accuracy2))
 							{
 								endX = cX2;
 								endY = cY2;
@@ -528,13 +527,13 @@ namespace MiriRen
 			{
 				shape.PickupAnimation();
 				returnShape.ApplyAnimation();
-				List<Effect> effects1 = MyMethod.GetShapeEffects(shape);
-				List<Effect> effect2 = MyMethod.GetShapeEffects(returnShape);
+				List<Effect> srcEffects = MyMethod.GetShapeEffects(shape);
+				List<Effect> dstEffects = MyMethod.GetShapeEffects(returnShape);
 				// The copied animation effects are reordered so each new effect sits right after
 				// the matching original, pairing them by index.
-				for(int i= effect2.Count-1; i >=0;i--)
+				for(int i= dstEffects.Count-1; i >=0;i--)
 				{
-					effect2[i].MoveAfter(effects1[i]);
+					dstEffects[i].MoveAfter(srcEffects[i]);
 				}
 			}
 			return returnShape;
@@ -543,19 +542,18 @@ namespace MiriRen
 		/// <summary>
 		/// 合并多个幻灯片为长图
 		/// </summary>
-		/// <param name="pre">要合并的幻灯片所属的演示文稿</param>
+		/// <param name="presentation">要合并的幻灯片所属的演示文稿</param>
 		/// <param name="slides">需要合并的幻灯片</param>
 		/// <returns>合并完成的图片的路径</returns>
-		public static string ExportLongPictureBySlides(Presentation pre, List<Slide> slides)
+		public static string ExportLongPictureBySlides(Presentation presentation, List<Slide> slides)
 		{
-			string name = pre.Name;
+			string name = presentation.Name;
 			int dotIndex = name.LastIndexOf('.');
 			if (dotIndex != -1)
 			{
 				name = name.Substring(0, dotIndex);
 			}
-			DateTime dtNow = System.DateTime.Now;
-			string nowStr = dtNow.ToString("yyyy-MM-dd HH-mm-ss");
+			string nowStr = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
 			string folder = LPath.SubAppFolder(@"cache\longImage");
 			string path = Path.Combine(folder, name + " 长图 " + nowStr);
 			Directory.CreateDirectory(path);
@@ -629,20 +627,20 @@ namespace MiriRen
 		/// <returns>合并得到的矢量形状</returns>
 		public static Shape MergeShapesByXml(Slide slide, List<List<PpShapeNode>> nodesList)
 		{
-			List<PpShapeNode> temp = new List<PpShapeNode>();
+			List<PpShapeNode> nonControlNodes = new List<PpShapeNode>();
 			foreach (List<PpShapeNode> list in nodesList)
 			{
 				list.ForEach(n =>
 				 {
-					 if (n.SegmentType != PpSegmentType.Control) temp.Add(n);
+					 if (n.SegmentType != PpSegmentType.Control) nonControlNodes.Add(n);
 				 });
 			}
 			// Control points are left out of the bounding box. Min/Max throw on an empty sequence,
 			// so at least one non-control node is required.
-			float minX = temp.Select(n => n.X).Min();
-			float minY = temp.Select(n => n.Y).Min();
-			float maxX = temp.Select(n => n.X).Max();
-			float maxY = temp.Select(n => n.Y).Max();
+			float minX = nonControlNodes.Select(n => n.X).Min();
+			float minY = nonControlNodes.Select(n => n.Y).Min();
+			float maxX = nonControlNodes.Select(n => n.X).Max();
+			float maxY = nonControlNodes.Select(n => n.Y).Max();
 
 			float width = maxX - minX;
 			float height = maxY - minY;
@@ -961,9 +959,9 @@ namespace MiriRen
 				XElement pathLstEle = spEle.Descendants().Where(n => n.Name.LocalName == "pathLst").ToList()[0];
 				List<XElement> pathEles = pathLstEle.Elements().Where(n => n.Name.LocalName == "path").ToList();
 
-				// Fill.Visible of -1 means the fill is shown (tristate true). A filled arc reads
-				// its first path, while an unfilled arc reads its second path.
-				if ((int)twinShape.Fill.Visible == -1)
+				// A filled arc reads its first path, while an unfilled arc reads its second
+				// path.
+				if (twinShape.Fill.Visible == MsoTriState.msoTrue)
 					path = GetShapePathFromMsoArcFill(pathEles, twinShape);
 				else
 					path = GetShapePathFromMsoArcLine(pathEles, twinShape);
@@ -1188,14 +1186,14 @@ namespace MiriRen
 
 			float x, y, x1, y1, x2, y2;
 			x = y = x1 = y1 = x2 = y2 = 0;
-			Vector itorVb, itorVa;
+			Vector toPrevious, toNext;
 			List<PointF> arcPoints = new List<PointF>();
 
 			float x2_, y2_, controlX1, controlY1, controlX2, controlY2, x1_, y1_;
 			x2_ = y2_ = controlX1 = controlY1 = controlX2 = controlY2 = x1_ = y1_ = 0;
 
 			bool isSpecialCase;
-			bool judger = false;
+			bool closingCornerRounded = false;
 
 
 			FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, pts[1, 1], pts[1, 2]);
@@ -1255,19 +1253,19 @@ namespace MiriRen
 					// and adds no node.
 					if (length1 < ACCURACY || length2 < ACCURACY) continue;
 
-					itorVb = new Vector(new PointF(x1, y1), new PointF(x, y));
-					itorVa = new Vector(new PointF(x1, y1), new PointF(x2, y2));
+					toPrevious = new Vector(new PointF(x1, y1), new PointF(x, y));
+					toNext = new Vector(new PointF(x1, y1), new PointF(x2, y2));
 
 
-					arcPoints = YHMath.FindArcRelativePoints(new PointF(x1, y1), itorVb, itorVa, radius);
-					x2_ = (float)arcPoints[0].X;//直线缺口开始点
-					y2_ = (float)arcPoints[0].Y;
-					controlX1 = (float)arcPoints[1].X;
-					controlY1 = (float)arcPoints[1].Y;
-					controlX2 = (float)arcPoints[2].X;
-					controlY2 = (float)arcPoints[2].Y;
-					x1_ = (float)arcPoints[3].X;  //直线缺口结束点
-					y1_ = (float)arcPoints[3].Y;
+					arcPoints = YHMath.FindArcRelativePoints(new PointF(x1, y1), toPrevious, toNext, radius);
+					x2_ = arcPoints[0].X;//直线缺口开始点
+					y2_ = arcPoints[0].Y;
+					controlX1 = arcPoints[1].X;
+					controlY1 = arcPoints[1].Y;
+					controlX2 = arcPoints[2].X;
+					controlY2 = arcPoints[2].Y;
+					x1_ = arcPoints[3].X;  //直线缺口结束点
+					y1_ = arcPoints[3].Y;
 
 					// When the arc starts within 2 pt of the current pen point, no separate line
 					// segment is added before the arc.
@@ -1287,7 +1285,7 @@ namespace MiriRen
 					yOrigin = y1_;
 
 					if (isLastSpecialCase)
-						judger = true;
+						closingCornerRounded = true;
 				}
 				else
 				{
@@ -1308,7 +1306,7 @@ namespace MiriRen
 			}
 
 			newShape = freeformBuilder.ConvertToShape();
-			if (judger)
+			if (closingCornerRounded)
 			{
 				// When the closing corner was rounded, the start node is moved to the end of the
 				// final arc so that the outline meets itself.
@@ -1336,12 +1334,11 @@ namespace MiriRen
 			List<Shape> retShapes = new List<Shape>();
 			foreach (PpShapePath path in paths.Paths)
 			{
-				int flag = path.RoundCorner(radiusPt);
+				int roundedCorners = path.RoundCorner(radiusPt);
 				// Only paths where RoundCorner reports a positive result are turned into shapes.
-				if (flag > 0)
+				if (roundedCorners > 0)
 				{
-					Shape thShape = PpXml.ConvertToShape(path.Nodes, slide);
-					retShapes.Add(thShape);
+					retShapes.Add(PpXml.ConvertToShape(path.Nodes, slide));
 				}
 			}
 
