@@ -15,11 +15,11 @@ namespace MiriRen.Models
         /// <summary>
         /// 转换直线为矩形
         /// </summary>
-        /// <param name="shape1"></param>
+        /// <param name="lineShape"></param>
         /// <returns>返回直线转换成的矩形</returns>
-        public static Shape ConvertLine2Rectangle(Shape shape1)
+        public static Shape ConvertLine2Rectangle(Shape lineShape)
         {
-            if (shape1.Type != MsoShapeType.msoLine)
+            if (lineShape.Type != MsoShapeType.msoLine)
             {
                 throw new Exception("传入的不是线条类型(MsoShapeType.msoLine)的对象");
 
@@ -28,42 +28,42 @@ namespace MiriRen.Models
 
             // The rectangle is placed on the line's slide and then sized, positioned and rotated
             // from the line's end points.
-            Shape shape2 = (shape1.Parent as Slide).Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, 0, 0);
-            shape2.Line.Visible = MsoTriState.msoFalse;
+            Shape rectangle = (lineShape.Parent as Slide).Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, 0, 0);
+            rectangle.Line.Visible = MsoTriState.msoFalse;
 
 
 
-            float[,] points = shape1.GetMsoLinePoints();
+            float[,] points = lineShape.GetMsoLinePoints();
             float x1 = points[0, 0];
             float y1 = points[0, 1];
             float x2 = points[1, 0];
             float y2 = points[1, 1];
 
 
-            float width1 = x2 - x1;
-            float height1 = y2 - y1;
-            float width2 = (float)Math.Sqrt(width1 * width1 + height1 * height1);
+            float dx = x2 - x1;
+            float dy = y2 - y1;
+            float length = (float)Math.Sqrt(dx * dx + dy * dy);
 
-            shape2.Width = width2;
-            shape2.Height = shape1.Line.Weight;
+            rectangle.Width = length;
+            rectangle.Height = lineShape.Line.Weight;
             // Centred on the midpoint. Example: (0,0)-(30,40) gives width 50, and with weight 4
             // Left = 15-25 = -10 and Top = 20-2 = 18.
-            shape2.Left = (x1 + x2) / 2 - width2 / 2;
-            shape2.Top = (y1 + y2) / 2 - shape2.Height / 2;
+            rectangle.Left = (x1 + x2) / 2 - length / 2;
+            rectangle.Top = (y1 + y2) / 2 - rectangle.Height / 2;
 
 
             if (y1 == y2)
             {
-                shape2.Rotation = 0;
+                rectangle.Rotation = 0;
             }
             else if (x1 == x2)
             {
-                shape2.Rotation = 90;
+                rectangle.Rotation = 90;
             }
             else
             {
                 // Example: (0,0) to (30,40) gives slope 4/3 and an angle of about 53.13 degrees.
-                double k = height1 / width1;
+                double k = dy / dx;
                 double angle = Math.Atan(k);
                 angle = angle / Math.PI * 180;//将弧度转换为角度
                 // Atan only returns -90..90 degrees, so a line drawn leftwards is turned by 180 to
@@ -73,10 +73,10 @@ namespace MiriRen.Models
                     angle += 180;
                 }
 
-                shape2.Rotation = (float)angle;
+                rectangle.Rotation = (float)angle;
             }
 
-            return shape2;
+            return rectangle;
         }
 
         /// <summary>
