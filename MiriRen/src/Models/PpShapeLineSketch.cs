@@ -539,20 +539,20 @@ namespace MiriRen.Models
             #endregion
             #region
             //判断整个线条是否闭合
-            float x1, y1, x2, y2, x3, y3, x4;
+            float x1, y1, x2, y2, dx, dy, distance;
 
-            x1 = (float)(shapeCenter.Nodes[1].Points as float[,])[1, 1];
-            y1 = (float)(shapeCenter.Nodes[1].Points as float[,])[1, 2];
-            x2 = (float)(shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 1];
-            y2 = (float)(shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 2];
-            x3 = x2 - x1;
-            y3 = y2 - y1;
-            x4 = (float)Math.Sqrt(x3 * x3 + y3 * y3);
+            x1 = (shapeCenter.Nodes[1].Points as float[,])[1, 1];
+            y1 = (shapeCenter.Nodes[1].Points as float[,])[1, 2];
+            x2 = (shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 1];
+            y2 = (shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 2];
+            dx = x2 - x1;
+            dy = y2 - y1;
+            distance = (float)Math.Sqrt(dx * dx + dy * dy);
 
             // The start and end nodes within 2 points of each other count as closed. Example:
             // start (0,0) and end (1,1) are about 1.41 apart, so the path is closed and the two
             // sides are built as separate rings and combined.
-            if (x4 < 2)//原先形状是闭合图形时
+            if (distance < 2)//原先形状是闭合图形时
             {
                 FreeformBuilder builder1 = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, leftPoints[0].X, leftPoints[0].Y);
                 for (int i = 1; i < leftPoints.Count; i++)
@@ -561,10 +561,10 @@ namespace MiriRen.Models
                          leftPoints[i].X, leftPoints[i].Y);
                 }
 
-                var shape3 = builder1.ConvertToShape();
-                shape3.Nodes.Insert(shape3.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
+                var leftRing = builder1.ConvertToShape();
+                leftRing.Nodes.Insert(leftRing.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                     leftPoints[0].X, leftPoints[0].Y);
-                shape3.Name = shape.Name + " 轮廓1 ";
+                leftRing.Name = shape.Name + " 轮廓1 ";
 
 
 
@@ -574,14 +574,14 @@ namespace MiriRen.Models
                     builder2.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                          rightPoints[i].X, rightPoints[i].Y);
                 }
-                Shape shape4 = builder2.ConvertToShape();
-                shape4.Nodes.Insert(shape4.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
+                Shape rightRing = builder2.ConvertToShape();
+                rightRing.Nodes.Insert(rightRing.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                     rightPoints[0].X, rightPoints[0].Y);
-                shape4.Name = shape.Name + " 轮廓2 ";
+                rightRing.Name = shape.Name + " 轮廓2 ";
 
 
-                List<Shape> shapes1 = new List<Shape> { shape3, shape4 };
-                shapes1.ForEach(s =>
+                List<Shape> rings = new List<Shape> { leftRing, rightRing };
+                rings.ForEach(s =>
                 {
                     s.Fill.Visible = MsoTriState.msoFalse;
                     s.Line.Visible = MsoTriState.msoTrue;
@@ -589,7 +589,7 @@ namespace MiriRen.Models
                     s.Line.Weight = 0.01f;
                 });
 
-                Shape shape5 = null;
+                Shape combined = null;
 
                 // The combine API is used from version 15 on. Older versions, or a failure, fall
                 // back to merging by XML.
@@ -597,28 +597,28 @@ namespace MiriRen.Models
                 {
                     try
                     {
-                        shape5 = shapes1.MergeShapesEx(MsoMergeCmd.msoMergeCombine);
+                        combined = rings.MergeShapesEx(MsoMergeCmd.msoMergeCombine);
                     }
                     catch (Exception ex)
                     {
-                        shape5 = ShapeMethod.MergeShapesByXml(slide, shapes1, true);
+                        combined = ShapeMethod.MergeShapesByXml(slide, rings, true);
                         Logger.Instance.Error(ex.Message + Environment.NewLine + ex.StackTrace);
                     }
                 }
                 else
                 {
-                    shape5 = ShapeMethod.MergeShapesByXml(slide, shapes1, true);
+                    combined = ShapeMethod.MergeShapesByXml(slide, rings, true);
                 }
 
                 // If no merge result was produced, both rings are returned as separate shapes.
-                if (shape5 != null)
+                if (combined != null)
                 {
-                    lsResult.Add(shape5);
+                    lsResult.Add(combined);
                 }
                 else
                 {
-                    lsResult.Add(shape3);
-                    lsResult.Add(shape4);
+                    lsResult.Add(leftRing);
+                    lsResult.Add(rightRing);
                 }
             }
             else//原先形状是非合图形时
@@ -638,15 +638,15 @@ namespace MiriRen.Models
                          rightPoints[i].X, rightPoints[i].Y);
                 }
 
-                var shape6 = builder1.ConvertToShape();
+                var outline = builder1.ConvertToShape();
                 // A last node at the first point closes the freeform.
-                shape6.Nodes.Insert(shape6.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
+                outline.Nodes.Insert(outline.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                     leftPoints[0].X, leftPoints[0].Y);
-                shape6.Fill.Visible = MsoTriState.msoFalse;
-                shape6.Line.Visible = MsoTriState.msoTrue;
-                shape6.Line.ForeColor.RGB = 255;
-                shape6.Line.Weight = 0.01f;
-                lsResult.Add(shape6);
+                outline.Fill.Visible = MsoTriState.msoFalse;
+                outline.Line.Visible = MsoTriState.msoTrue;
+                outline.Line.ForeColor.RGB = 255;
+                outline.Line.Weight = 0.01f;
+                lsResult.Add(outline);
 
             }
             // Only the working copy is deleted; the input shape stays on the slide.
