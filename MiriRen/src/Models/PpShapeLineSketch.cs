@@ -1110,8 +1110,8 @@ namespace MiriRen.Models
             rightPoints = new List<PointF>();
             float x1 = 0, x2 = 0, x3 = 0, x4 = 0, y1 = 0, y2 = 0, y3 = 0, y4 = 0;
             curve.Points(ref x1, ref y1, ref x2, ref y2, ref x3, ref y3, ref x4, ref y4);
-            float temp1 = x1;
-            float temp2 = y1;
+            float prevX = x1;
+            float prevY = y1;
             float x, y;
             float proportion = STEP;
 
@@ -1124,20 +1124,18 @@ namespace MiriRen.Models
             // the right; subtracting 360 keeps the value in 0..360.
             angle1 = angle + 270;
             if (angle1 >= 360) angle1 -= 360;
-            PointF p1 = YHMath.GetPoint(x1, y1, angle1, width);
-            var p2 = new PointF(p1.X, p1.Y);
-            leftPoints.Add(p2);
+            PointF leftStart = YHMath.GetPoint(x1, y1, angle1, width);
+            leftPoints.Add(leftStart);
             //计算形状线条右侧第一段顶点
             angle2 = angle + 90;
             if (angle2 >= 360) angle2 -= 360;
-            PointF p4 = YHMath.GetPoint(x1, y1, angle2, width);
-            var p5 = new PointF(p4.X, p4.Y);
-            rightPoints.Add(p5);
+            PointF rightStart = YHMath.GetPoint(x1, y1, angle2, width);
+            rightPoints.Add(rightStart);
 
             x = (float)BezierCurve.Bezier3(x1, x2, x3, x4, proportion);
             y = (float)BezierCurve.Bezier3(y1, y2, y3, y4, proportion);
-            temp1 = x;
-            temp2 = y;
+            prevX = x;
+            prevY = y;
             proportion += STEP;
 
             while (proportion <= 1)
@@ -1145,23 +1143,21 @@ namespace MiriRen.Models
                 x = (float)BezierCurve.Bezier3(x1, x2, x3, x4, proportion);
                 y = (float)BezierCurve.Bezier3(y1, y2, y3, y4, proportion);
 
-                angle = YHMath.Angle(temp1, temp2, x, y);
+                angle = YHMath.Angle(prevX, prevY, x, y);
                 angle1 = angle + 270;
                 if (angle1 >= 360) angle1 -= 360;
                 // The offset is taken at the previous sample, not at the new one, so each point
                 // belongs to the chord that starts there.
-                PointF p11 = YHMath.GetPoint(temp1, temp2, angle1, width);
-                var p12 = new PointF(p11.X, p11.Y);
-                leftPoints.Add(p12);
+                PointF leftSample = YHMath.GetPoint(prevX, prevY, angle1, width);
+                leftPoints.Add(leftSample);
 
                 angle2 = angle + 90;
                 if (angle2 >= 360) angle2 -= 360;
-                PointF p14 = YHMath.GetPoint(temp1, temp2, angle2, width);
-                var p15 = new PointF(p14.X, p14.Y);
-                rightPoints.Add(p15);
+                PointF rightSample = YHMath.GetPoint(prevX, prevY, angle2, width);
+                rightPoints.Add(rightSample);
 
-                temp1 = x;
-                temp2 = y;
+                prevX = x;
+                prevY = y;
                 proportion += STEP;
                 // Floating-point accumulation of STEP may land just below 1; stopping when
                 // proportion is within 0.00001 of 1 avoids a near-duplicate of the end point,
@@ -1174,14 +1170,12 @@ namespace MiriRen.Models
             angle = YHMath.Angle(x3, y3, x4, y4);
             angle1 = angle + 270;
             if (angle1 >= 360) angle1 -= 360;
-            PointF p = YHMath.GetPoint(x4, y4, angle1, width);
-            var p3 = new PointF(p.X, p.Y);
-            leftPoints.Add(p3);
+            PointF leftEnd = YHMath.GetPoint(x4, y4, angle1, width);
+            leftPoints.Add(leftEnd);
             angle2 = angle + 90;
             if (angle2 >= 360) angle2 -= 360;
-            PointF p6 = YHMath.GetPoint(x4, y4, angle2, width);
-            var p7 = new PointF(p6.X, p6.Y);
-            rightPoints.Add(p7);
+            PointF rightEnd = YHMath.GetPoint(x4, y4, angle2, width);
+            rightPoints.Add(rightEnd);
 
 
 
