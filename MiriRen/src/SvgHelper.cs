@@ -107,35 +107,35 @@ namespace MiriRen
             }
 
             // Node indexes start at 1, while this array starts at 0. Node i+1 is stored in row i.
-            float[,] startPoints = new float[shape.Nodes.Count, 2];
+            float[,] nodePoints = new float[shape.Nodes.Count, 2];
             for (int i = 0; i < shape.Nodes.Count; i++)
             {
                 float X = 0, Y = 0;
                 shape.Nodes[i + 1].PointF(ref X, ref Y);
                 // Node positions are made relative to the shape's top-left corner and shifted by
                 // 10. A node at the shape's own Left/Top becomes (10, 10).
-                startPoints[i, 0] = X - shape.Left + 10;
-                startPoints[i, 1] = Y - shape.Top + 10;
+                nodePoints[i, 0] = X - shape.Left + 10;
+                nodePoints[i, 1] = Y - shape.Top + 10;
             }
             List<PpSegmentType> typeList = PpXml.MelviniaSegmentTypeList(shape);
-            double x3 = 0, y3a = 0, x3b, x3c, y3b, y3c;
+            double cx1 = 0, cy1 = 0, cx2, endX, cy2, endY;
             // typeList is read at indexes 1 to Nodes.Count, so it must hold at least Nodes.Count +
             // 1 entries.
             for (int i = 1; i <= shape.Nodes.Count; i++)
             {
                 if (typeList[i] == PpSegmentType.MoveTo)
                 {
-                    path += string.Format(" M {0} {1}", startPoints[i - 1, 0], startPoints[i - 1, 1]);
+                    path += string.Format(" M {0} {1}", nodePoints[i - 1, 0], nodePoints[i - 1, 1]);
                 }
 
                 if (typeList[i] == PpSegmentType.Line || typeList[i] == PpSegmentType.End)
                 {
-                    path += string.Format(" L {0} {1}", startPoints[i - 1, 0], startPoints[i - 1, 1]);
+                    path += string.Format(" L {0} {1}", nodePoints[i - 1, 0], nodePoints[i - 1, 1]);
                 }
 
                 if (typeList[i] == PpSegmentType.Close)
                 {
-                    path += string.Format(" L {0} {1} Z", startPoints[i - 1, 0], startPoints[i - 1, 1]);
+                    path += string.Format(" L {0} {1} Z", nodePoints[i - 1, 0], nodePoints[i - 1, 1]);
                 }
 
                 // A curve uses three nodes in a row: two control points and then the end point.
@@ -143,14 +143,14 @@ namespace MiriRen
                 // past them.
                 if (typeList[i] == PpSegmentType.Control)
                 {
-                    x3 = startPoints[i - 1, 0];
-                    y3a = startPoints[i - 1, 1];
-                    x3b = startPoints[i, 0];
-                    y3b = startPoints[i, 1];
-                    x3c = startPoints[i + 1, 0];
-                    y3c = startPoints[i + 1, 1];
+                    cx1 = nodePoints[i - 1, 0];
+                    cy1 = nodePoints[i - 1, 1];
+                    cx2 = nodePoints[i, 0];
+                    cy2 = nodePoints[i, 1];
+                    endX = nodePoints[i + 1, 0];
+                    endY = nodePoints[i + 1, 1];
 
-                    path += string.Format(" C {0} {1} {2} {3} {4} {5}", x3, y3a, x3b, y3b, x3c, y3c);
+                    path += string.Format(" C {0} {1} {2} {3} {4} {5}", cx1, cy1, cx2, cy2, endX, endY);
                     i = i + 2;
                 }
             }
@@ -705,14 +705,14 @@ namespace MiriRen
             // others stay on the slide.
             if(tempShapes.Count >= 2)
             {
-                Shape flageShape = ShapeMethod.MergeShapesByXml(slide, tempShapes);
-                if (flageShape != null)
+                Shape mergedShape = ShapeMethod.MergeShapesByXml(slide, tempShapes);
+                if (mergedShape != null)
                 {
                     for (int i = tempShapes.Count - 1; i >= 0; i--)
                     {
                         tempShapes[i].Delete();
                     }
-                    result = flageShape;
+                    result = mergedShape;
                 }
             }
             // Node 2 is moved by 0.01 and then put back, so the result keeps its geometry. This
@@ -997,10 +997,10 @@ namespace MiriRen
                     shape.Line.Weight = strokeWidth.Value.ToFloat();
                 }
 
-                XAttribute opacity1 = element.Attribute("opacity");
-                if (opacity1 != null)
+                XAttribute opacityAttribute = element.Attribute("opacity");
+                if (opacityAttribute != null)
                 {
-                    double opacity = opacity1.Value.ToFloat();
+                    double opacity = opacityAttribute.Value.ToFloat();
                     shape.Fill.Transparency = 1 - (float)opacity;
                 }
             }
@@ -1103,18 +1103,18 @@ namespace MiriRen
                 {
                     // Only the direct members of a group are exported, as one "g" element. Nested
                     // groups inside it are skipped.
-                    List<Shape> l = new List<Shape>();
+                    List<Shape> members = new List<Shape>();
                     foreach (Shape s1 in s.GroupItems)
                     {
                         if (s1.Type == MsoShapeType.msoFreeform || s1.Type == MsoShapeType.msoAutoShape
                             || s1.Type == MsoShapeType.msoLine || s1.Type == MsoShapeType.msoTextBox)
                         {
-                            l.Add(s1);
+                            members.Add(s1);
                         }
                     }
                     XElement svgGroupNode = new XElement(ns + "g");
                     svgRoot.Add(svgGroupNode);
-                    l.ForEach(s1 => { AppendToSvgElement(left, top, ns, svgGroupNode, s1); });
+                    members.ForEach(s1 => { AppendToSvgElement(left, top, ns, svgGroupNode, s1); });
                 }
             }
 
@@ -1126,7 +1126,7 @@ namespace MiriRen
         /// Every coordinate is made relative to baseX and baseY, the top-left corner of the export
         /// bounds, so the drawing starts at the SVG origin.
         /// </summary>
-        private static void AppendToSvgElement(float baseX, float baseY, XNamespace ns, XElement svgRoot, Shape shape)
+        private static void AppendToSvgElement(float baseX, float baseY, XNamespace ns, XElement parent, Shape shape)
         {
             // 只对受支持的Shape类型进行转换，省得有其他元素被导出,msoAutoShape,msoFreeform,msoLine
             if (shape.Type != MsoShapeType.msoFreeform && shape.Type != MsoShapeType.msoAutoShape&&
@@ -1157,7 +1157,7 @@ namespace MiriRen
                     newShape.Add(new XAttribute("stroke", MyConvert.RGB2HTML(shape.Line.ForeColor.RGB, true)));
                     newShape.Add(new XAttribute("stroke-width", shape.Line.Weight.ToStr3()));
                 }
-                svgRoot.Add(newShape);
+                parent.Add(newShape);
 
             }
             else  if ( shape.Type == MsoShapeType.msoLine)
@@ -1170,7 +1170,7 @@ namespace MiriRen
                 newShape.Add(new XAttribute("y2", pts[1, 1]-baseY));
                 newShape.Add(new XAttribute("stroke", MyConvert.RGB2HTML(shape.Line.ForeColor.RGB, true)));
                 newShape.Add(new XAttribute("stroke-width", shape.Line.Weight.ToStr3()));
-                svgRoot.Add(newShape);
+                parent.Add(newShape);
             }
             else if (shape.Type == MsoShapeType.msoTextBox)
             {
@@ -1183,7 +1183,7 @@ namespace MiriRen
                 newShape.Add(new XAttribute("font-size", shape.TextFrame.TextRange.Font.Size));
                 newShape.Value = shape.TextFrame.TextRange.Text;
 
-                svgRoot.Add(newShape);
+                parent.Add(newShape);
             }
         }
 
@@ -1198,7 +1198,7 @@ namespace MiriRen
             // control points and the end point.
             StringBuilder sbFullPath = new StringBuilder();
             //初始化参数
-            double x3 = 0, y3a = 0, x3b, x3c, y3b, y3c;
+            double cx1 = 0, cy1 = 0, cx2, endX, cy2, endY;
             //循环添加点
             for (int i = 0; i < pathNodes.Count; i++)
             {
@@ -1227,14 +1227,14 @@ namespace MiriRen
                 if (pathNodes[i].SegmentType == PpSegmentType.Control)
                 {
 
-                    x3 = pathNodes[i].X;
-                    y3a = pathNodes[i].Y;
-                    x3b = pathNodes[i + 1].X;
-                    y3b = pathNodes[i + 1].Y;
-                    x3c = pathNodes[i + 2].X;
-                    y3c = pathNodes[i + 2].Y;
+                    cx1 = pathNodes[i].X;
+                    cy1 = pathNodes[i].Y;
+                    cx2 = pathNodes[i + 1].X;
+                    cy2 = pathNodes[i + 1].Y;
+                    endX = pathNodes[i + 2].X;
+                    endY = pathNodes[i + 2].Y;
 
-                    sbFullPath.AppendFormat("C {0} {1} {2} {3} {4} {5} ", x3, y3a, x3b, y3b, x3c, y3c);
+                    sbFullPath.AppendFormat("C {0} {1} {2} {3} {4} {5} ", cx1, cy1, cx2, cy2, endX, endY);
                     // The index moves to the curve's end point, so a closing flag on that node is
                     // checked right away.
                     i = i + 2;
