@@ -70,7 +70,7 @@ namespace MiriRen.BLL.Svg
             double ra, rb, rotation;
             double largeArc = 0;
             double clockDirection = 0;
-            double p1 = 0, p2 = 0;
+            double endX = 0, endY = 0;
 
             ra = double.Parse(args[0], CultureInfo.InvariantCulture);
             rb = double.Parse(args[1], CultureInfo.InvariantCulture);
@@ -81,22 +81,22 @@ namespace MiriRen.BLL.Svg
             {
                 largeArc = double.Parse(args[3].Substring(0, 1));
                 clockDirection = double.Parse(args[3].Substring(1, 1));
-                p1 = double.Parse(args[3].Substring(2), CultureInfo.InvariantCulture);
-                p2 = double.Parse(args[4], CultureInfo.InvariantCulture);
+                endX = double.Parse(args[3].Substring(2), CultureInfo.InvariantCulture);
+                endY = double.Parse(args[4], CultureInfo.InvariantCulture);
             }
             else if (args.Count == 6)
             {
                 largeArc = double.Parse(args[3].Substring(0, 1));
                 clockDirection = double.Parse(args[3].Substring(1, 1));
-                p1 = double.Parse(args[4], CultureInfo.InvariantCulture);
-                p2 = double.Parse(args[5], CultureInfo.InvariantCulture);
+                endX = double.Parse(args[4], CultureInfo.InvariantCulture);
+                endY = double.Parse(args[5], CultureInfo.InvariantCulture);
             }
             else if (args.Count == 7)
             {
                 largeArc = double.Parse(args[3]);
                 clockDirection = double.Parse(args[4]);
-                p1 = double.Parse(args[5], CultureInfo.InvariantCulture);
-                p2 = double.Parse(args[6], CultureInfo.InvariantCulture);
+                endX = double.Parse(args[5], CultureInfo.InvariantCulture);
+                endY = double.Parse(args[6], CultureInfo.InvariantCulture);
             }
 
             Ra = ra;
@@ -108,9 +108,9 @@ namespace MiriRen.BLL.Svg
             LargeArc = largeArc == 1d;
             ClockDirection = clockDirection == 1d;
             if (isRelative)
-                EndPoint = new PointF((float)p1 + prevPoint.X, (float)p2 + prevPoint.Y);
+                EndPoint = new PointF((float)endX + prevPoint.X, (float)endY + prevPoint.Y);
             else
-                EndPoint = new PointF((float)p1, (float)p2);
+                EndPoint = new PointF((float)endX, (float)endY);
             StartPoint = prevPoint;
         }
 
@@ -184,14 +184,14 @@ namespace MiriRen.BLL.Svg
 
             if (points.Count == 1 || points.Count == 2)
             {
-                float p1 = points[0].X;
-                float p2 = points[0].Y;
+                float cx = points[0].X;
+                float cy = points[0].Y;
 
                 float x1, y1, x2, y2;
-                x1 = p1 - (float)a;
-                y1 = p2 - (float)b;
-                x2 = p1 + (float)a;
-                y2 = p2 + (float)b;
+                x1 = cx - (float)a;
+                y1 = cy - (float)b;
+                x2 = cx + (float)a;
+                y2 = cy + (float)b;
 
                 float t1, t2;
                 // 0.552 approximates the usual quarter-ellipse Bézier constant; for a=100 the
@@ -201,10 +201,10 @@ namespace MiriRen.BLL.Svg
 
                 // Quarters run top-left, top-right, bottom-right, bottom-left; with screen Y
                 // pointing down this order turns clockwise.
-                BezierCurve secondQuadrantBezire = new BezierCurve(new PointF(x1, p2), new PointF(x1, p2 - t1), new PointF(p1 - t2, y1), new PointF(p1, y1));
-                BezierCurve firstQuadrantBezire = new BezierCurve(new PointF(p1, y1), new PointF(p1 + t2, y1), new PointF(x2, p2 - t1), new PointF(x2, p2));
-                BezierCurve fourthQuadrantBezire = new BezierCurve(new PointF(x2, p2), new PointF(x2, p2 + t1), new PointF(p1 + t2, y2), new PointF(p1, y2));
-                BezierCurve thirdQuadrantBezire = new BezierCurve(new PointF(p1, y2), new PointF(p1 - t2, y2), new PointF(x1, p2 + t1), new PointF(x1, p2));
+                BezierCurve secondQuadrantBezire = new BezierCurve(new PointF(x1, cy), new PointF(x1, cy - t1), new PointF(cx - t2, y1), new PointF(cx, y1));
+                BezierCurve firstQuadrantBezire = new BezierCurve(new PointF(cx, y1), new PointF(cx + t2, y1), new PointF(x2, cy - t1), new PointF(x2, cy));
+                BezierCurve fourthQuadrantBezire = new BezierCurve(new PointF(x2, cy), new PointF(x2, cy + t1), new PointF(cx + t2, y2), new PointF(cx, y2));
+                BezierCurve thirdQuadrantBezire = new BezierCurve(new PointF(cx, y2), new PointF(cx - t2, y2), new PointF(x1, cy + t1), new PointF(x1, cy));
                 List<BezierCurve> clockCurves = new List<BezierCurve>() { secondQuadrantBezire, firstQuadrantBezire, fourthQuadrantBezire, thirdQuadrantBezire };
                 // One centre means the chord exactly fits the ellipse, so both arc choices lie on
                 // the same ellipse.
