@@ -37,7 +37,7 @@ namespace MiriRen.BLL
             //先获取当前页面的所有形状Id
             //再判断spTgt下的spid的整数值在不在里面
 
-            List<int> oleIds = new List<int>();
+            List<int> shapeIds = new List<int>();
             Boolean isContains = false;
 
             MemoryStream msPkg = new MemoryStream();
@@ -57,10 +57,10 @@ namespace MiriRen.BLL
             msXML.Seek(0, SeekOrigin.Begin);    //将msXML定位到最初始位置
 
             //使用LINQ to XML读取XML
-            XDocument xdoc2 = XDocument.Load(msXML);
+            XDocument xdoc = XDocument.Load(msXML);
 
             string tempStr = "";
-            foreach (XElement xelem in xdoc2.Descendants())
+            foreach (XElement xelem in xdoc.Descendants())
             {
                 if (xelem.Name.LocalName == "cNvPr")
                 {
@@ -69,13 +69,13 @@ namespace MiriRen.BLL
                         continue;
                     }
                     tempStr = xelem.Attribute("id").Value;
-                    oleIds.Add(Convert.ToInt32(tempStr));
+                    shapeIds.Add(Convert.ToInt32(tempStr));
                 }
             }
 
             XElement timing = null;
             //获取timing的XElement
-            foreach (XElement xelem in xdoc2.Descendants())
+            foreach (XElement xelem in xdoc.Descendants())
             {
                 if (xelem.Name.LocalName == "timing")
                 {
@@ -89,7 +89,7 @@ namespace MiriRen.BLL
             {
                 //有对应形状则结束查找
                 int tempId = Convert.ToInt32(xelem.Attribute("spid").Value);
-                if (tempId == effect.Shape.Id && oleIds.Contains(tempId))
+                if (tempId == effect.Shape.Id && shapeIds.Contains(tempId))
                 {
                     isContains = true;
                     break;
@@ -150,9 +150,9 @@ namespace MiriRen.BLL
             if (slide == null) return false;
 
             Sequence seq = slide.TimeLine.MainSequence;
-            List<Shape> sh = new List<Shape>();
-            sh = MyMethod.GetGroupItems(group);
-            foreach (Shape item in sh)
+            List<Shape> items = new List<Shape>();
+            items = MyMethod.GetGroupItems(group);
+            foreach (Shape item in items)
             {
                 foreach (Effect eff in seq)
                 {
@@ -273,10 +273,10 @@ namespace MiriRen.BLL
         /// <returns></returns>
         public static Boolean IsShpHasEff(Shape shp)
         {
-            Slide sl = app.ActiveWindow.View.Slide as Slide;
-            if (sl != null)
+            Slide slide = app.ActiveWindow.View.Slide as Slide;
+            if (slide != null)
             {
-                Sequence timeSeq = sl.TimeLine.MainSequence;
+                Sequence timeSeq = slide.TimeLine.MainSequence;
                 //遍历此页动画
                 foreach (Effect eff in timeSeq)
                 {
