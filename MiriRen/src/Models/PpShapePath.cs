@@ -159,7 +159,7 @@ namespace MiriRen.Models {
                 YHLine a = null;
                 YHLine b = null;
                 YHLine newLine = null;  //用于判定是否曲线是否方向（是否FindArcRelativePoints中参过交换位置）
-                double p1 = 0, p2 = 0, p3 = 0, p4 = 0;  //p为获取的切点所在曲线的系数（表示切点在曲线上的位置），若该段为线段则为0
+                double p1 = 0, p2 = 0, p3 = 0, arcCrossProduct = 0;  //p为获取的切点所在曲线的系数（表示切点在曲线上的位置），若该段为线段则为0
                 double crossProduct = 0;
                 do {
                     //如果这一段尾头相连，而且尾巴都是曲线，取出尾端可能重合。
@@ -216,8 +216,8 @@ namespace MiriRen.Models {
                         // Anything other than four points means no arc fits, and newCrossProduct
                         // stays 0, so the arc is rejected.
                         if (points.Count == 4) { //points.Count为0则说明曲线不合理，半径不足等
-                            p4 = YHMath.CrossProduct(points[1].X - points[0].X, points[1].Y - points[0].Y, points[3].X - points[2].X, points[3].Y - points[2].Y);
-                            newCrossProduct = crossProduct * p4;
+                            arcCrossProduct = YHMath.CrossProduct(points[1].X - points[0].X, points[1].Y - points[0].Y, points[3].X - points[2].X, points[3].Y - points[2].Y);
+                            newCrossProduct = crossProduct * arcCrossProduct;
                         }
                         if (newCrossProduct > 0) {//验证通过，则修改节点将算出的圆角的对应节点添加进去，并直接使修改后的路线直接使修改后的a，b，c三者相连
                             #region
