@@ -638,8 +638,8 @@ namespace MiriRen
                         // The arc starts from the current point, and the gathered command letter
                         // decides whether its values are absolute or relative.
                         PathArc arc = new PathArc(new PointF(currentX, currentY), arcCmd);
-                        List<WelteRo.BezierCurve> arcB = arc.CaculateOvalArc();
-                        foreach (WelteRo.BezierCurve bc in arcB)
+                        List<WelteRo.BezierCurve> arcCurves = arc.CaculateOvalArc();
+                        foreach (WelteRo.BezierCurve bc in arcCurves)
                         {
                             x1 = bc.ControlPoint1.X;
                             y1 = bc.ControlPoint1.Y;
