@@ -15,11 +15,11 @@ namespace MiriRen.Models
         /// <summary>
         /// 转换直线为矩形
         /// </summary>
-        /// <param name="shape1"></param>
+        /// <param name="lineShape"></param>
         /// <returns>返回直线转换成的矩形</returns>
-        public static Shape ConvertLine2Rectangle(Shape shape1)
+        public static Shape ConvertLine2Rectangle(Shape lineShape)
         {
-            if (shape1.Type != MsoShapeType.msoLine)
+            if (lineShape.Type != MsoShapeType.msoLine)
             {
                 throw new Exception("传入的不是线条类型(MsoShapeType.msoLine)的对象");
 
@@ -28,42 +28,42 @@ namespace MiriRen.Models
 
             // The rectangle is placed on the line's slide and then sized, positioned and rotated
             // from the line's end points.
-            Shape shape2 = (shape1.Parent as Slide).Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, 0, 0);
-            shape2.Line.Visible = MsoTriState.msoFalse;
+            Shape rectangle = (lineShape.Parent as Slide).Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, 0, 0);
+            rectangle.Line.Visible = MsoTriState.msoFalse;
 
 
 
-            float[,] points = shape1.GetMsoLinePoints();
+            float[,] points = lineShape.GetMsoLinePoints();
             float x1 = points[0, 0];
             float y1 = points[0, 1];
             float x2 = points[1, 0];
             float y2 = points[1, 1];
 
 
-            float width1 = x2 - x1;
-            float height1 = y2 - y1;
-            float width2 = (float)Math.Sqrt(width1 * width1 + height1 * height1);
+            float dx = x2 - x1;
+            float dy = y2 - y1;
+            float length = (float)Math.Sqrt(dx * dx + dy * dy);
 
-            shape2.Width = width2;
-            shape2.Height = shape1.Line.Weight;
+            rectangle.Width = length;
+            rectangle.Height = lineShape.Line.Weight;
             // Centred on the midpoint. Example: (0,0)-(30,40) gives width 50, and with weight 4
             // Left = 15-25 = -10 and Top = 20-2 = 18.
-            shape2.Left = (x1 + x2) / 2 - width2 / 2;
-            shape2.Top = (y1 + y2) / 2 - shape2.Height / 2;
+            rectangle.Left = (x1 + x2) / 2 - length / 2;
+            rectangle.Top = (y1 + y2) / 2 - rectangle.Height / 2;
 
 
             if (y1 == y2)
             {
-                shape2.Rotation = 0;
+                rectangle.Rotation = 0;
             }
             else if (x1 == x2)
             {
-                shape2.Rotation = 90;
+                rectangle.Rotation = 90;
             }
             else
             {
                 // Example: (0,0) to (30,40) gives slope 4/3 and an angle of about 53.13 degrees.
-                double k = height1 / width1;
+                double k = dy / dx;
                 double angle = Math.Atan(k);
                 angle = angle / Math.PI * 180;//将弧度转换为角度
                 // Atan only returns -90..90 degrees, so a line drawn leftwards is turned by 180 to
@@ -73,10 +73,10 @@ namespace MiriRen.Models
                     angle += 180;
                 }
 
-                shape2.Rotation = (float)angle;
+                rectangle.Rotation = (float)angle;
             }
 
-            return shape2;
+            return rectangle;
         }
 
         /// <summary>
@@ -539,20 +539,20 @@ namespace MiriRen.Models
             #endregion
             #region
             //判断整个线条是否闭合
-            float x1, y1, x2, y2, x3, y3, x4;
+            float x1, y1, x2, y2, dx, dy, distance;
 
-            x1 = (float)(shapeCenter.Nodes[1].Points as float[,])[1, 1];
-            y1 = (float)(shapeCenter.Nodes[1].Points as float[,])[1, 2];
-            x2 = (float)(shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 1];
-            y2 = (float)(shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 2];
-            x3 = x2 - x1;
-            y3 = y2 - y1;
-            x4 = (float)Math.Sqrt(x3 * x3 + y3 * y3);
+            x1 = (shapeCenter.Nodes[1].Points as float[,])[1, 1];
+            y1 = (shapeCenter.Nodes[1].Points as float[,])[1, 2];
+            x2 = (shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 1];
+            y2 = (shapeCenter.Nodes[shapeCenter.Nodes.Count].Points as float[,])[1, 2];
+            dx = x2 - x1;
+            dy = y2 - y1;
+            distance = (float)Math.Sqrt(dx * dx + dy * dy);
 
             // The start and end nodes within 2 points of each other count as closed. Example:
             // start (0,0) and end (1,1) are about 1.41 apart, so the path is closed and the two
             // sides are built as separate rings and combined.
-            if (x4 < 2)//原先形状是闭合图形时
+            if (distance < 2)//原先形状是闭合图形时
             {
                 FreeformBuilder builder1 = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, leftPoints[0].X, leftPoints[0].Y);
                 for (int i = 1; i < leftPoints.Count; i++)
@@ -561,10 +561,10 @@ namespace MiriRen.Models
                          leftPoints[i].X, leftPoints[i].Y);
                 }
 
-                var shape3 = builder1.ConvertToShape();
-                shape3.Nodes.Insert(shape3.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
+                var leftRing = builder1.ConvertToShape();
+                leftRing.Nodes.Insert(leftRing.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                     leftPoints[0].X, leftPoints[0].Y);
-                shape3.Name = shape.Name + " 轮廓1 ";
+                leftRing.Name = shape.Name + " 轮廓1 ";
 
 
 
@@ -574,14 +574,14 @@ namespace MiriRen.Models
                     builder2.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                          rightPoints[i].X, rightPoints[i].Y);
                 }
-                Shape shape4 = builder2.ConvertToShape();
-                shape4.Nodes.Insert(shape4.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
+                Shape rightRing = builder2.ConvertToShape();
+                rightRing.Nodes.Insert(rightRing.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                     rightPoints[0].X, rightPoints[0].Y);
-                shape4.Name = shape.Name + " 轮廓2 ";
+                rightRing.Name = shape.Name + " 轮廓2 ";
 
 
-                List<Shape> shapes1 = new List<Shape> { shape3, shape4 };
-                shapes1.ForEach(s =>
+                List<Shape> rings = new List<Shape> { leftRing, rightRing };
+                rings.ForEach(s =>
                 {
                     s.Fill.Visible = MsoTriState.msoFalse;
                     s.Line.Visible = MsoTriState.msoTrue;
@@ -589,7 +589,7 @@ namespace MiriRen.Models
                     s.Line.Weight = 0.01f;
                 });
 
-                Shape shape5 = null;
+                Shape combined = null;
 
                 // The combine API is used from version 15 on. Older versions, or a failure, fall
                 // back to merging by XML.
@@ -597,28 +597,28 @@ namespace MiriRen.Models
                 {
                     try
                     {
-                        shape5 = shapes1.MergeShapesEx(MsoMergeCmd.msoMergeCombine);
+                        combined = rings.MergeShapesEx(MsoMergeCmd.msoMergeCombine);
                     }
                     catch (Exception ex)
                     {
-                        shape5 = ShapeMethod.MergeShapesByXml(slide, shapes1, true);
+                        combined = ShapeMethod.MergeShapesByXml(slide, rings, true);
                         Logger.Instance.Error(ex.Message + Environment.NewLine + ex.StackTrace);
                     }
                 }
                 else
                 {
-                    shape5 = ShapeMethod.MergeShapesByXml(slide, shapes1, true);
+                    combined = ShapeMethod.MergeShapesByXml(slide, rings, true);
                 }
 
                 // If no merge result was produced, both rings are returned as separate shapes.
-                if (shape5 != null)
+                if (combined != null)
                 {
-                    lsResult.Add(shape5);
+                    lsResult.Add(combined);
                 }
                 else
                 {
-                    lsResult.Add(shape3);
-                    lsResult.Add(shape4);
+                    lsResult.Add(leftRing);
+                    lsResult.Add(rightRing);
                 }
             }
             else//原先形状是非合图形时
@@ -638,15 +638,15 @@ namespace MiriRen.Models
                          rightPoints[i].X, rightPoints[i].Y);
                 }
 
-                var shape6 = builder1.ConvertToShape();
+                var outline = builder1.ConvertToShape();
                 // A last node at the first point closes the freeform.
-                shape6.Nodes.Insert(shape6.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
+                outline.Nodes.Insert(outline.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
                     leftPoints[0].X, leftPoints[0].Y);
-                shape6.Fill.Visible = MsoTriState.msoFalse;
-                shape6.Line.Visible = MsoTriState.msoTrue;
-                shape6.Line.ForeColor.RGB = 255;
-                shape6.Line.Weight = 0.01f;
-                lsResult.Add(shape6);
+                outline.Fill.Visible = MsoTriState.msoFalse;
+                outline.Line.Visible = MsoTriState.msoTrue;
+                outline.Line.ForeColor.RGB = 255;
+                outline.Line.Weight = 0.01f;
+                lsResult.Add(outline);
 
             }
             // Only the working copy is deleted; the input shape stays on the slide.
@@ -1110,8 +1110,8 @@ namespace MiriRen.Models
             rightPoints = new List<PointF>();
             float x1 = 0, x2 = 0, x3 = 0, x4 = 0, y1 = 0, y2 = 0, y3 = 0, y4 = 0;
             curve.Points(ref x1, ref y1, ref x2, ref y2, ref x3, ref y3, ref x4, ref y4);
-            float temp1 = x1;
-            float temp2 = y1;
+            float prevX = x1;
+            float prevY = y1;
             float x, y;
             float proportion = STEP;
 
@@ -1124,20 +1124,18 @@ namespace MiriRen.Models
             // the right; subtracting 360 keeps the value in 0..360.
             angle1 = angle + 270;
             if (angle1 >= 360) angle1 -= 360;
-            PointF p1 = YHMath.GetPoint(x1, y1, angle1, width);
-            var p2 = new PointF(p1.X, p1.Y);
-            leftPoints.Add(p2);
+            PointF leftStart = YHMath.GetPoint(x1, y1, angle1, width);
+            leftPoints.Add(leftStart);
             //计算形状线条右侧第一段顶点
             angle2 = angle + 90;
             if (angle2 >= 360) angle2 -= 360;
-            PointF p4 = YHMath.GetPoint(x1, y1, angle2, width);
-            var p5 = new PointF(p4.X, p4.Y);
-            rightPoints.Add(p5);
+            PointF rightStart = YHMath.GetPoint(x1, y1, angle2, width);
+            rightPoints.Add(rightStart);
 
             x = (float)BezierCurve.Bezier3(x1, x2, x3, x4, proportion);
             y = (float)BezierCurve.Bezier3(y1, y2, y3, y4, proportion);
-            temp1 = x;
-            temp2 = y;
+            prevX = x;
+            prevY = y;
             proportion += STEP;
 
             while (proportion <= 1)
@@ -1145,23 +1143,21 @@ namespace MiriRen.Models
                 x = (float)BezierCurve.Bezier3(x1, x2, x3, x4, proportion);
                 y = (float)BezierCurve.Bezier3(y1, y2, y3, y4, proportion);
 
-                angle = YHMath.Angle(temp1, temp2, x, y);
+                angle = YHMath.Angle(prevX, prevY, x, y);
                 angle1 = angle + 270;
                 if (angle1 >= 360) angle1 -= 360;
                 // The offset is taken at the previous sample, not at the new one, so each point
                 // belongs to the chord that starts there.
-                PointF p11 = YHMath.GetPoint(temp1, temp2, angle1, width);
-                var p12 = new PointF(p11.X, p11.Y);
-                leftPoints.Add(p12);
+                PointF leftSample = YHMath.GetPoint(prevX, prevY, angle1, width);
+                leftPoints.Add(leftSample);
 
                 angle2 = angle + 90;
                 if (angle2 >= 360) angle2 -= 360;
-                PointF p14 = YHMath.GetPoint(temp1, temp2, angle2, width);
-                var p15 = new PointF(p14.X, p14.Y);
-                rightPoints.Add(p15);
+                PointF rightSample = YHMath.GetPoint(prevX, prevY, angle2, width);
+                rightPoints.Add(rightSample);
 
-                temp1 = x;
-                temp2 = y;
+                prevX = x;
+                prevY = y;
                 proportion += STEP;
                 // Floating-point accumulation of STEP may land just below 1; stopping when
                 // proportion is within 0.00001 of 1 avoids a near-duplicate of the end point,
@@ -1174,14 +1170,12 @@ namespace MiriRen.Models
             angle = YHMath.Angle(x3, y3, x4, y4);
             angle1 = angle + 270;
             if (angle1 >= 360) angle1 -= 360;
-            PointF p = YHMath.GetPoint(x4, y4, angle1, width);
-            var p3 = new PointF(p.X, p.Y);
-            leftPoints.Add(p3);
+            PointF leftEnd = YHMath.GetPoint(x4, y4, angle1, width);
+            leftPoints.Add(leftEnd);
             angle2 = angle + 90;
             if (angle2 >= 360) angle2 -= 360;
-            PointF p6 = YHMath.GetPoint(x4, y4, angle2, width);
-            var p7 = new PointF(p6.X, p6.Y);
-            rightPoints.Add(p7);
+            PointF rightEnd = YHMath.GetPoint(x4, y4, angle2, width);
+            rightPoints.Add(rightEnd);
 
 
 
