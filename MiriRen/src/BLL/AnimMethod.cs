@@ -34,42 +34,42 @@ namespace MiriRen.BLL
             }
             // The listed type codes carry a Direction parameter that is copied over. All other
             // codes keep eff2's default direction.
-            switch ((int)eff1.EffectType)
+            switch (eff1.EffectType)
             {
-                case 2:
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 8:
-                case 12:
-                case 13:
-                case 14:
-                case 16:
-                case 17:
-                case 18:
-                case 19:
-                case 22:
-                case 23:
-                case 48:
+                case MsoAnimEffect.msoAnimEffectFly:
+                case MsoAnimEffect.msoAnimEffectBlinds:
+                case MsoAnimEffect.msoAnimEffectBox:
+                case MsoAnimEffect.msoAnimEffectCheckerboard:
+                case MsoAnimEffect.msoAnimEffectCircle:
+                case MsoAnimEffect.msoAnimEffectDiamond:
+                case MsoAnimEffect.msoAnimEffectPeek:
+                case MsoAnimEffect.msoAnimEffectPlus:
+                case MsoAnimEffect.msoAnimEffectRandomBars:
+                case MsoAnimEffect.msoAnimEffectSplit:
+                case MsoAnimEffect.msoAnimEffectStretch:
+                case MsoAnimEffect.msoAnimEffectStrips:
+                case MsoAnimEffect.msoAnimEffectSwivel:
+                case MsoAnimEffect.msoAnimEffectWipe:
+                case MsoAnimEffect.msoAnimEffectZoom:
+                case MsoAnimEffect.msoAnimEffectFadedZoom:
                     {
                         MsoAnimDirection efp = eff1.EffectParameters.Direction;
                         eff2.EffectParameters.Direction = efp;
                         break;
                     }
-                case 7:
+                case MsoAnimEffect.msoAnimEffectCrawl:
                     break;
-                case 9:
+                case MsoAnimEffect.msoAnimEffectDissolve:
                     break;
-                case 10:
+                case MsoAnimEffect.msoAnimEffectFade:
                     break;
-                case 11:
+                case MsoAnimEffect.msoAnimEffectFlashOnce:
                     break;
-                case 15:
+                case MsoAnimEffect.msoAnimEffectSpiral:
                     break;
-                case 20:
+                case MsoAnimEffect.msoAnimEffectWedge:
                     break;
-                case 21:
+                case MsoAnimEffect.msoAnimEffectWheel:
                     break;
             }
             // Behaviors are deleted from the end down to index 2, so the indices still to be
