@@ -53,8 +53,7 @@ namespace MiriRen.BLL
                 case MsoAnimEffect.msoAnimEffectZoom:
                 case MsoAnimEffect.msoAnimEffectFadedZoom:
                     {
-                        MsoAnimDirection efp = eff1.EffectParameters.Direction;
-                        eff2.EffectParameters.Direction = efp;
+                        eff2.EffectParameters.Direction = eff1.EffectParameters.Direction;
                         break;
                     }
                 case MsoAnimEffect.msoAnimEffectCrawl:
@@ -646,7 +645,7 @@ namespace MiriRen.BLL
                             // Duration is the segment length divided by 100, so a 200-point
                             // segment plays for 2 s.
                             duration = (float)linelen / 100;
-                            eff.Timing.Duration = (float)duration;
+                            eff.Timing.Duration = duration;
                             // Each next segment starts after 87.5% of the previous segment's
                             // duration, so consecutive wipes overlap slightly. For example, 2 s
                             // segments start at 0, 1.75 and 3.5.
