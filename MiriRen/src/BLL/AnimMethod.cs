@@ -378,7 +378,7 @@ namespace MiriRen.BLL
             {
                 PowerPoint.Effect eff = listEff[i];
                 bool isAutoReverse = eff.Timing.AutoReverse == MsoTriState.msoTrue;
-                int Count2 = eff.Behaviors.Count;
+                int behaviorCount = eff.Behaviors.Count;
                 int repCount = eff.Timing.RepeatCount;
                 // Reversal is moved from the effect onto each behavior. The effect then repeats
                 // forward only, while each behavior still plays back. Behaviors that reject the
@@ -398,14 +398,14 @@ namespace MiriRen.BLL
                 }
                 // Repeats are unrolled into copies of the original behaviors, each shifted by one
                 // cycle. For example, a length of 2 with 3 repeats adds copies starting at 2 and 4
-                // after the originals. Count2 is taken before the loop, so the copies themselves
+                // after the originals. behaviorCount is taken before the loop, so the copies themselves
                 // are never copied again.
                 if (repCount > 1)
                 {
                     dat[i, 1] *= repCount;
                     for (int k = 2; k <= repCount; k++)
                     {
-                        for (int l = 1; l <= Count2; l++)
+                        for (int l = 1; l <= behaviorCount; l++)
                         {
                             PowerPoint.AnimationBehavior behavior1 = eff.Behaviors[l];
                             PowerPoint.AnimationBehavior behavior2 = eff.Behaviors.Add(behavior1.Type);
@@ -734,8 +734,8 @@ namespace MiriRen.BLL
                 it1 = (int)(duration1 * 1000);
                 it2 = (int)(duration2 * 1000);
                 it = random.Next(it1, it2);
-                float delaylen = (float)(it * 1.0 / 1000);
-                eff.Timing.Duration = delaylen;
+                float duration = (float)(it * 1.0 / 1000);
+                eff.Timing.Duration = duration;
             }
             MessageBox.Show("完成");
         }
@@ -1221,10 +1221,10 @@ namespace MiriRen.BLL
                 if (lastShape.HasTextFrame == MsoTriState.msoTrue && lastShape.TextFrame2.HasText == MsoTriState.msoTrue && lastShape.TextFrame2.TextRange.Text.Trim() != "")
                 {
                     //倒数第二个形状有角度范围
-                    string cont = lastShape.TextFrame2.TextRange.Text.Trim();
-                    string[] cont1 = cont.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string text = lastShape.TextFrame2.TextRange.Text.Trim();
+                    string[] angle = text.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
                     double fstAng, secAng;
-                    if (cont1.Length >= 2 && double.TryParse(cont1[0], out fstAng) && double.TryParse(cont1[1], out secAng))
+                    if (angle.Length >= 2 && double.TryParse(angle[0], out fstAng) && double.TryParse(angle[1], out secAng))
                     {
                         firAngle1 = (float)fstAng;
                         secAngle2 = (float)secAng;
@@ -1365,8 +1365,8 @@ namespace MiriRen.BLL
             }
             //
             //添加相应效果使不足一帧动画的效果变的无效
-            int num = holding ? shapes.Count - 1 : shapes.Count;
-            for (int i = 0; i < num; i++)
+            int hideCount = holding ? shapes.Count - 1 : shapes.Count;
+            for (int i = 0; i < hideCount; i++)
             {
                 effs[i].Behaviors.Add(PowerPoint.Enums.MsoAnimType.msoAnimTypeSet);
                 effs[i].Behaviors[2].SetEffect.Property = PowerPoint.Enums.MsoAnimProperty.msoAnimVisibility;
