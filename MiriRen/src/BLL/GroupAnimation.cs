@@ -82,7 +82,7 @@ namespace MiriRen.BLL
 
                 //这个功能用到了修改xml文件的方法
                 SetClipboardContent(app.ActiveWindow.View.Slide as Slide, oldIDs, newIDs);
-                Slide newSld = app.ActivePresentation.Slides.Paste(slide.SlideIndex + 1)[1] as Slide;
+                Slide newSld = app.ActivePresentation.Slides.Paste(slide.SlideIndex + 1)[1];
                 MyMethod.EnSameSlideBackground(slide, newSld);//设置默认的edit背景
                 slide.Delete();
                 for (int i = newSld.Shapes.Count; i >= 1; i--)

@@ -479,12 +479,12 @@ namespace MiriRen.Callback
                 foreach (AnimationBehavior item in effect.Behaviors)
                 {
                     if (item.Type == MsoAnimType.msoAnimTypeProperty
-                        && (MsoAnimProperty)item.PropertyEffect.Property == MsoAnimProperty.msoAnimX)
+                        && item.PropertyEffect.Property == MsoAnimProperty.msoAnimX)
                     {
                         formulaShpX.Add(item);
                     }
                     else if (item.Type == MsoAnimType.msoAnimTypeProperty
-                        && (MsoAnimProperty)item.PropertyEffect.Property == MsoAnimProperty.msoAnimY)
+                        && item.PropertyEffect.Property == MsoAnimProperty.msoAnimY)
                     {
                         formulaShpY.Add(item);
                     }
