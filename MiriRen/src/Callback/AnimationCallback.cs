@@ -141,24 +141,24 @@ namespace MiriRen.Callback
             {
                 if (AnimMethod.HasEffect(shape))
                 {
-                    var bhvxs = AnimMethod.GetShapeEffects(shape);
+                    var shapeEffects = AnimMethod.GetShapeEffects(shape);
 
                     Effect effectPath = null;
-                    bool hasPath = true;
+                    bool noPath = true;
                     // Scans from the last effect backwards, so the most recent motion path is the
-                    // one whose end point is copied. Despite its name, hasPath stays true when no
-                    // motion path is found, and that shape is skipped.
-                    for (int i = bhvxs.Count - 1; i >= 0; i--)
+                    // one whose end point is copied. noPath stays true when no motion path is found,
+                    // and that shape is skipped.
+                    for (int i = shapeEffects.Count - 1; i >= 0; i--)
                     {
-                        var item = bhvxs[i];
+                        var item = shapeEffects[i];
                         if (item.Behaviors[1].Type == MsoAnimType.msoAnimTypeMotion)
                         {
                             effectPath = item;
-                            hasPath = false;
+                            noPath = false;
                             break;
                         }
                     }
-                    if (hasPath) continue;
+                    if (noPath) continue;
                     // 动画路径终点相对于形状初始位置的偏移量
                     double[] xy = AnimMethod.GetPathEndPoint(effectPath.Behaviors[1].MotionEffect.Path);
                     // The path end is stored as a fraction of the slide. For example, 0.25 on a
@@ -168,15 +168,15 @@ namespace MiriRen.Callback
                     // A duplicate carries the original's animations into the main sequence, so
                     // they are removed before the new effects are added. The removal loop runs
                     // backwards because deleting shifts later indexes.
-                    var newShape1 = shape.Duplicate()[1];
-                    newShape1.Left = (float)(shape.Left + shape.Width / 2f +
-                        offsetx - newShape1.Width / 2f);
-                    newShape1.Top = (float)(shape.Top + shape.Height / 2f +
-                        offsety - newShape1.Height / 2f);
+                    var newShape = shape.Duplicate()[1];
+                    newShape.Left = (float)(shape.Left + shape.Width / 2f +
+                        offsetx - newShape.Width / 2f);
+                    newShape.Top = (float)(shape.Top + shape.Height / 2f +
+                        offsety - newShape.Height / 2f);
                     // 删除新增对象的动画
                     for (int i = slide_current.TimeLine.MainSequence.Count; i > 0; i--)
                     {
-                        if (slide_current.TimeLine.MainSequence[i].Shape.Id == newShape1.Id)
+                        if (slide_current.TimeLine.MainSequence[i].Shape.Id == newShape.Id)
                         {
                             slide_current.TimeLine.MainSequence[i].Delete();
                         }
@@ -185,13 +185,13 @@ namespace MiriRen.Callback
                     // The original exits and the copy appears at the moment the path effect ends,
                     // which is its delay plus its duration. Both effects run with the previous
                     // one.
-                    var newEffect1 = sequence_main.AddEffect(shape, MsoAnimEffect.msoAnimEffectAppear);
-                    var newEffect2 = sequence_main.AddEffect(newShape1, MsoAnimEffect.msoAnimEffectAppear);
-                    newEffect1.Exit = MsoTriState.msoTrue;
-                    newEffect1.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                    newEffect1.Timing.TriggerDelayTime = effectPath.Timing.TriggerDelayTime + effectPath.Timing.Duration;
-                    newEffect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                    newEffect2.Timing.TriggerDelayTime = newEffect1.Timing.TriggerDelayTime;
+                    var exitEffect = sequence_main.AddEffect(shape, MsoAnimEffect.msoAnimEffectAppear);
+                    var appearEffect = sequence_main.AddEffect(newShape, MsoAnimEffect.msoAnimEffectAppear);
+                    exitEffect.Exit = MsoTriState.msoTrue;
+                    exitEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    exitEffect.Timing.TriggerDelayTime = effectPath.Timing.TriggerDelayTime + effectPath.Timing.Duration;
+                    appearEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    appearEffect.Timing.TriggerDelayTime = exitEffect.Timing.TriggerDelayTime;
                 }
             }
             MessageBox.Show("处理完毕");
