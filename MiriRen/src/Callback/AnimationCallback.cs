@@ -275,10 +275,10 @@ namespace MiriRen.Callback
                 //添加宽度变化的动画
                 if (shapes2[i].Width != shapes1[i].Width)
                 {
-                    var seq = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seq.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
-                    var point_1 = seq.PropertyEffect.Points.Add();
-                    var point_2 = seq.PropertyEffect.Points.Add();
+                    var widthBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    widthBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
+                    var point_1 = widthBehavior.PropertyEffect.Points.Add();
+                    var point_2 = widthBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = "#ppt_w";
                     point_2.Time = 1f;
@@ -289,10 +289,10 @@ namespace MiriRen.Callback
                 //高度高变化的动画
                 if (shapes2[i].Height != shapes1[i].Height)
                 {
-                    var seq = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seq.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
-                    var point_1 = seq.PropertyEffect.Points.Add();
-                    var point_2 = seq.PropertyEffect.Points.Add();
+                    var heightBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    heightBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
+                    var point_1 = heightBehavior.PropertyEffect.Points.Add();
+                    var point_2 = heightBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = "#ppt_h";
                     point_2.Time = 1f;
@@ -301,31 +301,31 @@ namespace MiriRen.Callback
                 //添加旋转动画
                 if (shapes2[i].Rotation != shapes1[i].Rotation)
                 {
-                    var seq = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
+                    var rotationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
                     float rot_from = shapes1[i].Rotation, rot_to = shapes2[i].Rotation;
                     // Picks the shorter turn. From 10 to 350 is +340, so it turns -20 instead.
                     // Differences of exactly 0 or 180 fall through to the explicit From and To
                     // values.
                     if (rot_to - rot_from > 0 && rot_to - rot_from < 180)
                     {
-                        seq.RotationEffect.By = rot_to - rot_from;
+                        rotationBehavior.RotationEffect.By = rot_to - rot_from;
                     }
                     else if (rot_to - rot_from > 180)
                     {
-                        seq.RotationEffect.By = rot_to - rot_from - 360;
+                        rotationBehavior.RotationEffect.By = rot_to - rot_from - 360;
                     }
                     else if (rot_from - rot_to > 0 && rot_from - rot_to < 180)
                     {
-                        seq.RotationEffect.By = rot_to - rot_from;
+                        rotationBehavior.RotationEffect.By = rot_to - rot_from;
                     }
                     else if (rot_from - rot_to > 180)
                     {
-                        seq.RotationEffect.By = 360 - rot_from + rot_to;
+                        rotationBehavior.RotationEffect.By = 360 - rot_from + rot_to;
                     }
                     else
                     {
-                        seq.RotationEffect.From = rot_from;
-                        seq.RotationEffect.To = rot_to;
+                        rotationBehavior.RotationEffect.From = rot_from;
+                        rotationBehavior.RotationEffect.To = rot_to;
                     }
                 }
             }
@@ -370,10 +370,10 @@ namespace MiriRen.Callback
                 //添加宽度变化的动画
                 if (shapes2[i].Width != shapes1[i].Width)
                 {
-                    var seqx = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seqx.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
-                    var point_1 = seqx.PropertyEffect.Points.Add();
-                    var point_2 = seqx.PropertyEffect.Points.Add();
+                    var widthBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    widthBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
+                    var point_1 = widthBehavior.PropertyEffect.Points.Add();
+                    var point_2 = widthBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = (shapes1[i].Width / W).ToString();
                     point_2.Time = 1f;
@@ -382,10 +382,10 @@ namespace MiriRen.Callback
                 //高度高变化的动画
                 if (shapes2[i].Height != shapes1[i].Height)
                 {
-                    var seqy = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seqy.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
-                    var point_1 = seqy.PropertyEffect.Points.Add();
-                    var point_2 = seqy.PropertyEffect.Points.Add();
+                    var heightBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    heightBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
+                    var point_1 = heightBehavior.PropertyEffect.Points.Add();
+                    var point_2 = heightBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = (shapes1[i].Height / H).ToString();
                     point_2.Time = 1f;
@@ -394,12 +394,12 @@ namespace MiriRen.Callback
                 //添加旋转动画
                 if (shapes2[i].Rotation != shapes1[i].Rotation)
                 {
-                    var seqr = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
+                    var rotationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
                     float rot_from = shapes1[i].Rotation, rot_to = shapes2[i].Rotation;
                     // Rotation starts at the source-minus-target angle and ends at 0, which is
                     // relative to the target's own rotation.
-                    seqr.RotationEffect.From = rot_from - rot_to;
-                    seqr.RotationEffect.To = 0;
+                    rotationBehavior.RotationEffect.From = rot_from - rot_to;
+                    rotationBehavior.RotationEffect.To = 0;
                 }
             }
         }
