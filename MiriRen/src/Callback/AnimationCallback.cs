@@ -619,36 +619,36 @@ namespace MiriRen.Callback
             }
         }
 
-        private void GetBehaviorsFormulaPosition(List<AnimationBehavior> bhvxs, double pptx, double pptw, double ppty, double ppth, double[] xs)
+        private void GetBehaviorsFormulaPosition(List<AnimationBehavior> bhvxs, double pptx, double pptw, double ppty, double ppth, double[] positions)
         {
             int lineLength = CustomSettings.Default.FormulaPathPointsCount;
             for (int j = 0; j < bhvxs.Count; j++)
             {
-                var effex = bhvxs[j];
+                var behavior = bhvxs[j];
                 // Only behaviors whose last keyframe sits at time 1 are sampled. Points is
                 // 1-based, so Points[Count] is the last keyframe.
-                if (effex.PropertyEffect.Points[effex.PropertyEffect.Points.Count].Time != 1)
+                if (behavior.PropertyEffect.Points[behavior.PropertyEffect.Points.Count].Time != 1)
                 {
                     continue;
                 }
                 // Each pass handles the segment between keyframe i and keyframe i+1, so the loop
                 // stops one short of Count.
-                for (int i = 1; i < effex.PropertyEffect.Points.Count; i++)
+                for (int i = 1; i < behavior.PropertyEffect.Points.Count; i++)
                 {
                     // An empty formula becomes "$", which the script engine evaluates with $ bound
                     // to each sampled value, giving a straight interpolation.
-                    var formula = string.IsNullOrEmpty(effex.PropertyEffect.Points[i].Formula)
-                        ? "$" : ChangeIni(effex.PropertyEffect.Points[i].Formula, pptx, pptw, ppty, ppth);
+                    var formula = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i].Formula)
+                        ? "$" : ChangeIni(behavior.PropertyEffect.Points[i].Formula, pptx, pptw, ppty, ppth);
                     formula = formula.ToLower();
-                    var time1 = Math.Round((double)effex.PropertyEffect.Points[i].Time, 6);
+                    var time1 = Math.Round((double)behavior.PropertyEffect.Points[i].Time, 6);
                     // Empty keyframe values default to 0 at the start of a segment and 1 at its
                     // end.
-                    var value1 = string.IsNullOrEmpty(effex.PropertyEffect.Points[i].Value.ToString())
-                    ? "0" : effex.PropertyEffect.Points[i].Value.ToString();
+                    var value1 = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i].Value.ToString())
+                    ? "0" : behavior.PropertyEffect.Points[i].Value.ToString();
                     var value_1 = Convert.ToDouble(ScriptEngine.Eval2(ChangeIni(value1, pptx, pptw, ppty, ppth)));
-                    var time2 = Math.Round((double)effex.PropertyEffect.Points[i + 1].Time, 6);
-                    var value2 = string.IsNullOrEmpty(effex.PropertyEffect.Points[i + 1].Value.ToString())
-                    ? "1" : effex.PropertyEffect.Points[i + 1].Value.ToString();
+                    var time2 = Math.Round((double)behavior.PropertyEffect.Points[i + 1].Time, 6);
+                    var value2 = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i + 1].Value.ToString())
+                    ? "1" : behavior.PropertyEffect.Points[i + 1].Value.ToString();
                     var value_2 = Convert.ToDouble(ScriptEngine.Eval2(ChangeIni(value2, pptx, pptw, ppty, ppth)));
                     // This is the step per output point in value units. With lineLength 100,
                     // values 0 to 0.5 and times 0 to 1, space is 0.01 × 0.5 / 1 = 0.005, so Eval
@@ -663,7 +663,7 @@ namespace MiriRen.Callback
                     // so a point count above 1000 leaves the tail of the array unfilled.
                     for (int end = Math.Min((int)(time2 * lineLength), 1000), pos = (int)(time1 * lineLength); pos <= end; pos++)
                     {
-                        xs[pos] = range[k];
+                        positions[pos] = range[k];
                         k++;
                     }
                 }
