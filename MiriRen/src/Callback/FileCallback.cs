@@ -275,8 +275,8 @@ namespace MiriRen.Callback
                 if (sel.HasChildShapeRange)
                     shpRange = sel.ChildShapeRange;
                 // GetOrderNum gives sortable names so frames follow selection order.
-                int num = shpRange.Count;
-                string[] ordernum = MyMethod.GetOrderNum(num);
+                int shapeCount = shpRange.Count;
+                string[] ordernum = MyMethod.GetOrderNum(shapeCount);
                 //输出图片到一个临时目录
                 string tempFolder = Path.Combine(outDir, MyMethod.GetDateTimeString()) + Path.DirectorySeparatorChar;
                 if (!Directory.Exists(tempFolder))
@@ -284,7 +284,7 @@ namespace MiriRen.Callback
                     Directory.CreateDirectory(tempFolder);
                 }
                 List<String> imageList = new List<string>();
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < shapeCount; i++)
                 {
                     string name = string.Format(tempFolder + ordernum[i] + ".png");
                     imageList.Add(name);
