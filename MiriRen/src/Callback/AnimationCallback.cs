@@ -141,24 +141,24 @@ namespace MiriRen.Callback
             {
                 if (AnimMethod.HasEffect(shape))
                 {
-                    var bhvxs = AnimMethod.GetShapeEffects(shape);
+                    var shapeEffects = AnimMethod.GetShapeEffects(shape);
 
                     Effect effectPath = null;
-                    bool hasPath = true;
+                    bool noPath = true;
                     // Scans from the last effect backwards, so the most recent motion path is the
-                    // one whose end point is copied. Despite its name, hasPath stays true when no
-                    // motion path is found, and that shape is skipped.
-                    for (int i = bhvxs.Count - 1; i >= 0; i--)
+                    // one whose end point is copied. noPath stays true when no motion path is found,
+                    // and that shape is skipped.
+                    for (int i = shapeEffects.Count - 1; i >= 0; i--)
                     {
-                        var item = bhvxs[i];
+                        var item = shapeEffects[i];
                         if (item.Behaviors[1].Type == MsoAnimType.msoAnimTypeMotion)
                         {
                             effectPath = item;
-                            hasPath = false;
+                            noPath = false;
                             break;
                         }
                     }
-                    if (hasPath) continue;
+                    if (noPath) continue;
                     // 动画路径终点相对于形状初始位置的偏移量
                     double[] xy = AnimMethod.GetPathEndPoint(effectPath.Behaviors[1].MotionEffect.Path);
                     // The path end is stored as a fraction of the slide. For example, 0.25 on a
@@ -168,15 +168,15 @@ namespace MiriRen.Callback
                     // A duplicate carries the original's animations into the main sequence, so
                     // they are removed before the new effects are added. The removal loop runs
                     // backwards because deleting shifts later indexes.
-                    var newShape1 = shape.Duplicate()[1];
-                    newShape1.Left = (float)(shape.Left + shape.Width / 2f +
-                        offsetx - newShape1.Width / 2f);
-                    newShape1.Top = (float)(shape.Top + shape.Height / 2f +
-                        offsety - newShape1.Height / 2f);
+                    var newShape = shape.Duplicate()[1];
+                    newShape.Left = (float)(shape.Left + shape.Width / 2f +
+                        offsetx - newShape.Width / 2f);
+                    newShape.Top = (float)(shape.Top + shape.Height / 2f +
+                        offsety - newShape.Height / 2f);
                     // 删除新增对象的动画
                     for (int i = slide_current.TimeLine.MainSequence.Count; i > 0; i--)
                     {
-                        if (slide_current.TimeLine.MainSequence[i].Shape.Id == newShape1.Id)
+                        if (slide_current.TimeLine.MainSequence[i].Shape.Id == newShape.Id)
                         {
                             slide_current.TimeLine.MainSequence[i].Delete();
                         }
@@ -185,13 +185,13 @@ namespace MiriRen.Callback
                     // The original exits and the copy appears at the moment the path effect ends,
                     // which is its delay plus its duration. Both effects run with the previous
                     // one.
-                    var newEffect1 = sequence_main.AddEffect(shape, MsoAnimEffect.msoAnimEffectAppear);
-                    var newEffect2 = sequence_main.AddEffect(newShape1, MsoAnimEffect.msoAnimEffectAppear);
-                    newEffect1.Exit = MsoTriState.msoTrue;
-                    newEffect1.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                    newEffect1.Timing.TriggerDelayTime = effectPath.Timing.TriggerDelayTime + effectPath.Timing.Duration;
-                    newEffect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                    newEffect2.Timing.TriggerDelayTime = newEffect1.Timing.TriggerDelayTime;
+                    var exitEffect = sequence_main.AddEffect(shape, MsoAnimEffect.msoAnimEffectAppear);
+                    var appearEffect = sequence_main.AddEffect(newShape, MsoAnimEffect.msoAnimEffectAppear);
+                    exitEffect.Exit = MsoTriState.msoTrue;
+                    exitEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    exitEffect.Timing.TriggerDelayTime = effectPath.Timing.TriggerDelayTime + effectPath.Timing.Duration;
+                    appearEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    appearEffect.Timing.TriggerDelayTime = exitEffect.Timing.TriggerDelayTime;
                 }
             }
             MessageBox.Show("处理完毕");
@@ -275,10 +275,10 @@ namespace MiriRen.Callback
                 //添加宽度变化的动画
                 if (shapes2[i].Width != shapes1[i].Width)
                 {
-                    var seq = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seq.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
-                    var point_1 = seq.PropertyEffect.Points.Add();
-                    var point_2 = seq.PropertyEffect.Points.Add();
+                    var widthBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    widthBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
+                    var point_1 = widthBehavior.PropertyEffect.Points.Add();
+                    var point_2 = widthBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = "#ppt_w";
                     point_2.Time = 1f;
@@ -289,10 +289,10 @@ namespace MiriRen.Callback
                 //高度高变化的动画
                 if (shapes2[i].Height != shapes1[i].Height)
                 {
-                    var seq = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seq.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
-                    var point_1 = seq.PropertyEffect.Points.Add();
-                    var point_2 = seq.PropertyEffect.Points.Add();
+                    var heightBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    heightBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
+                    var point_1 = heightBehavior.PropertyEffect.Points.Add();
+                    var point_2 = heightBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = "#ppt_h";
                     point_2.Time = 1f;
@@ -301,31 +301,31 @@ namespace MiriRen.Callback
                 //添加旋转动画
                 if (shapes2[i].Rotation != shapes1[i].Rotation)
                 {
-                    var seq = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
+                    var rotationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
                     float rot_from = shapes1[i].Rotation, rot_to = shapes2[i].Rotation;
                     // Picks the shorter turn. From 10 to 350 is +340, so it turns -20 instead.
                     // Differences of exactly 0 or 180 fall through to the explicit From and To
                     // values.
                     if (rot_to - rot_from > 0 && rot_to - rot_from < 180)
                     {
-                        seq.RotationEffect.By = rot_to - rot_from;
+                        rotationBehavior.RotationEffect.By = rot_to - rot_from;
                     }
                     else if (rot_to - rot_from > 180)
                     {
-                        seq.RotationEffect.By = rot_to - rot_from - 360;
+                        rotationBehavior.RotationEffect.By = rot_to - rot_from - 360;
                     }
                     else if (rot_from - rot_to > 0 && rot_from - rot_to < 180)
                     {
-                        seq.RotationEffect.By = rot_to - rot_from;
+                        rotationBehavior.RotationEffect.By = rot_to - rot_from;
                     }
                     else if (rot_from - rot_to > 180)
                     {
-                        seq.RotationEffect.By = 360 - rot_from + rot_to;
+                        rotationBehavior.RotationEffect.By = 360 - rot_from + rot_to;
                     }
                     else
                     {
-                        seq.RotationEffect.From = rot_from;
-                        seq.RotationEffect.To = rot_to;
+                        rotationBehavior.RotationEffect.From = rot_from;
+                        rotationBehavior.RotationEffect.To = rot_to;
                     }
                 }
             }
@@ -370,10 +370,10 @@ namespace MiriRen.Callback
                 //添加宽度变化的动画
                 if (shapes2[i].Width != shapes1[i].Width)
                 {
-                    var seqx = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seqx.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
-                    var point_1 = seqx.PropertyEffect.Points.Add();
-                    var point_2 = seqx.PropertyEffect.Points.Add();
+                    var widthBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    widthBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
+                    var point_1 = widthBehavior.PropertyEffect.Points.Add();
+                    var point_2 = widthBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = (shapes1[i].Width / W).ToString();
                     point_2.Time = 1f;
@@ -382,10 +382,10 @@ namespace MiriRen.Callback
                 //高度高变化的动画
                 if (shapes2[i].Height != shapes1[i].Height)
                 {
-                    var seqy = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                    seqy.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
-                    var point_1 = seqy.PropertyEffect.Points.Add();
-                    var point_2 = seqy.PropertyEffect.Points.Add();
+                    var heightBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    heightBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
+                    var point_1 = heightBehavior.PropertyEffect.Points.Add();
+                    var point_2 = heightBehavior.PropertyEffect.Points.Add();
                     point_1.Time = 0f;
                     point_1.Value = (shapes1[i].Height / H).ToString();
                     point_2.Time = 1f;
@@ -394,12 +394,12 @@ namespace MiriRen.Callback
                 //添加旋转动画
                 if (shapes2[i].Rotation != shapes1[i].Rotation)
                 {
-                    var seqr = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
+                    var rotationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeRotation);
                     float rot_from = shapes1[i].Rotation, rot_to = shapes2[i].Rotation;
                     // Rotation starts at the source-minus-target angle and ends at 0, which is
                     // relative to the target's own rotation.
-                    seqr.RotationEffect.From = rot_from - rot_to;
-                    seqr.RotationEffect.To = 0;
+                    rotationBehavior.RotationEffect.From = rot_from - rot_to;
+                    rotationBehavior.RotationEffect.To = 0;
                 }
             }
         }
@@ -479,12 +479,12 @@ namespace MiriRen.Callback
                 foreach (AnimationBehavior item in effect.Behaviors)
                 {
                     if (item.Type == MsoAnimType.msoAnimTypeProperty
-                        && (MsoAnimProperty)item.PropertyEffect.Property == MsoAnimProperty.msoAnimX)
+                        && item.PropertyEffect.Property == MsoAnimProperty.msoAnimX)
                     {
                         formulaShpX.Add(item);
                     }
                     else if (item.Type == MsoAnimType.msoAnimTypeProperty
-                        && (MsoAnimProperty)item.PropertyEffect.Property == MsoAnimProperty.msoAnimY)
+                        && item.PropertyEffect.Property == MsoAnimProperty.msoAnimY)
                     {
                         formulaShpY.Add(item);
                     }
@@ -619,36 +619,36 @@ namespace MiriRen.Callback
             }
         }
 
-        private void GetBehaviorsFormulaPosition(List<AnimationBehavior> bhvxs, double pptx, double pptw, double ppty, double ppth, double[] xs)
+        private void GetBehaviorsFormulaPosition(List<AnimationBehavior> bhvxs, double pptx, double pptw, double ppty, double ppth, double[] positions)
         {
             int lineLength = CustomSettings.Default.FormulaPathPointsCount;
             for (int j = 0; j < bhvxs.Count; j++)
             {
-                var effex = bhvxs[j];
+                var behavior = bhvxs[j];
                 // Only behaviors whose last keyframe sits at time 1 are sampled. Points is
                 // 1-based, so Points[Count] is the last keyframe.
-                if (effex.PropertyEffect.Points[effex.PropertyEffect.Points.Count].Time != 1)
+                if (behavior.PropertyEffect.Points[behavior.PropertyEffect.Points.Count].Time != 1)
                 {
                     continue;
                 }
                 // Each pass handles the segment between keyframe i and keyframe i+1, so the loop
                 // stops one short of Count.
-                for (int i = 1; i < effex.PropertyEffect.Points.Count; i++)
+                for (int i = 1; i < behavior.PropertyEffect.Points.Count; i++)
                 {
                     // An empty formula becomes "$", which the script engine evaluates with $ bound
                     // to each sampled value, giving a straight interpolation.
-                    var formula = string.IsNullOrEmpty(effex.PropertyEffect.Points[i].Formula)
-                        ? "$" : ChangeIni(effex.PropertyEffect.Points[i].Formula, pptx, pptw, ppty, ppth);
+                    var formula = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i].Formula)
+                        ? "$" : ChangeIni(behavior.PropertyEffect.Points[i].Formula, pptx, pptw, ppty, ppth);
                     formula = formula.ToLower();
-                    var time1 = Math.Round((double)effex.PropertyEffect.Points[i].Time, 6);
+                    var time1 = Math.Round((double)behavior.PropertyEffect.Points[i].Time, 6);
                     // Empty keyframe values default to 0 at the start of a segment and 1 at its
                     // end.
-                    var value1 = string.IsNullOrEmpty(effex.PropertyEffect.Points[i].Value.ToString())
-                    ? "0" : effex.PropertyEffect.Points[i].Value.ToString();
+                    var value1 = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i].Value.ToString())
+                    ? "0" : behavior.PropertyEffect.Points[i].Value.ToString();
                     var value_1 = Convert.ToDouble(ScriptEngine.Eval2(ChangeIni(value1, pptx, pptw, ppty, ppth)));
-                    var time2 = Math.Round((double)effex.PropertyEffect.Points[i + 1].Time, 6);
-                    var value2 = string.IsNullOrEmpty(effex.PropertyEffect.Points[i + 1].Value.ToString())
-                    ? "1" : effex.PropertyEffect.Points[i + 1].Value.ToString();
+                    var time2 = Math.Round((double)behavior.PropertyEffect.Points[i + 1].Time, 6);
+                    var value2 = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i + 1].Value.ToString())
+                    ? "1" : behavior.PropertyEffect.Points[i + 1].Value.ToString();
                     var value_2 = Convert.ToDouble(ScriptEngine.Eval2(ChangeIni(value2, pptx, pptw, ppty, ppth)));
                     // This is the step per output point in value units. With lineLength 100,
                     // values 0 to 0.5 and times 0 to 1, space is 0.01 × 0.5 / 1 = 0.005, so Eval
@@ -663,7 +663,7 @@ namespace MiriRen.Callback
                     // so a point count above 1000 leaves the tail of the array unfilled.
                     for (int end = Math.Min((int)(time2 * lineLength), 1000), pos = (int)(time1 * lineLength); pos <= end; pos++)
                     {
-                        xs[pos] = range[k];
+                        positions[pos] = range[k];
                         k++;
                     }
                 }
