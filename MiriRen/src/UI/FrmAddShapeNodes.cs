@@ -707,7 +707,7 @@ namespace MiriRen.UI
                                     //求曲线长度
                                     YHLine line = new BezierCurve(x1, y1, x2_c1, y2_c1, x3_c2, y3_c2, x4, y4);
                                     //计算每一段的弦长
-                                    double everityLength = (double)line.Length / count;
+                                    double everityLength = line.Length / count;
                                     //参数：下一段分割后，弦长占所在曲线段总长度的百分比
                                     //插入：本次插入的位置,插入后，原来的设置段被分成两分，在两新的段中计算参数并插入
                                     double current_L = 0;
@@ -835,7 +835,7 @@ namespace MiriRen.UI
                             double totalLength = line.Length;
                             //每小段长度,将区间[0,1]进行n等份，n为要插入顶点的数量
                             //           总长度(包括顶点)÷(n+1)
-                            double everityLength = (double)totalLength / (count);
+                            double everityLength = totalLength / (count);
                             //增加第一部分--起始点
                             double currentLength = 0;
                             //第二部分--新增加的节点
