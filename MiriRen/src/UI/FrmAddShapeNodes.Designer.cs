@@ -248,7 +248,7 @@ namespace MiriRen.UI
             this.comboBoxNodes.Name = "comboBoxNodes";
             this.comboBoxNodes.Size = new System.Drawing.Size(39, 20);
             this.comboBoxNodes.TabIndex = 1;
-            this.comboBoxNodes.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBoxNodes.SelectedIndexChanged += new System.EventHandler(this.comboBoxNodes_SelectedIndexChanged);
             // 
             // label3
             // 

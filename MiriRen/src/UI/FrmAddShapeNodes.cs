@@ -187,7 +187,7 @@ namespace MiriRen.UI
             if (cbPreview.Checked)
                 Preview();
         }
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxNodes_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The combo items are the strings "1".."n", so _lineIndex is a 1-based segment number.
             _lineIndex = Convert.ToInt32(comboBoxNodes.Text);

@@ -209,7 +209,7 @@ namespace MiriRen.UI
             }
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioSingleNode_CheckedChanged(object sender, EventArgs e)
         {
             if (radioSingleNode.Checked)
             {
@@ -413,7 +413,7 @@ namespace MiriRen.UI
             this.radioSingleNode.TabIndex = 3;
             this.radioSingleNode.Text = "单个顶点";
             this.radioSingleNode.UseVisualStyleBackColor = true;
-            this.radioSingleNode.CheckedChanged += new EventHandler(this.radioButton2_CheckedChanged);
+            this.radioSingleNode.CheckedChanged += new EventHandler(this.radioSingleNode_CheckedChanged);
             // 
             // comboBox1
             // 
