@@ -109,7 +109,7 @@ namespace MiriRen.UI
                     // switched back to all corners.
                     if (radioSingleNode.Checked)
                     {
-                        Error1();
+                        RefuseSingleNodeForMultipleShapes();
                     }
                 }
             }
@@ -158,7 +158,7 @@ namespace MiriRen.UI
             }
         }
 
-        private void Error1()
+        private void RefuseSingleNodeForMultipleShapes()
         {
             MessageBox.Show("选中多个形状的情况下暂不支持对单个顶点进行倒圆角");
             radioAllNodes.Checked = true;
@@ -216,7 +216,7 @@ namespace MiriRen.UI
                 //加载多选时的提醒
                 if (labelStatus.Text == shapeReminderMult)
                 {
-                    Error1();
+                    RefuseSingleNodeForMultipleShapes();
                 }
                 else
                 {
