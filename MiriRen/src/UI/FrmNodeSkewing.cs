@@ -257,12 +257,12 @@ namespace MiriRen.UI
                 {
                     if (previewShapes[s].Nodes.Count <= 100)
                     {
-                        Shape d = previewShapes[s];
+                        Shape previewShape = previewShapes[s];
                         {
-                            for (int i = 1; i <= d.Nodes.Count; i++)
+                            for (int i = 1; i <= previewShape.Nodes.Count; i++)
                             {
                                 int index = currentPointIndex;
-                                d.Nodes.SetPosition2(i, previewPoints[index].X, previewPoints[index].Y);
+                                previewShape.Nodes.SetPosition2(i, previewPoints[index].X, previewPoints[index].Y);
                                 currentPointIndex++;
                             }
                         }
@@ -272,24 +272,24 @@ namespace MiriRen.UI
                         previewShapes[s].Visible = NetOffice.OfficeApi.Enums.MsoTriState.msoTrue;
                         int firstPointIndex = currentPointIndex;
                         currentPointIndex+= previewShapes[s].Nodes.Count;
-                        var ss = previewShapes[s].GetShapeNodes();
-                        for (int index = 0; index < ss.Count; index++)
+                        var shapeNodes = previewShapes[s].GetShapeNodes();
+                        for (int index = 0; index < shapeNodes.Count; index++)
                         {
-                            ss[index].X = previewPoints[firstPointIndex + index].X;
-                            ss[index].Y = previewPoints[firstPointIndex + index].Y;
+                            shapeNodes[index].X = previewPoints[firstPointIndex + index].X;
+                            shapeNodes[index].Y = previewPoints[firstPointIndex + index].Y;
                         }
-                        var dd = previewShapes[s].SetShapeNodePosition(ss,slide);
+                        var rebuiltShape = previewShapes[s].SetShapeNodePosition(shapeNodes,slide);
 
                         float xx=0, yy=0;
-                        dd.Nodes[1].PointF(ref xx, ref yy);
-                        dd.Nodes.SetPosition(1, xx + 0.01f, yy);
-                        dd.Nodes.SetPosition(1, xx, yy);
+                        rebuiltShape.Nodes[1].PointF(ref xx, ref yy);
+                        rebuiltShape.Nodes.SetPosition(1, xx + 0.01f, yy);
+                        rebuiltShape.Nodes.SetPosition(1, xx, yy);
 
                         int fixIndex = 0;
                         // Finds this shape's first original node nearest the fixed edge. The rebuilt
                         // shape is then moved so that node lies where the skew puts it, keeping the
                         // fixed side in place.
-                        List<PointF> shapePoints = selectedPoints.GetRange(firstPointIndex, ss.Count);
+                        List<PointF> shapePoints = selectedPoints.GetRange(firstPointIndex, shapeNodes.Count);
                         if (nodeSkewingDirection == 1)
                         {
                             var minLeft = shapePoints.Select(pp=>pp.X).Min();
@@ -339,11 +339,11 @@ namespace MiriRen.UI
                             }
                         }
                         float xx1 = 0, yy1 = 0;
-                        dd.Nodes[fixIndex + 1].PointF(ref xx1, ref yy1);
-                        dd.Left -= (xx1 - previewPoints[firstPointIndex + fixIndex].X);
-                        dd.Top -= (yy1 - previewPoints[firstPointIndex + fixIndex].Y);
+                        rebuiltShape.Nodes[fixIndex + 1].PointF(ref xx1, ref yy1);
+                        rebuiltShape.Left -= (xx1 - previewPoints[firstPointIndex + fixIndex].X);
+                        rebuiltShape.Top -= (yy1 - previewPoints[firstPointIndex + fixIndex].Y);
 
-                        previewShapes[s] = dd;
+                        previewShapes[s] = rebuiltShape;
                     }
                 }
             }
