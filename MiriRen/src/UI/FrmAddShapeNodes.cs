@@ -28,7 +28,7 @@ namespace MiriRen.UI
         AddType _addType;
         int _addCount;
         double _addPercent;
-        float markRadius = 16;
+        float markDiameter = 16;
 
         int _lineIndex = 0;
         bool _isSelectShape = false;
@@ -273,7 +273,7 @@ namespace MiriRen.UI
                 //添加标记形状
                 while (_marks.Count < marksCount)
                 {
-                    Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 0, 0, markRadius, markRadius);
+                    Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 0, 0, markDiameter, markDiameter);
                     FormatMark("", mark);
                     _marks.Add(mark);
                 }
@@ -390,11 +390,11 @@ namespace MiriRen.UI
                                     x = (float)((x4 * r + (_addCount + 1 - r) * x1) * 1.0 / (_addCount + 1));
                                     y = (float)((y4 * r + (_addCount + 1 - r) * y1) * 1.0 / (_addCount + 1));
                                     //打标记，注意中间位置
-                                    float mx = x - markRadius / 2, my = y - markRadius / 2;
+                                    float mx = x - markDiameter / 2, my = y - markDiameter / 2;
                                     //画点
                                     if (_marks.Count < n)
                                     {
-                                        Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, mx, my, markRadius, markRadius);
+                                        Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, mx, my, markDiameter, markDiameter);
                                         FormatMark(n.ToString(), mark);
                                         _marks.Add(mark);
                                     }
@@ -948,7 +948,7 @@ namespace MiriRen.UI
         private void btnMark_Click(object sender, EventArgs e)
         {
             // This local 12pt diameter hides the 16pt field used for preview marks.
-            float markRadius = 12f;
+            float markDiameter = 12f;
             Slide slide = app.ActiveWindow.View.Slide as Slide;
             for (int i = 0; i < _shapes.Count; i++)
             {
@@ -964,7 +964,7 @@ namespace MiriRen.UI
                     //打标记，注意中间位置,获取当前顶点坐标
                     float nodeX = 0, nodeY = 0;
                     PpExtensions.PointF(shp.Nodes[j], ref nodeX, ref nodeY);
-                    Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, nodeX - markRadius / 2, nodeY - markRadius / 2, markRadius, markRadius);
+                    Shape mark = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, nodeX - markDiameter / 2, nodeY - markDiameter / 2, markDiameter, markDiameter);
                     mark.TextFrame2.MarginBottom = 0;
                     mark.TextFrame2.MarginLeft = 0;
                     mark.TextFrame2.MarginRight = 0;

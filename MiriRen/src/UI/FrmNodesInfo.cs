@@ -340,7 +340,7 @@ namespace MiriRen.UI
             }
         }
 
-        public void MarkControlPoints(Shape markedShape, float circleRadius, bool withLine)
+        public void MarkControlPoints(Shape markedShape, float circleDiameter, bool withLine)
         {
             Slide activeSlide = app.ActiveWindow.View.Slide as NetOffice.PowerPointApi.Slide;
             if (activeSlide == null) return;
@@ -390,7 +390,7 @@ namespace MiriRen.UI
                     float xi = (x1 + 2 * x2) / 3;
                     float yi = (y1 + 2 * y2) / 3;
 
-                    Shape controlPoint1 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, xi - circleRadius / 2, yi - circleRadius / 2, circleRadius, circleRadius);
+                    Shape controlPoint1 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, xi - circleDiameter / 2, yi - circleDiameter / 2, circleDiameter, circleDiameter);
                     // Office RGB values keep red in the low byte, so 255 fills the circle with
                     // pure red.
                     controlPoint1.Fill.ForeColor.RGB = 255;
@@ -399,7 +399,7 @@ namespace MiriRen.UI
                     xi = (2 * x1 + x2) / 3;
                     yi = (2 * y1 + y2) / 3;
 
-                    Shape controlPoint2 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, xi - circleRadius / 2, yi - circleRadius / 2, circleRadius, circleRadius);
+                    Shape controlPoint2 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, xi - circleDiameter / 2, yi - circleDiameter / 2, circleDiameter, circleDiameter);
                     controlPoint2.Fill.ForeColor.RGB = 255;
                     controlPoint2.Line.Visible = MsoTriState.msoFalse;
 
@@ -418,8 +418,8 @@ namespace MiriRen.UI
                     PpExtensions.PointF(shp.Nodes[i - 1], ref x1, ref y1);
                     PpExtensions.PointF(shp.Nodes[i - 2], ref x2, ref y2);
 
-                    Shape controlPoint1 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x1 - circleRadius / 2, y1 - circleRadius / 2, circleRadius, circleRadius); ;
-                    Shape controlPoint2 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x2 - circleRadius / 2, y2 - circleRadius / 2, circleRadius, circleRadius);
+                    Shape controlPoint1 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x1 - circleDiameter / 2, y1 - circleDiameter / 2, circleDiameter, circleDiameter); ;
+                    Shape controlPoint2 = activeSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, x2 - circleDiameter / 2, y2 - circleDiameter / 2, circleDiameter, circleDiameter);
 
                     controlPoint1.Fill.ForeColor.RGB = 255;
                     controlPoint1.Line.Visible = MsoTriState.msoFalse;
