@@ -183,12 +183,12 @@ namespace MiriRen.UI
                    
                     float fontSize = (float)numMarkFontSize.Value;
 
-                    int num = 0;
+                    int markNumber = 0;
                     if (cbWithControlPoints.Checked)
                     {
                         for (int i = 1; i <= count; i++)
                         {
-                            num++;
+                            markNumber++;
                             float xi = points[i - 1].X;
                             float yi = points[i - 1].Y;
                             Shape shapei = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, xi - width / 2f, yi - width / 2f, width, width);
@@ -199,7 +199,7 @@ namespace MiriRen.UI
                             shapei.TextFrame2.MarginRight = 0;
                             shapei.TextFrame2.MarginTop = 0;
 
-                            shapei.TextFrame2.TextRange.Text = num.ToString();
+                            shapei.TextFrame2.TextRange.Text = markNumber.ToString();
                             shapei.TextFrame2.TextRange.Font.Name = "Arial";
                             shapei.TextFrame2.TextRange.Font.NameAscii = "Arial";
                             shapei.TextFrame2.TextRange.Font.NameOther = "Arial";
@@ -212,7 +212,7 @@ namespace MiriRen.UI
                     {
                         for (int i = 1; i <= count; i++)
                         {
-                            num++;
+                            markNumber++;
                             float xi = points[i - 1].X;
                             float yi = points[i - 1].Y;
                             Shape shapei = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, xi - width / 2f, yi - width / 2f, width, width);
@@ -223,7 +223,7 @@ namespace MiriRen.UI
                             shapei.TextFrame2.MarginRight = 0;
                             shapei.TextFrame2.MarginTop = 0;
 
-                            shapei.TextFrame2.TextRange.Text = num.ToString();
+                            shapei.TextFrame2.TextRange.Text = markNumber.ToString();
                             shapei.TextFrame2.TextRange.Font.Name = "Arial";
                             shapei.TextFrame2.TextRange.Font.NameAscii = "Arial";
                             shapei.TextFrame2.TextRange.Font.NameOther = "Arial";
