@@ -109,7 +109,7 @@ namespace MiriRen.UI
                     // switched back to all corners.
                     if (radioSingleNode.Checked)
                     {
-                        Error1();
+                        RefuseSingleNodeForMultipleShapes();
                     }
                 }
             }
@@ -158,7 +158,7 @@ namespace MiriRen.UI
             }
         }
 
-        private void Error1()
+        private void RefuseSingleNodeForMultipleShapes()
         {
             MessageBox.Show("选中多个形状的情况下暂不支持对单个顶点进行倒圆角");
             radioAllNodes.Checked = true;
@@ -209,14 +209,14 @@ namespace MiriRen.UI
             }
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioSingleNode_CheckedChanged(object sender, EventArgs e)
         {
             if (radioSingleNode.Checked)
             {
                 //加载多选时的提醒
                 if (labelStatus.Text == shapeReminderMult)
                 {
-                    Error1();
+                    RefuseSingleNodeForMultipleShapes();
                 }
                 else
                 {
@@ -413,7 +413,7 @@ namespace MiriRen.UI
             this.radioSingleNode.TabIndex = 3;
             this.radioSingleNode.Text = "单个顶点";
             this.radioSingleNode.UseVisualStyleBackColor = true;
-            this.radioSingleNode.CheckedChanged += new EventHandler(this.radioButton2_CheckedChanged);
+            this.radioSingleNode.CheckedChanged += new EventHandler(this.radioSingleNode_CheckedChanged);
             // 
             // comboBox1
             // 
