@@ -19,7 +19,7 @@ namespace MiriRen.UI
 {
     public partial class FrmDotGridMultThread : Form
     {
-        private NetOffice.PowerPointApi.Application app1;
+        private NetOffice.PowerPointApi.Application app;
         private Shape selPicture = null;
         private float dotDiameter;
         private float dotRadius;
@@ -42,7 +42,7 @@ namespace MiriRen.UI
         public FrmDotGridMultThread(NetOffice.PowerPointApi.Application app)
         {
             InitializeComponent();
-            app1 = app;
+            this.app = app;
             lbCount.Text = "";
         }
         #region 事件响应
@@ -57,7 +57,7 @@ namespace MiriRen.UI
         }
         private void lbShapeName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var sel = app1.ActiveWindow.Selection;
+            var sel = app.ActiveWindow.Selection;
             if (sel.Type != PpSelectionType.ppSelectionShapes || sel.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个矢量形状"); return;
@@ -114,7 +114,7 @@ namespace MiriRen.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            var sel = app1.ActiveWindow.Selection;
+            var sel = app.ActiveWindow.Selection;
             if (sel.Type != PpSelectionType.ppSelectionShapes || sel.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个图片类型的对象"); return;
@@ -154,7 +154,7 @@ namespace MiriRen.UI
         #region 方法
         private void DoWork()
         {
-            var sel = app1.ActiveWindow.Selection;
+            var sel = app.ActiveWindow.Selection;
             selPicture = sel.ShapeRange[1];
             dotDiameter = (float)numDiameter.Value;
             dotRadius = dotDiameter / 2;
@@ -164,7 +164,7 @@ namespace MiriRen.UI
             maxRatio = (float)numMaxRatio.Value;
             minBright = (float)numMinBright.Value;
             maxBright = (float)numMaxBright.Value;
-            var slide = app1.ActiveWindow.View.Slide as NetOffice.PowerPointApi.Slide;
+            var slide = app.ActiveWindow.View.Slide as NetOffice.PowerPointApi.Slide;
             #region 线程过时的方式
             if (lbShapeName.Text == "圆形")
             {
@@ -345,7 +345,7 @@ namespace MiriRen.UI
                     #endregion
                 }
 
-                var slide = app1.ActiveWindow.View.Slide as NetOffice.PowerPointApi.Slide;
+                var slide = app.ActiveWindow.View.Slide as NetOffice.PowerPointApi.Slide;
                 Shape newShape = null;
                 this.Invoke(new Action(() =>
                 {

@@ -17,11 +17,11 @@ namespace MiriRen.UI
 {
     public partial class FrmDotGridSingleThread : Form
     {
-        private NetOffice.PowerPointApi.Application app1;
+        private NetOffice.PowerPointApi.Application app;
         public FrmDotGridSingleThread()
         {
             InitializeComponent();
-            app1 = Addin.app;
+            app = Addin.app;
         }
         private void DotGrid2_Load(object sender, EventArgs e)
         {
@@ -59,7 +59,7 @@ namespace MiriRen.UI
 
         private void lbShapeName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Selection selection = app1.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != PpSelectionType.ppSelectionShapes || selection.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个矢量形状");
@@ -93,7 +93,7 @@ namespace MiriRen.UI
         }
         private void btnOK_Click(object sender, EventArgs e)
         {
-            Selection selection = app1.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != PpSelectionType.ppSelectionShapes || selection.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个图片类型的对象");
@@ -143,7 +143,7 @@ namespace MiriRen.UI
         {
             #region 基础参数赋值
             //基础参数
-            Selection selection = app1.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
             selPicture = selection.ShapeRange[1];
             dotDiameter = (float)numDiameter.Value;
             dotRadius = dotDiameter / 2;
@@ -158,7 +158,7 @@ namespace MiriRen.UI
             #endregion
 
             #region 制作临时形状
-            Slide slidePPT = app1.ActiveWindow.View.Slide as Slide;
+            Slide slidePPT = app.ActiveWindow.View.Slide as Slide;
             //任一形状
             if (lbShapeName.Text == "圆形")
             {
@@ -355,7 +355,7 @@ namespace MiriRen.UI
                     }
                 }
 
-                Slide slide = app1.ActiveWindow.View.Slide as Slide;
+                Slide slide = app.ActiveWindow.View.Slide as Slide;
                 Shape newShape = null;
                 this.Invoke(new Action(() =>
                 {
