@@ -263,8 +263,8 @@ namespace MiriRen.UI
                         // Near-transparent pixels are skipped, and so are pixels at or above
                         // maxBright. Skipped cells still count towards the progress bar.
                         if (c.A < 10 || bright >= maxBright) continue;
-                        var tt = dotShape.Duplicate()[1];
-                        tt.Line.Visible = MsoTriState.msoFalse;
+                        var dot = dotShape.Duplicate()[1];
+                        dot.Line.Visible = MsoTriState.msoFalse;
 
                         // Maps brightness linearly to scale, from maxRatio at minBright down to
                         // minRatio at maxBright. With defaults 0.1, 1, 0 and 1, a brightness of
@@ -273,9 +273,9 @@ namespace MiriRen.UI
                         ratio = (minRatio - maxRatio) / (maxBright - minBright) * (bright - minBright) + maxRatio;
                         // Only Width is set here. Because the aspect ratio is locked, Height
                         // follows.
-                        tt.Width = ratio * dotDiameter;
-                        tt.Left = pCenterX - tt.Width / 2 + selPicture.Left;
-                        tt.Top = pCenterY - tt.Width / 2 + selPicture.Top;
+                        dot.Width = ratio * dotDiameter;
+                        dot.Left = pCenterX - dot.Width / 2 + selPicture.Left;
+                        dot.Top = pCenterY - dot.Width / 2 + selPicture.Top;
                         dotCount++;
                     }
                 }
@@ -321,22 +321,22 @@ namespace MiriRen.UI
                             {
                                 dotShape.Width = ratio * dotDiameter;
 
-                                float temprl = pCenterX - dotShape.Width / 2 + selPicture.Left;
-                                float tempLT = pCenterY - dotShape.Width / 2 + selPicture.Top;
+                                float left = pCenterX - dotShape.Width / 2 + selPicture.Left;
+                                float top = pCenterY - dotShape.Width / 2 + selPicture.Top;
                                 lstbright.Add(bright);
                                 lstRow.Add(j);
                                 lstColumn.Add(i);
                                 //分割成独立的节点集合，避免拉伸
-                                pShape_tmp.Add(bright, GetShapeNodes(temprl, tempLT));
+                                pShape_tmp.Add(bright, GetShapeNodes(left, top));
                             }
                             int index = lstbright.IndexOf(bright);
                             // A later cell clones those nodes, shifted by whole cells. For
                             // example, a shape first seen at row 2, column 3 and reused at row 4,
                             // column 7 with a diameter of 5 is shifted by (20, 10).
-                            float ll = (i - lstColumn[index]) * dotDiameter;
-                            float lt = (j - lstRow[index]) * dotDiameter;
+                            float offsetX = (i - lstColumn[index]) * dotDiameter;
+                            float offsetY = (j - lstRow[index]) * dotDiameter;
                             //克隆节点组成一个集合
-                            nodes.Add(CloneList(pShape_tmp[bright], ll, lt));
+                            nodes.Add(CloneList(pShape_tmp[bright], offsetX, offsetY));
                             lefts.Add(pCenterX - ratio * dotDiameter / 2 + selPicture.Left);
                             tops.Add(pCenterY - ratio * dotDiameter / 2 + selPicture.Top);
                             dotCount++;
@@ -504,21 +504,21 @@ namespace MiriRen.UI
             #region 导出svg
             XDocument xdoc = new XDocument(new XDeclaration("1.0", "utf-8", null));
             XNamespace xn = "http://www.w3.org/2000/svg";//文件存储空间
-            XElement xe = new XElement(xn + "svg");
+            XElement svg = new XElement(xn + "svg");
             // The canvas is twice the merged shape's size in each direction.
-            xe.Add(new XAttribute("width", ((int)(newShape.Width * 2)).ToString()));
-            xe.Add(new XAttribute("height", ((int)(newShape.Height * 2)).ToString()));
-            xe.Add(new XAttribute("version", "1.1"));
-            xdoc.Add(xe);
+            svg.Add(new XAttribute("width", ((int)(newShape.Width * 2)).ToString()));
+            svg.Add(new XAttribute("height", ((int)(newShape.Height * 2)).ToString()));
+            svg.Add(new XAttribute("version", "1.1"));
+            xdoc.Add(svg);
             foreach (var n in nodes)
             {
-                XElement a = new XElement(xn + "path");
-                a.Add(new XAttribute("fill", "#5993C9"));
-                a.Add(new XAttribute("stroke", "none"));
-                a.Add(new XAttribute("d", "M"));
-                xe.Add(a);
+                XElement path = new XElement(xn + "path");
+                path.Add(new XAttribute("fill", "#5993C9"));
+                path.Add(new XAttribute("stroke", "none"));
+                path.Add(new XAttribute("d", "M"));
+                svg.Add(path);
                 var xyz = GetSvgPath(n);
-                a.Attribute("d").Value = xyz;
+                path.Attribute("d").Value = xyz;
             }
 
             //保存路径
@@ -549,8 +549,8 @@ namespace MiriRen.UI
         {
             StringBuilder path_d = new StringBuilder();
             //坐标x,y，起始结束坐标
-            double x = 0, y = 0, ex = 0, ey = 0;
-            double x1 = 0, y1 = 0, x2 = 0, y2 = 0;
+            double x = 0, y = 0, c1x = 0, c1y = 0;
+            double c2x = 0, c2y = 0, ex = 0, ey = 0;
 
             for (int i = 0; i < pathNodes.Count; i++)
             {
@@ -568,13 +568,13 @@ namespace MiriRen.UI
                     // point. The index skips past all three, then checks whether the end node
                     // closes the path.
                     case PpSegmentType.Control:
-                        ex = pathNodes[i].X + 10;
-                        ey = pathNodes[i].Y + 10;
-                        x1 = pathNodes[i + 1].X + 10;
-                        y1 = pathNodes[i + 1].Y + 10;
-                        x2 = pathNodes[i + 2].X + 10;
-                        y2 = pathNodes[i + 2].Y + 10;
-                        path_d.AppendFormat("C {0} {1} {2} {3} {4} {5} ", ex, ey, x1, y1, x2, y2);
+                        c1x = pathNodes[i].X + 10;
+                        c1y = pathNodes[i].Y + 10;
+                        c2x = pathNodes[i + 1].X + 10;
+                        c2y = pathNodes[i + 1].Y + 10;
+                        ex = pathNodes[i + 2].X + 10;
+                        ey = pathNodes[i + 2].Y + 10;
+                        path_d.AppendFormat("C {0} {1} {2} {3} {4} {5} ", c1x, c1y, c2x, c2y, ex, ey);
                         i += 2;
                         if (pathNodes[i].SegmentType == PpSegmentType.Close) path_d.AppendFormat(" Z");
                         break;
