@@ -517,8 +517,7 @@ namespace MiriRen.UI
                 path.Add(new XAttribute("stroke", "none"));
                 path.Add(new XAttribute("d", "M"));
                 svg.Add(path);
-                var xyz = GetSvgPath(n);
-                path.Attribute("d").Value = xyz;
+                path.Attribute("d").Value = GetSvgPath(n);
             }
 
             //保存路径

@@ -266,7 +266,7 @@ namespace MiriRen.UI
                             continue;
                         }
 
-                        Shape shape = (Shape)dotShape.Duplicate()[1];
+                        Shape shape = dotShape.Duplicate()[1];
                         shape.Line.Visible = MsoTriState.msoFalse;
                         // Maps brightness linearly from minBright..maxBright onto
                         // maxRatio..minRatio, so darker cells get bigger dots. With ratios 0.1 and
@@ -515,8 +515,7 @@ namespace MiriRen.UI
                 path.Add(new XAttribute("stroke", "none"));
                 path.Add(new XAttribute("d", "M"));
                 svg.Add(path);
-                string svgString = SvgHelper.GetSvgPath(item);
-                path.Attribute("d").Value = svgString;
+                path.Attribute("d").Value = SvgHelper.GetSvgPath(item);
             }
             saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             saveFileDialog1.Filter = "SVG文件|*.svg|所有文件|*.*";
