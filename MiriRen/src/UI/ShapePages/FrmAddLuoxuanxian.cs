@@ -60,8 +60,8 @@ namespace MiriRen.UI.ShapePages
         /// </summary>
         private void CaculatePoints()
         {
-            var width = (app.ActivePresentation as _Presentation).PageSetup.SlideWidth;
-            var height = (app.ActivePresentation as _Presentation).PageSetup.SlideHeight;
+            var width = app.ActivePresentation.PageSetup.SlideWidth;
+            var height = app.ActivePresentation.PageSetup.SlideHeight;
 
             //圆心坐标
             var circleX = width / 2;

@@ -39,7 +39,7 @@ namespace MiriRen.UI.ShapePages
         private void FrmCreateLinesBetweenShapes_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Returns focus to the presentation window when the dialog closes.
-            if (app != null) (app as _Application).Activate();
+            if (app != null) app.Activate();
 
         }
 
@@ -61,11 +61,11 @@ namespace MiriRen.UI.ShapePages
             FreeformBuilder bld = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, 200, 200);
             bld.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, 250, 150, 300, 150, 350, 200);
             bld.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, 400, 250, 450, 250, 500, 200);
-            PowerShape line = bld.ConvertToShape() as PowerShape;
+            PowerShape line = bld.ConvertToShape();
             FreeformBuilder bld1 = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingCorner, 200, 200);
             bld1.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, 250, 250, 300, 250, 350, 200);
             bld1.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, 400, 150, 450, 150, 500, 200);
-            PowerShape line1 = bld1.ConvertToShape() as PowerShape;
+            PowerShape line1 = bld1.ConvertToShape();
             line1.Top += 10;
             line.Select();
             line1.Select(false);
@@ -146,7 +146,7 @@ namespace MiriRen.UI.ShapePages
                 }
                 for (int j = 0; j < ps.Count; j += 2)
                 {
-                    NetOffice.PowerPointApi.Shape sline = slide.Shapes.AddLine(ps[j].X, ps[j].Y, ps[j + 1].X, ps[j + 1].Y) as NetOffice.PowerPointApi.Shape;
+                    NetOffice.PowerPointApi.Shape sline = slide.Shapes.AddLine(ps[j].X, ps[j].Y, ps[j + 1].X, ps[j + 1].Y);
                     ss2.Add(sline);
                 }
             }
