@@ -45,10 +45,10 @@ namespace MiriRen.UI.ShapePages
 
         private void FrmCreateLinesBetweenShapes_DoubleClick(object sender, EventArgs e)
         {
-            Add1();
+            AddSampleCurves();
         }
 
-        private void Add1()
+        private void AddSampleCurves()
         {
             NetOffice.PowerPointApi.Slide slide = app.ActiveWindow.View.Slide as NetOffice.PowerPointApi.Slide;
             for (int i = slide.Shapes.Count; i > 0; i--)
@@ -87,7 +87,7 @@ namespace MiriRen.UI.ShapePages
             Selection selection = app.ActiveWindow.Selection;
             List<PowerShape> shapes = new List<PowerShape>();
             List<YHLine> lines = new List<YHLine>();
-            List<PowerShape> ss2 = new List<PowerShape>();
+            List<PowerShape> newLines = new List<PowerShape>();
             if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
                 shapes = selection.ShapeRange.ToList(1, 0);
@@ -147,17 +147,17 @@ namespace MiriRen.UI.ShapePages
                 for (int j = 0; j < ps.Count; j += 2)
                 {
                     NetOffice.PowerPointApi.Shape sline = slide.Shapes.AddLine(ps[j].X, ps[j].Y, ps[j + 1].X, ps[j + 1].Y);
-                    ss2.Add(sline);
+                    newLines.Add(sline);
                 }
             }
-            if (ss2.Count > 0)
+            if (newLines.Count > 0)
             {
                 // Select() replaces the current selection and Select(false) adds to it, so all the
                 // new lines end up selected together.
-                ss2[0].Select();
-                for (int i = 1; i < ss2.Count; i++)
+                newLines[0].Select();
+                for (int i = 1; i < newLines.Count; i++)
                 {
-                    ss2[i].Select(false);
+                    newLines[i].Select(false);
                 }
             }
         }
@@ -171,18 +171,18 @@ namespace MiriRen.UI.ShapePages
             // The probe runs 10 points past both ends so that outline points lying exactly on the
             // top or bottom edge are still crossed. The filter below trims the hits back to [top,
             // bottom].
-            SegmentLine line1 = new SegmentLine(new PointF(cx, top - 10), new PointF(cx, bottom + 10));
+            SegmentLine probe = new SegmentLine(new PointF(cx, top - 10), new PointF(cx, bottom + 10));
             for (int i = 0; i < lines.Count; i++)
             {
                 if (lines[i] is SegmentLine)
                 {
                     SegmentLine line0 = lines[i] as SegmentLine;
-                    ps1 = YHMath.CalculateCrossPoint(line1, line0, false);
+                    ps1 = YHMath.CalculateCrossPoint(probe, line0, false);
                 }
                 else if (lines[i] is BezierCurve)
                 {
                     BezierCurve b = lines[i] as BezierCurve;
-                    ps1 = YHMath.CalculateCrossPoint(line1, b);
+                    ps1 = YHMath.CalculateCrossPoint(probe, b);
                 }
                 if (ps1.Count > 0) ps.AddRange(ps1);
             }
