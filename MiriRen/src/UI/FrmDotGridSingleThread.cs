@@ -17,11 +17,11 @@ namespace MiriRen.UI
 {
     public partial class FrmDotGridSingleThread : Form
     {
-        private NetOffice.PowerPointApi.Application app1;
+        private NetOffice.PowerPointApi.Application app;
         public FrmDotGridSingleThread()
         {
             InitializeComponent();
-            app1 = Addin.app;
+            app = Addin.app;
         }
         private void DotGrid2_Load(object sender, EventArgs e)
         {
@@ -59,7 +59,7 @@ namespace MiriRen.UI
 
         private void lbShapeName_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Selection selection = app1.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != PpSelectionType.ppSelectionShapes || selection.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个矢量形状");
@@ -93,7 +93,7 @@ namespace MiriRen.UI
         }
         private void btnOK_Click(object sender, EventArgs e)
         {
-            Selection selection = app1.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != PpSelectionType.ppSelectionShapes || selection.ShapeRange.Count > 1)
             {
                 MessageBox.Show("请选择一个图片类型的对象");
@@ -143,7 +143,7 @@ namespace MiriRen.UI
         {
             #region 基础参数赋值
             //基础参数
-            Selection selection = app1.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
             selPicture = selection.ShapeRange[1];
             dotDiameter = (float)numDiameter.Value;
             dotRadius = dotDiameter / 2;
@@ -158,7 +158,7 @@ namespace MiriRen.UI
             #endregion
 
             #region 制作临时形状
-            Slide slidePPT = app1.ActiveWindow.View.Slide as Slide;
+            Slide slidePPT = app.ActiveWindow.View.Slide as Slide;
             //任一形状
             if (lbShapeName.Text == "圆形")
             {
@@ -266,7 +266,7 @@ namespace MiriRen.UI
                             continue;
                         }
 
-                        Shape shape = (Shape)dotShape.Duplicate()[1];
+                        Shape shape = dotShape.Duplicate()[1];
                         shape.Line.Visible = MsoTriState.msoFalse;
                         // Maps brightness linearly from minBright..maxBright onto
                         // maxRatio..minRatio, so darker cells get bigger dots. With ratios 0.1 and
@@ -355,7 +355,7 @@ namespace MiriRen.UI
                     }
                 }
 
-                Slide slide = app1.ActiveWindow.View.Slide as Slide;
+                Slide slide = app.ActiveWindow.View.Slide as Slide;
                 Shape newShape = null;
                 this.Invoke(new Action(() =>
                 {
@@ -464,34 +464,34 @@ namespace MiriRen.UI
             float x = 0f, y = centerY;
             // 0.552 is the usual handle-length factor for drawing a quarter circle with one cubic
             // Bezier; a radius of 10 puts each handle 5.52 from its anchor.
-            float center = radius * 0.552f;
+            float handle = radius * 0.552f;
             x = centerX - radius;
             nodes.Add(new PpShapeNode(PpSegmentType.MoveTo, x, y));
-            y = centerY - center;
+            y = centerY - handle;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
-            x = centerX - center;
+            x = centerX - handle;
             y = centerY - radius;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
             x = centerX;
             nodes.Add(new PpShapeNode(PpSegmentType.CurveCorner, x, y));
-            x = centerX + center;
+            x = centerX + handle;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
             x = centerX + radius;
-            y = centerY - center;
+            y = centerY - handle;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
             y = centerY;
             nodes.Add(new PpShapeNode(PpSegmentType.CurveCorner, x, y));
-            y = centerY + center;
+            y = centerY + handle;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
-            x = centerX + center;
+            x = centerX + handle;
             y = centerY + radius;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
             x = centerX;
             nodes.Add(new PpShapeNode(PpSegmentType.CurveCorner, x, y));
-            x = centerX - center;
+            x = centerX - handle;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
             x = centerX - radius;
-            y = centerY + center;
+            y = centerY + handle;
             nodes.Add(new PpShapeNode(PpSegmentType.Control, x, y));
             x = centerX - radius;
             y = centerY;
@@ -515,8 +515,7 @@ namespace MiriRen.UI
                 path.Add(new XAttribute("stroke", "none"));
                 path.Add(new XAttribute("d", "M"));
                 svg.Add(path);
-                string svgString = SvgHelper.GetSvgPath(item);
-                path.Attribute("d").Value = svgString;
+                path.Attribute("d").Value = SvgHelper.GetSvgPath(item);
             }
             saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             saveFileDialog1.Filter = "SVG文件|*.svg|所有文件|*.*";
