@@ -131,10 +131,8 @@ namespace MiriRen.Core.UI
 
             CustomSettings.Default.ShowTab2 = this.cbShowTab2.Checked;
 
-            int alignCount = (int)this.numAlignDivideCount.Value;
-            CustomSettings.Default.AlignDivideCount = alignCount;
-            alignCount = (int)this.numSplitCurveCount.Value;
-            CustomSettings.Default.SplitLineEqualityCount = alignCount;
+            CustomSettings.Default.AlignDivideCount = (int)this.numAlignDivideCount.Value;
+            CustomSettings.Default.SplitLineEqualityCount = (int)this.numSplitCurveCount.Value;
             CustomSettings.Default.SplitCurveShowForm = this.cbSplitCurveShowForm.Checked;
 
             CustomSettings.Default.RoundCornerShowForm = this.cbRoundCornerShowForm.Checked;
