@@ -484,16 +484,16 @@ namespace WelteRo
         /// 两条路径段之间的圆角。a从转角处出发向后（沿原路径反向），b从转角处出发向前；
         /// b的起点可以在a的起点之后（中间的短段将被圆角取代）。
         /// 成功时返回四个点：a上的切点、两个控制点、b上的切点；
-        /// p1为控制柄长度，p2为切点在a上的参数，p3为切点在b上的参数（0~1，曲线为贝塞尔参数）。
+        /// handleLength为控制柄长度，tOnA为切点在a上的参数，tOnB为切点在b上的参数（0~1，曲线为贝塞尔参数）。
         /// 失败时返回空列表：若b太短、切点会落在b之外，newLine为a（可改用b之后的一段再试），否则newLine为b。
         /// 成功时newLine为b。
         /// </summary>
         public static List<PointF> FindArcRelativePoints(YHLine a, YHLine b, double radius, out YHLine newLine,
-            out double p1, out double p2, out double p3)
+            out double handleLength, out double tOnA, out double tOnB)
         {
             List<PointF> points = new List<PointF>();
             newLine = b;
-            p1 = p2 = p3 = 0;
+            handleLength = tOnA = tOnB = 0;
 
             // The circle's centre is where the two sides, each moved by radius towards the inside
             // of the corner, meet. The inside is fixed from the directions at the two starts.
@@ -586,9 +586,9 @@ namespace WelteRo
             points.Add(new PointF((float)(t2x - dbx * handle), (float)(t2y - dby * handle)));
             points.Add(new PointF((float)t2x, (float)t2y));
             newLine = b;
-            p1 = handle;
-            p2 = bestT;
-            p3 = bestS;
+            handleLength = handle;
+            tOnA = bestT;
+            tOnB = bestS;
             return points;
         }
 
