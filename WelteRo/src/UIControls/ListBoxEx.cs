@@ -90,7 +90,7 @@ namespace WelteRo.UIControls
             }
             e.ItemWidth = (int)sizef.Width + 10;
             // Keeps the default item height.
-            e.ItemHeight = (int)e.ItemHeight;
+            e.ItemHeight = e.ItemHeight;
         }
 
     }
