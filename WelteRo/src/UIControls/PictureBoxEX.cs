@@ -116,9 +116,9 @@ namespace WelteRo.UIControls
             Point mp = new Point(Control.MousePosition.X,
                 Control.MousePosition.Y);
             // A null window handle gives the DC of the whole screen. It is released on every tick.
-            IntPtr dc1 = GetDC(new IntPtr(0));
-            uint pixel = GetPixel(dc1, mp.X, mp.Y);
-            ReleaseDC(IntPtr.Zero, dc1);
+            IntPtr dc = GetDC(IntPtr.Zero);
+            uint pixel = GetPixel(dc, mp.X, mp.Y);
+            ReleaseDC(IntPtr.Zero, dc);
             uint r, g, b;
             // GetPixel returns a COLORREF laid out 0x00BBGGRR, with red in the low byte. For
             // example, 0x00336699 gives r=153, g=102, b=51.
