@@ -645,11 +645,11 @@ namespace MiriRen.Callback
                     // end.
                     var value1 = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i].Value.ToString())
                     ? "0" : behavior.PropertyEffect.Points[i].Value.ToString();
-                    var value_1 = Convert.ToDouble(ScriptEngine.Eval(ChangeIni(value1, pptx, pptw, ppty, ppth)));
+                    var value_1 = Convert.ToDouble(ScriptEngine.Eval2(ChangeIni(value1, pptx, pptw, ppty, ppth)));
                     var time2 = Math.Round((double)behavior.PropertyEffect.Points[i + 1].Time, 6);
                     var value2 = string.IsNullOrEmpty(behavior.PropertyEffect.Points[i + 1].Value.ToString())
                     ? "1" : behavior.PropertyEffect.Points[i + 1].Value.ToString();
-                    var value_2 = Convert.ToDouble(ScriptEngine.Eval(ChangeIni(value2, pptx, pptw, ppty, ppth)));
+                    var value_2 = Convert.ToDouble(ScriptEngine.Eval2(ChangeIni(value2, pptx, pptw, ppty, ppth)));
                     // This is the step per output point in value units. With lineLength 100,
                     // values 0 to 0.5 and times 0 to 1, space is 0.01 × 0.5 / 1 = 0.005, so Eval
                     // yields values from 0 to 0.5 in steps of 0.005.

@@ -42,7 +42,7 @@ namespace WelteRo.ScriptEngine
         /// <summary>
         /// 计算不含变量的表达式
         /// </summary>
-        public static object Eval(string expression)
+        public static object Eval2(string expression)
         {
             return CreateContext().CompileDynamic(expression).Evaluate();
         }
