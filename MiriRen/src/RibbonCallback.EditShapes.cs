@@ -360,7 +360,7 @@ namespace MiriRen
                 cpoints.Clear();
                 for (int j = i + 1; j < lstLine.Count; j++)
                 {
-                    if (YHMath.IsLineIntersect(lstLine[i], lstLine[j]))
+                    if (YHMath.IsLineIntersect2(lstLine[i], lstLine[j]))
                     {
                         cpoints = YHMath.CalculateCrossPoint(lstLine[i], lstLine[j]);
 

@@ -157,7 +157,7 @@ namespace MiriRen.Tests
             var b = new SegmentLine(0, 10, 10, 0);
             Near(new PointF(5, 5), YHMath.CalculateCrossPoint(a, b).Single());
             var shortB = new SegmentLine(0, 10, 2, 8);
-            Assert.False(YHMath.IsLineIntersect(a, shortB));
+            Assert.False(YHMath.IsLineIntersect2(a, shortB));
             Assert.Empty(YHMath.CalculateCrossPoint(a, shortB, false));
             Near(new PointF(5, 5), YHMath.CalculateCrossPoint(a, shortB, true).Single());
 

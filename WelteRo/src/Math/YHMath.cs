@@ -163,7 +163,7 @@ namespace WelteRo
         /// <summary>
         /// 两线段是否相交（包括端点相接）
         /// </summary>
-        public static bool IsLineIntersect(SegmentLine line1, SegmentLine line2)
+        public static bool IsLineIntersect2(SegmentLine line1, SegmentLine line2)
         {
             PointF a = line1.StartPoint, b = line1.EndPoint, c = line2.StartPoint, d = line2.EndPoint;
             // Each segment's ends must not lie strictly on the same side of the other one.
